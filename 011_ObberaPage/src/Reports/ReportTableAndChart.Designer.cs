@@ -1,0 +1,1002 @@
+namespace Obbera.Page.Reports
+{
+    partial class ReportTableAndChart
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.Detail = new DevExpress.XtraReports.UI.DetailBand();
+            this.xrTable1 = new DevExpress.XtraReports.UI.XRTable();
+            this.xrTableRow1 = new DevExpress.XtraReports.UI.XRTableRow();
+            this.cellID = new DevExpress.XtraReports.UI.XRTableCell();
+            this.cellDate = new DevExpress.XtraReports.UI.XRTableCell();
+            this.cellTime = new DevExpress.XtraReports.UI.XRTableCell();
+            this.cellChannel1 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.cellChannel2 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.cellChannel3 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.cellChannel4 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.xrChart = new DevExpress.XtraReports.UI.XRPictureBox();
+            this.TopMargin = new DevExpress.XtraReports.UI.TopMarginBand();
+            this.BottomMargin = new DevExpress.XtraReports.UI.BottomMarginBand();
+            this.ReportHeader = new DevExpress.XtraReports.UI.ReportHeaderBand();
+            this.lbChannel3AverageInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel4AverageInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel2AverageInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannelAverageInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel1AverageInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel3MaxInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel4MaxInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel2MaxInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannelMaxInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel1MaxInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel3MinInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel4MinInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel2MinInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannelMinInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel1MinInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel3Info = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel4Info = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel2Info = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrLabel29 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannel1Info = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbDeviceSerialNumber = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbMeasuringPoints = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbChannelsInfo = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbStartTime = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbEndTime = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrPageInfo1 = new DevExpress.XtraReports.UI.XRPageInfo();
+            this.lbPage = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbActualDate = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbConditions = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbDeviceName = new DevExpress.XtraReports.UI.XRLabel();
+            this.PageHeader = new DevExpress.XtraReports.UI.PageHeaderBand();
+            this.xrLine1 = new DevExpress.XtraReports.UI.XRLine();
+            this.lbDateCreated = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrPageInfo2 = new DevExpress.XtraReports.UI.XRPageInfo();
+            this.lbPage1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrTable2 = new DevExpress.XtraReports.UI.XRTable();
+            this.xrTableRow2 = new DevExpress.XtraReports.UI.XRTableRow();
+            this.headerCellID = new DevExpress.XtraReports.UI.XRTableCell();
+            this.headerCellDate = new DevExpress.XtraReports.UI.XRTableCell();
+            this.headerCellTime = new DevExpress.XtraReports.UI.XRTableCell();
+            this.headerCellChannel1 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.headerCellChannel2 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.headerCellChannel3 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.headerCellChannel4 = new DevExpress.XtraReports.UI.XRTableCell();
+            this.GroupHeader1 = new DevExpress.XtraReports.UI.GroupHeaderBand();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            // 
+            // Detail
+            // 
+            this.Detail.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.xrTable1});
+            this.Detail.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.Detail.HeightF = 17F;
+            this.Detail.Name = "Detail";
+            this.Detail.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            this.Detail.StylePriority.UseFont = false;
+            this.Detail.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // xrTable1
+            // 
+            this.xrTable1.BorderColor = System.Drawing.SystemColors.GrayText;
+            this.xrTable1.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTable1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.xrTable1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
+            this.xrTable1.Name = "xrTable1";
+            this.xrTable1.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] {
+            this.xrTableRow1});
+            this.xrTable1.SizeF = new System.Drawing.SizeF(900F, 15F);
+            this.xrTable1.StylePriority.UseBorderColor = false;
+            this.xrTable1.StylePriority.UseBorders = false;
+            this.xrTable1.StylePriority.UseFont = false;
+            // 
+            // xrTableRow1
+            // 
+            this.xrTableRow1.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
+            this.cellID,
+            this.cellDate,
+            this.cellTime,
+            this.cellChannel1,
+            this.cellChannel2,
+            this.cellChannel3,
+            this.cellChannel4});
+            this.xrTableRow1.Name = "xrTableRow1";
+            this.xrTableRow1.Weight = 1D;
+            // 
+            // cellID
+            // 
+            this.cellID.CanGrow = false;
+            this.cellID.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellID.Name = "cellID";
+            this.cellID.StylePriority.UseFont = false;
+            this.cellID.Text = "CellID";
+            this.cellID.Weight = 0.1263905067131234D;
+            // 
+            // cellDate
+            // 
+            this.cellDate.CanGrow = false;
+            this.cellDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellDate.Name = "cellDate";
+            this.cellDate.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 0, 0, 0, 100F);
+            this.cellDate.StylePriority.UseFont = false;
+            this.cellDate.StylePriority.UsePadding = false;
+            this.cellDate.StylePriority.UseTextAlignment = false;
+            this.cellDate.Text = "CellDate";
+            this.cellDate.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            this.cellDate.Weight = 0.18958575951702064D;
+            this.cellDate.WordWrap = false;
+            // 
+            // cellTime
+            // 
+            this.cellTime.CanGrow = false;
+            this.cellTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellTime.Name = "cellTime";
+            this.cellTime.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 0, 0, 0, 100F);
+            this.cellTime.StylePriority.UseFont = false;
+            this.cellTime.StylePriority.UsePadding = false;
+            this.cellTime.StylePriority.UseTextAlignment = false;
+            this.cellTime.Text = "CellTime";
+            this.cellTime.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            this.cellTime.Weight = 0.18958575865357066D;
+            this.cellTime.WordWrap = false;
+            // 
+            // cellChannel1
+            // 
+            this.cellChannel1.CanGrow = false;
+            this.cellChannel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellChannel1.Name = "cellChannel1";
+            this.cellChannel1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.cellChannel1.StylePriority.UseFont = false;
+            this.cellChannel1.StylePriority.UsePadding = false;
+            this.cellChannel1.StylePriority.UseTextAlignment = false;
+            this.cellChannel1.Text = "CellChannel1";
+            this.cellChannel1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.cellChannel1.Weight = 0.39497041473069094D;
+            this.cellChannel1.WordWrap = false;
+            // 
+            // cellChannel2
+            // 
+            this.cellChannel2.CanGrow = false;
+            this.cellChannel2.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellChannel2.Name = "cellChannel2";
+            this.cellChannel2.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.cellChannel2.StylePriority.UseFont = false;
+            this.cellChannel2.StylePriority.UsePadding = false;
+            this.cellChannel2.StylePriority.UseTextAlignment = false;
+            this.cellChannel2.Text = "CellChannel2";
+            this.cellChannel2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.cellChannel2.Weight = 0.3949703312332173D;
+            this.cellChannel2.WordWrap = false;
+            // 
+            // cellChannel3
+            // 
+            this.cellChannel3.CanGrow = false;
+            this.cellChannel3.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellChannel3.Name = "cellChannel3";
+            this.cellChannel3.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.cellChannel3.StylePriority.UseBorderColor = false;
+            this.cellChannel3.StylePriority.UseFont = false;
+            this.cellChannel3.StylePriority.UsePadding = false;
+            this.cellChannel3.StylePriority.UseTextAlignment = false;
+            this.cellChannel3.Text = "CellChannel3";
+            this.cellChannel3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.cellChannel3.Weight = 0.37917141311358804D;
+            this.cellChannel3.WordWrap = false;
+            // 
+            // cellChannel4
+            // 
+            this.cellChannel4.CanGrow = false;
+            this.cellChannel4.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
+            this.cellChannel4.Name = "cellChannel4";
+            this.cellChannel4.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.cellChannel4.StylePriority.UseFont = false;
+            this.cellChannel4.StylePriority.UsePadding = false;
+            this.cellChannel4.StylePriority.UseTextAlignment = false;
+            this.cellChannel4.Text = "CellChannel4";
+            this.cellChannel4.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.cellChannel4.Weight = 0.3791719178786609D;
+            this.cellChannel4.WordWrap = false;
+            // 
+            // xrChart
+            // 
+            this.xrChart.BackColor = System.Drawing.Color.Transparent;
+            this.xrChart.LocationFloat = new DevExpress.Utils.PointFloat(0F, 127F);
+            this.xrChart.Name = "xrChart";
+            this.xrChart.SizeF = new System.Drawing.SizeF(969F, 471.9999F);
+            this.xrChart.Sizing = DevExpress.XtraPrinting.ImageSizeMode.StretchImage;
+            this.xrChart.StylePriority.UseBackColor = false;
+            // 
+            // TopMargin
+            // 
+            this.TopMargin.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.TopMargin.Name = "TopMargin";
+            this.TopMargin.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            this.TopMargin.StylePriority.UseFont = false;
+            this.TopMargin.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // BottomMargin
+            // 
+            this.BottomMargin.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.BottomMargin.Name = "BottomMargin";
+            this.BottomMargin.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            this.BottomMargin.StylePriority.UseFont = false;
+            this.BottomMargin.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // ReportHeader
+            // 
+            this.ReportHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.lbChannel3AverageInfo,
+            this.lbChannel4AverageInfo,
+            this.lbChannel2AverageInfo,
+            this.lbChannelAverageInfo,
+            this.lbChannel1AverageInfo,
+            this.lbChannel3MaxInfo,
+            this.lbChannel4MaxInfo,
+            this.lbChannel2MaxInfo,
+            this.lbChannelMaxInfo,
+            this.lbChannel1MaxInfo,
+            this.lbChannel3MinInfo,
+            this.lbChannel4MinInfo,
+            this.lbChannel2MinInfo,
+            this.lbChannelMinInfo,
+            this.lbChannel1MinInfo,
+            this.lbChannel3Info,
+            this.lbChannel4Info,
+            this.lbChannel2Info,
+            this.xrLabel29,
+            this.lbChannel1Info,
+            this.lbDeviceSerialNumber,
+            this.lbMeasuringPoints,
+            this.lbChannelsInfo,
+            this.lbStartTime,
+            this.lbEndTime,
+            this.xrPageInfo1,
+            this.lbPage,
+            this.lbActualDate,
+            this.lbConditions,
+            this.lbDeviceName,
+            this.xrChart});
+            this.ReportHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.ReportHeader.HeightF = 599F;
+            this.ReportHeader.Name = "ReportHeader";
+            this.ReportHeader.StylePriority.UseFont = false;
+            // 
+            // lbChannel3AverageInfo
+            // 
+            this.lbChannel3AverageInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel3AverageInfo.CanGrow = false;
+            this.lbChannel3AverageInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel3AverageInfo.LocationFloat = new DevExpress.Utils.PointFloat(729.9999F, 79.99995F);
+            this.lbChannel3AverageInfo.Name = "lbChannel3AverageInfo";
+            this.lbChannel3AverageInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel3AverageInfo.SizeF = new System.Drawing.SizeF(169.9999F, 20.00002F);
+            this.lbChannel3AverageInfo.StylePriority.UseBorders = false;
+            this.lbChannel3AverageInfo.StylePriority.UseFont = false;
+            this.lbChannel3AverageInfo.StylePriority.UsePadding = false;
+            this.lbChannel3AverageInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel3AverageInfo.Text = "Channel3AverageInfo";
+            this.lbChannel3AverageInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel3AverageInfo.WordWrap = false;
+            // 
+            // lbChannel4AverageInfo
+            // 
+            this.lbChannel4AverageInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel4AverageInfo.CanGrow = false;
+            this.lbChannel4AverageInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel4AverageInfo.LocationFloat = new DevExpress.Utils.PointFloat(729.9999F, 99.99997F);
+            this.lbChannel4AverageInfo.Name = "lbChannel4AverageInfo";
+            this.lbChannel4AverageInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel4AverageInfo.SizeF = new System.Drawing.SizeF(169.9999F, 20.00002F);
+            this.lbChannel4AverageInfo.StylePriority.UseBorders = false;
+            this.lbChannel4AverageInfo.StylePriority.UseFont = false;
+            this.lbChannel4AverageInfo.StylePriority.UsePadding = false;
+            this.lbChannel4AverageInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel4AverageInfo.Text = "Channel4AverageInfo";
+            this.lbChannel4AverageInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel4AverageInfo.WordWrap = false;
+            // 
+            // lbChannel2AverageInfo
+            // 
+            this.lbChannel2AverageInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel2AverageInfo.CanGrow = false;
+            this.lbChannel2AverageInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel2AverageInfo.LocationFloat = new DevExpress.Utils.PointFloat(730.0001F, 60.00001F);
+            this.lbChannel2AverageInfo.Name = "lbChannel2AverageInfo";
+            this.lbChannel2AverageInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel2AverageInfo.SizeF = new System.Drawing.SizeF(169.9999F, 19.99998F);
+            this.lbChannel2AverageInfo.StylePriority.UseBorders = false;
+            this.lbChannel2AverageInfo.StylePriority.UseFont = false;
+            this.lbChannel2AverageInfo.StylePriority.UsePadding = false;
+            this.lbChannel2AverageInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel2AverageInfo.Text = "Channel2AverageInfo";
+            this.lbChannel2AverageInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel2AverageInfo.WordWrap = false;
+            // 
+            // lbChannelAverageInfo
+            // 
+            this.lbChannelAverageInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannelAverageInfo.CanGrow = false;
+            this.lbChannelAverageInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannelAverageInfo.LocationFloat = new DevExpress.Utils.PointFloat(729.9999F, 20.00001F);
+            this.lbChannelAverageInfo.Name = "lbChannelAverageInfo";
+            this.lbChannelAverageInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannelAverageInfo.SizeF = new System.Drawing.SizeF(169.9999F, 20.00001F);
+            this.lbChannelAverageInfo.StylePriority.UseBorders = false;
+            this.lbChannelAverageInfo.StylePriority.UseFont = false;
+            this.lbChannelAverageInfo.StylePriority.UsePadding = false;
+            this.lbChannelAverageInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannelAverageInfo.Text = "ChannelAverageInfo";
+            this.lbChannelAverageInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannelAverageInfo.WordWrap = false;
+            // 
+            // lbChannel1AverageInfo
+            // 
+            this.lbChannel1AverageInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel1AverageInfo.CanGrow = false;
+            this.lbChannel1AverageInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel1AverageInfo.LocationFloat = new DevExpress.Utils.PointFloat(729.9999F, 39.99999F);
+            this.lbChannel1AverageInfo.Name = "lbChannel1AverageInfo";
+            this.lbChannel1AverageInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel1AverageInfo.SizeF = new System.Drawing.SizeF(169.9999F, 20.00002F);
+            this.lbChannel1AverageInfo.StylePriority.UseBorders = false;
+            this.lbChannel1AverageInfo.StylePriority.UseFont = false;
+            this.lbChannel1AverageInfo.StylePriority.UsePadding = false;
+            this.lbChannel1AverageInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel1AverageInfo.Text = "Channel1AverageInfo";
+            this.lbChannel1AverageInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel1AverageInfo.WordWrap = false;
+            // 
+            // lbChannel3MaxInfo
+            // 
+            this.lbChannel3MaxInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel3MaxInfo.CanGrow = false;
+            this.lbChannel3MaxInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel3MaxInfo.LocationFloat = new DevExpress.Utils.PointFloat(555F, 79.99995F);
+            this.lbChannel3MaxInfo.Name = "lbChannel3MaxInfo";
+            this.lbChannel3MaxInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel3MaxInfo.SizeF = new System.Drawing.SizeF(174.9999F, 20.00002F);
+            this.lbChannel3MaxInfo.StylePriority.UseBorders = false;
+            this.lbChannel3MaxInfo.StylePriority.UseFont = false;
+            this.lbChannel3MaxInfo.StylePriority.UsePadding = false;
+            this.lbChannel3MaxInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel3MaxInfo.Text = "Channel3MaxInfo";
+            this.lbChannel3MaxInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel3MaxInfo.WordWrap = false;
+            // 
+            // lbChannel4MaxInfo
+            // 
+            this.lbChannel4MaxInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel4MaxInfo.CanGrow = false;
+            this.lbChannel4MaxInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel4MaxInfo.LocationFloat = new DevExpress.Utils.PointFloat(555F, 99.99997F);
+            this.lbChannel4MaxInfo.Name = "lbChannel4MaxInfo";
+            this.lbChannel4MaxInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel4MaxInfo.SizeF = new System.Drawing.SizeF(174.9999F, 20.00002F);
+            this.lbChannel4MaxInfo.StylePriority.UseBorders = false;
+            this.lbChannel4MaxInfo.StylePriority.UseFont = false;
+            this.lbChannel4MaxInfo.StylePriority.UsePadding = false;
+            this.lbChannel4MaxInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel4MaxInfo.Text = "Channel4MaxInfo";
+            this.lbChannel4MaxInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel4MaxInfo.WordWrap = false;
+            // 
+            // lbChannel2MaxInfo
+            // 
+            this.lbChannel2MaxInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel2MaxInfo.CanGrow = false;
+            this.lbChannel2MaxInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel2MaxInfo.LocationFloat = new DevExpress.Utils.PointFloat(555F, 60.00001F);
+            this.lbChannel2MaxInfo.Name = "lbChannel2MaxInfo";
+            this.lbChannel2MaxInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel2MaxInfo.SizeF = new System.Drawing.SizeF(174.9999F, 19.99998F);
+            this.lbChannel2MaxInfo.StylePriority.UseBorders = false;
+            this.lbChannel2MaxInfo.StylePriority.UseFont = false;
+            this.lbChannel2MaxInfo.StylePriority.UsePadding = false;
+            this.lbChannel2MaxInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel2MaxInfo.Text = "Channel2MaxInfo";
+            this.lbChannel2MaxInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel2MaxInfo.WordWrap = false;
+            // 
+            // lbChannelMaxInfo
+            // 
+            this.lbChannelMaxInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannelMaxInfo.CanGrow = false;
+            this.lbChannelMaxInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannelMaxInfo.LocationFloat = new DevExpress.Utils.PointFloat(555F, 20.00001F);
+            this.lbChannelMaxInfo.Name = "lbChannelMaxInfo";
+            this.lbChannelMaxInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannelMaxInfo.SizeF = new System.Drawing.SizeF(174.9999F, 20.00001F);
+            this.lbChannelMaxInfo.StylePriority.UseBorders = false;
+            this.lbChannelMaxInfo.StylePriority.UseFont = false;
+            this.lbChannelMaxInfo.StylePriority.UsePadding = false;
+            this.lbChannelMaxInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannelMaxInfo.Text = "ChannelMaxInfo";
+            this.lbChannelMaxInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannelMaxInfo.WordWrap = false;
+            // 
+            // lbChannel1MaxInfo
+            // 
+            this.lbChannel1MaxInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel1MaxInfo.CanGrow = false;
+            this.lbChannel1MaxInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel1MaxInfo.LocationFloat = new DevExpress.Utils.PointFloat(555.0001F, 40.00003F);
+            this.lbChannel1MaxInfo.Name = "lbChannel1MaxInfo";
+            this.lbChannel1MaxInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel1MaxInfo.SizeF = new System.Drawing.SizeF(174.9999F, 20.00002F);
+            this.lbChannel1MaxInfo.StylePriority.UseBorders = false;
+            this.lbChannel1MaxInfo.StylePriority.UseFont = false;
+            this.lbChannel1MaxInfo.StylePriority.UsePadding = false;
+            this.lbChannel1MaxInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel1MaxInfo.Text = "Channel1MaxInfo";
+            this.lbChannel1MaxInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel1MaxInfo.WordWrap = false;
+            // 
+            // lbChannel3MinInfo
+            // 
+            this.lbChannel3MinInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel3MinInfo.CanGrow = false;
+            this.lbChannel3MinInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel3MinInfo.LocationFloat = new DevExpress.Utils.PointFloat(384.9998F, 79.99995F);
+            this.lbChannel3MinInfo.Name = "lbChannel3MinInfo";
+            this.lbChannel3MinInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel3MinInfo.SizeF = new System.Drawing.SizeF(170.0001F, 20.00002F);
+            this.lbChannel3MinInfo.StylePriority.UseBorders = false;
+            this.lbChannel3MinInfo.StylePriority.UseFont = false;
+            this.lbChannel3MinInfo.StylePriority.UsePadding = false;
+            this.lbChannel3MinInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel3MinInfo.Text = "Channel3MinInfo";
+            this.lbChannel3MinInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel3MinInfo.WordWrap = false;
+            // 
+            // lbChannel4MinInfo
+            // 
+            this.lbChannel4MinInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel4MinInfo.CanGrow = false;
+            this.lbChannel4MinInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel4MinInfo.LocationFloat = new DevExpress.Utils.PointFloat(384.9998F, 100F);
+            this.lbChannel4MinInfo.Name = "lbChannel4MinInfo";
+            this.lbChannel4MinInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel4MinInfo.SizeF = new System.Drawing.SizeF(170.0001F, 20.00002F);
+            this.lbChannel4MinInfo.StylePriority.UseBorders = false;
+            this.lbChannel4MinInfo.StylePriority.UseFont = false;
+            this.lbChannel4MinInfo.StylePriority.UsePadding = false;
+            this.lbChannel4MinInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel4MinInfo.Text = "Channel4MinInfo";
+            this.lbChannel4MinInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel4MinInfo.WordWrap = false;
+            // 
+            // lbChannel2MinInfo
+            // 
+            this.lbChannel2MinInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel2MinInfo.CanGrow = false;
+            this.lbChannel2MinInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel2MinInfo.LocationFloat = new DevExpress.Utils.PointFloat(384.9999F, 60.00001F);
+            this.lbChannel2MinInfo.Name = "lbChannel2MinInfo";
+            this.lbChannel2MinInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel2MinInfo.SizeF = new System.Drawing.SizeF(170.0001F, 19.99998F);
+            this.lbChannel2MinInfo.StylePriority.UseBorders = false;
+            this.lbChannel2MinInfo.StylePriority.UseFont = false;
+            this.lbChannel2MinInfo.StylePriority.UsePadding = false;
+            this.lbChannel2MinInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel2MinInfo.Text = "lbChannel2MinInfo";
+            this.lbChannel2MinInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel2MinInfo.WordWrap = false;
+            // 
+            // lbChannelMinInfo
+            // 
+            this.lbChannelMinInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannelMinInfo.CanGrow = false;
+            this.lbChannelMinInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannelMinInfo.LocationFloat = new DevExpress.Utils.PointFloat(385F, 20.00001F);
+            this.lbChannelMinInfo.Name = "lbChannelMinInfo";
+            this.lbChannelMinInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannelMinInfo.SizeF = new System.Drawing.SizeF(170.0001F, 20.00001F);
+            this.lbChannelMinInfo.StylePriority.UseBorders = false;
+            this.lbChannelMinInfo.StylePriority.UseFont = false;
+            this.lbChannelMinInfo.StylePriority.UsePadding = false;
+            this.lbChannelMinInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannelMinInfo.Text = "ChannelMinInfo";
+            this.lbChannelMinInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannelMinInfo.WordWrap = false;
+            // 
+            // lbChannel1MinInfo
+            // 
+            this.lbChannel1MinInfo.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel1MinInfo.CanGrow = false;
+            this.lbChannel1MinInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel1MinInfo.LocationFloat = new DevExpress.Utils.PointFloat(384.9999F, 40.00003F);
+            this.lbChannel1MinInfo.Name = "lbChannel1MinInfo";
+            this.lbChannel1MinInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
+            this.lbChannel1MinInfo.SizeF = new System.Drawing.SizeF(170.0001F, 20.00002F);
+            this.lbChannel1MinInfo.StylePriority.UseBorders = false;
+            this.lbChannel1MinInfo.StylePriority.UseFont = false;
+            this.lbChannel1MinInfo.StylePriority.UsePadding = false;
+            this.lbChannel1MinInfo.StylePriority.UseTextAlignment = false;
+            this.lbChannel1MinInfo.Text = "Channel1MinInfo";
+            this.lbChannel1MinInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.lbChannel1MinInfo.WordWrap = false;
+            // 
+            // lbChannel3Info
+            // 
+            this.lbChannel3Info.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel3Info.CanGrow = false;
+            this.lbChannel3Info.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel3Info.LocationFloat = new DevExpress.Utils.PointFloat(200F, 80F);
+            this.lbChannel3Info.Name = "lbChannel3Info";
+            this.lbChannel3Info.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbChannel3Info.SizeF = new System.Drawing.SizeF(185F, 20F);
+            this.lbChannel3Info.StylePriority.UseBorders = false;
+            this.lbChannel3Info.StylePriority.UseFont = false;
+            this.lbChannel3Info.Text = "Channel3Info";
+            this.lbChannel3Info.WordWrap = false;
+            // 
+            // lbChannel4Info
+            // 
+            this.lbChannel4Info.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel4Info.CanGrow = false;
+            this.lbChannel4Info.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel4Info.LocationFloat = new DevExpress.Utils.PointFloat(200F, 100F);
+            this.lbChannel4Info.Name = "lbChannel4Info";
+            this.lbChannel4Info.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbChannel4Info.SizeF = new System.Drawing.SizeF(185F, 20F);
+            this.lbChannel4Info.StylePriority.UseBorders = false;
+            this.lbChannel4Info.StylePriority.UseFont = false;
+            this.lbChannel4Info.Text = "lbChannel4Info";
+            this.lbChannel4Info.WordWrap = false;
+            // 
+            // lbChannel2Info
+            // 
+            this.lbChannel2Info.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel2Info.CanGrow = false;
+            this.lbChannel2Info.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel2Info.LocationFloat = new DevExpress.Utils.PointFloat(200F, 60F);
+            this.lbChannel2Info.Name = "lbChannel2Info";
+            this.lbChannel2Info.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbChannel2Info.SizeF = new System.Drawing.SizeF(185F, 20F);
+            this.lbChannel2Info.StylePriority.UseBorders = false;
+            this.lbChannel2Info.StylePriority.UseFont = false;
+            this.lbChannel2Info.Text = "Channel2Info";
+            this.lbChannel2Info.WordWrap = false;
+            // 
+            // xrLabel29
+            // 
+            this.xrLabel29.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrLabel29.CanGrow = false;
+            this.xrLabel29.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.xrLabel29.LocationFloat = new DevExpress.Utils.PointFloat(200F, 20F);
+            this.xrLabel29.Name = "xrLabel29";
+            this.xrLabel29.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.xrLabel29.SizeF = new System.Drawing.SizeF(185F, 20F);
+            this.xrLabel29.StylePriority.UseBorders = false;
+            this.xrLabel29.StylePriority.UseFont = false;
+            // 
+            // lbChannel1Info
+            // 
+            this.lbChannel1Info.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannel1Info.CanGrow = false;
+            this.lbChannel1Info.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannel1Info.LocationFloat = new DevExpress.Utils.PointFloat(200F, 40F);
+            this.lbChannel1Info.Name = "lbChannel1Info";
+            this.lbChannel1Info.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbChannel1Info.SizeF = new System.Drawing.SizeF(185F, 20F);
+            this.lbChannel1Info.StylePriority.UseBorders = false;
+            this.lbChannel1Info.StylePriority.UseFont = false;
+            this.lbChannel1Info.Text = "Channel1Info";
+            this.lbChannel1Info.WordWrap = false;
+            // 
+            // lbDeviceSerialNumber
+            // 
+            this.lbDeviceSerialNumber.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbDeviceSerialNumber.CanGrow = false;
+            this.lbDeviceSerialNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbDeviceSerialNumber.LocationFloat = new DevExpress.Utils.PointFloat(0F, 100F);
+            this.lbDeviceSerialNumber.Name = "lbDeviceSerialNumber";
+            this.lbDeviceSerialNumber.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbDeviceSerialNumber.SizeF = new System.Drawing.SizeF(200F, 20F);
+            this.lbDeviceSerialNumber.StylePriority.UseBorders = false;
+            this.lbDeviceSerialNumber.StylePriority.UseFont = false;
+            this.lbDeviceSerialNumber.Text = "DeviceSerialNumber";
+            // 
+            // lbMeasuringPoints
+            // 
+            this.lbMeasuringPoints.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbMeasuringPoints.CanGrow = false;
+            this.lbMeasuringPoints.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbMeasuringPoints.LocationFloat = new DevExpress.Utils.PointFloat(0F, 80.00002F);
+            this.lbMeasuringPoints.Name = "lbMeasuringPoints";
+            this.lbMeasuringPoints.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbMeasuringPoints.SizeF = new System.Drawing.SizeF(200F, 20F);
+            this.lbMeasuringPoints.StylePriority.UseBorders = false;
+            this.lbMeasuringPoints.StylePriority.UseFont = false;
+            this.lbMeasuringPoints.Text = "MeasuringPoints";
+            this.lbMeasuringPoints.WordWrap = false;
+            // 
+            // lbChannelsInfo
+            // 
+            this.lbChannelsInfo.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbChannelsInfo.CanGrow = false;
+            this.lbChannelsInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbChannelsInfo.LocationFloat = new DevExpress.Utils.PointFloat(0F, 60.00004F);
+            this.lbChannelsInfo.Name = "lbChannelsInfo";
+            this.lbChannelsInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbChannelsInfo.SizeF = new System.Drawing.SizeF(200F, 20F);
+            this.lbChannelsInfo.StylePriority.UseBorders = false;
+            this.lbChannelsInfo.StylePriority.UseFont = false;
+            this.lbChannelsInfo.Text = "ChannelsInfo";
+            this.lbChannelsInfo.WordWrap = false;
+            // 
+            // lbStartTime
+            // 
+            this.lbStartTime.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbStartTime.CanGrow = false;
+            this.lbStartTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbStartTime.LocationFloat = new DevExpress.Utils.PointFloat(0F, 20.00001F);
+            this.lbStartTime.Multiline = true;
+            this.lbStartTime.Name = "lbStartTime";
+            this.lbStartTime.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbStartTime.SizeF = new System.Drawing.SizeF(200F, 20F);
+            this.lbStartTime.StylePriority.UseBorders = false;
+            this.lbStartTime.StylePriority.UseFont = false;
+            this.lbStartTime.Text = "StartTime";
+            this.lbStartTime.WordWrap = false;
+            // 
+            // lbEndTime
+            // 
+            this.lbEndTime.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbEndTime.CanGrow = false;
+            this.lbEndTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbEndTime.LocationFloat = new DevExpress.Utils.PointFloat(0F, 40.00003F);
+            this.lbEndTime.Name = "lbEndTime";
+            this.lbEndTime.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbEndTime.SizeF = new System.Drawing.SizeF(200F, 20F);
+            this.lbEndTime.StylePriority.UseBorders = false;
+            this.lbEndTime.StylePriority.UseFont = false;
+            this.lbEndTime.Text = "EndTime";
+            this.lbEndTime.WordWrap = false;
+            // 
+            // xrPageInfo1
+            // 
+            this.xrPageInfo1.Borders = DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrPageInfo1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.xrPageInfo1.LocationFloat = new DevExpress.Utils.PointFloat(835F, 0F);
+            this.xrPageInfo1.Name = "xrPageInfo1";
+            this.xrPageInfo1.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.xrPageInfo1.SizeF = new System.Drawing.SizeF(64.99994F, 20.00001F);
+            this.xrPageInfo1.StylePriority.UseBorders = false;
+            this.xrPageInfo1.StylePriority.UseFont = false;
+            this.xrPageInfo1.StylePriority.UseTextAlignment = false;
+            this.xrPageInfo1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.xrPageInfo1.WordWrap = false;
+            // 
+            // lbPage
+            // 
+            this.lbPage.Borders = DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbPage.CanGrow = false;
+            this.lbPage.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbPage.LocationFloat = new DevExpress.Utils.PointFloat(769.9999F, 0F);
+            this.lbPage.Name = "lbPage";
+            this.lbPage.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbPage.SizeF = new System.Drawing.SizeF(65.00006F, 20.00001F);
+            this.lbPage.StylePriority.UseBorders = false;
+            this.lbPage.StylePriority.UseFont = false;
+            this.lbPage.Text = "Page";
+            this.lbPage.WordWrap = false;
+            // 
+            // lbActualDate
+            // 
+            this.lbActualDate.Borders = DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbActualDate.CanGrow = false;
+            this.lbActualDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbActualDate.LocationFloat = new DevExpress.Utils.PointFloat(385F, 0F);
+            this.lbActualDate.Name = "lbActualDate";
+            this.lbActualDate.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbActualDate.SizeF = new System.Drawing.SizeF(385F, 20.00001F);
+            this.lbActualDate.StylePriority.UseBorders = false;
+            this.lbActualDate.StylePriority.UseFont = false;
+            this.lbActualDate.Text = "ActualDate";
+            this.lbActualDate.WordWrap = false;
+            // 
+            // lbConditions
+            // 
+            this.lbConditions.Borders = DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.lbConditions.CanGrow = false;
+            this.lbConditions.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbConditions.LocationFloat = new DevExpress.Utils.PointFloat(200F, 0F);
+            this.lbConditions.Name = "lbConditions";
+            this.lbConditions.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbConditions.SizeF = new System.Drawing.SizeF(185F, 20F);
+            this.lbConditions.StylePriority.UseBorders = false;
+            this.lbConditions.StylePriority.UseFont = false;
+            this.lbConditions.Text = "Conditions";
+            this.lbConditions.WordWrap = false;
+            // 
+            // lbDeviceName
+            // 
+            this.lbDeviceName.Borders = DevExpress.XtraPrinting.BorderSide.All;
+            this.lbDeviceName.CanGrow = false;
+            this.lbDeviceName.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbDeviceName.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
+            this.lbDeviceName.Name = "lbDeviceName";
+            this.lbDeviceName.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbDeviceName.SizeF = new System.Drawing.SizeF(200F, 20F);
+            this.lbDeviceName.StylePriority.UseBorders = false;
+            this.lbDeviceName.StylePriority.UseFont = false;
+            this.lbDeviceName.Text = "DeviceName";
+            this.lbDeviceName.WordWrap = false;
+            // 
+            // PageHeader
+            // 
+            this.PageHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.xrLine1,
+            this.lbDateCreated,
+            this.xrPageInfo2,
+            this.lbPage1});
+            this.PageHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.PageHeader.HeightF = 71F;
+            this.PageHeader.Name = "PageHeader";
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.StylePriority.UseFont = false;
+            // 
+            // xrLine1
+            // 
+            this.xrLine1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 52.29168F);
+            this.xrLine1.Name = "xrLine1";
+            this.xrLine1.SizeF = new System.Drawing.SizeF(900F, 4.999989F);
+            // 
+            // lbDateCreated
+            // 
+            this.lbDateCreated.CanGrow = false;
+            this.lbDateCreated.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbDateCreated.LocationFloat = new DevExpress.Utils.PointFloat(645.0001F, 32.29167F);
+            this.lbDateCreated.Name = "lbDateCreated";
+            this.lbDateCreated.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbDateCreated.SizeF = new System.Drawing.SizeF(254.9999F, 20F);
+            this.lbDateCreated.StylePriority.UseFont = false;
+            this.lbDateCreated.StylePriority.UseTextAlignment = false;
+            this.lbDateCreated.Text = "DateCreated";
+            this.lbDateCreated.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            // 
+            // xrPageInfo2
+            // 
+            this.xrPageInfo2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.xrPageInfo2.LocationFloat = new DevExpress.Utils.PointFloat(844.9998F, 0F);
+            this.xrPageInfo2.Name = "xrPageInfo2";
+            this.xrPageInfo2.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.xrPageInfo2.SizeF = new System.Drawing.SizeF(55F, 19.99996F);
+            this.xrPageInfo2.StylePriority.UseFont = false;
+            this.xrPageInfo2.StylePriority.UseTextAlignment = false;
+            this.xrPageInfo2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            // 
+            // lbPage1
+            // 
+            this.lbPage1.CanGrow = false;
+            this.lbPage1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.lbPage1.LocationFloat = new DevExpress.Utils.PointFloat(794.9998F, 0F);
+            this.lbPage1.Name = "lbPage1";
+            this.lbPage1.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lbPage1.SizeF = new System.Drawing.SizeF(49.99994F, 20F);
+            this.lbPage1.StylePriority.UseFont = false;
+            this.lbPage1.Text = "Page";
+            // 
+            // xrTable2
+            // 
+            this.xrTable2.Borders = DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTable2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.xrTable2.LocationFloat = new DevExpress.Utils.PointFloat(0F, 10.00001F);
+            this.xrTable2.Name = "xrTable2";
+            this.xrTable2.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] {
+            this.xrTableRow2});
+            this.xrTable2.SizeF = new System.Drawing.SizeF(900F, 20F);
+            this.xrTable2.StylePriority.UseBorders = false;
+            this.xrTable2.StylePriority.UseFont = false;
+            // 
+            // xrTableRow2
+            // 
+            this.xrTableRow2.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
+            this.headerCellID,
+            this.headerCellDate,
+            this.headerCellTime,
+            this.headerCellChannel1,
+            this.headerCellChannel2,
+            this.headerCellChannel3,
+            this.headerCellChannel4});
+            this.xrTableRow2.Name = "xrTableRow2";
+            this.xrTableRow2.Weight = 1D;
+            // 
+            // headerCellID
+            // 
+            this.headerCellID.CanGrow = false;
+            this.headerCellID.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellID.Name = "headerCellID";
+            this.headerCellID.StylePriority.UseFont = false;
+            this.headerCellID.StylePriority.UseTextAlignment = false;
+            this.headerCellID.Text = "HeaderCellID";
+            this.headerCellID.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            this.headerCellID.Weight = 0.18461535509098717D;
+            // 
+            // headerCellDate
+            // 
+            this.headerCellDate.CanGrow = false;
+            this.headerCellDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellDate.Name = "headerCellDate";
+            this.headerCellDate.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 0, 0, 0, 100F);
+            this.headerCellDate.StylePriority.UseFont = false;
+            this.headerCellDate.StylePriority.UsePadding = false;
+            this.headerCellDate.StylePriority.UseTextAlignment = false;
+            this.headerCellDate.Text = "HeaderCellDate";
+            this.headerCellDate.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            this.headerCellDate.Weight = 0.27692303006325375D;
+            this.headerCellDate.WordWrap = false;
+            // 
+            // headerCellTime
+            // 
+            this.headerCellTime.CanGrow = false;
+            this.headerCellTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellTime.Name = "headerCellTime";
+            this.headerCellTime.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 0, 0, 0, 100F);
+            this.headerCellTime.StylePriority.UseFont = false;
+            this.headerCellTime.StylePriority.UsePadding = false;
+            this.headerCellTime.StylePriority.UseTextAlignment = false;
+            this.headerCellTime.Text = "HeaderCellTime";
+            this.headerCellTime.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            this.headerCellTime.Weight = 0.2769230308758453D;
+            this.headerCellTime.WordWrap = false;
+            // 
+            // headerCellChannel1
+            // 
+            this.headerCellChannel1.CanGrow = false;
+            this.headerCellChannel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellChannel1.Name = "headerCellChannel1";
+            this.headerCellChannel1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.headerCellChannel1.StylePriority.UseFont = false;
+            this.headerCellChannel1.StylePriority.UsePadding = false;
+            this.headerCellChannel1.StylePriority.UseTextAlignment = false;
+            this.headerCellChannel1.Text = "HeaderCellChannel1";
+            this.headerCellChannel1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.headerCellChannel1.Weight = 0.5769229566585552D;
+            this.headerCellChannel1.WordWrap = false;
+            // 
+            // headerCellChannel2
+            // 
+            this.headerCellChannel2.CanGrow = false;
+            this.headerCellChannel2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellChannel2.Name = "headerCellChannel2";
+            this.headerCellChannel2.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.headerCellChannel2.StylePriority.UseFont = false;
+            this.headerCellChannel2.StylePriority.UsePadding = false;
+            this.headerCellChannel2.StylePriority.UseTextAlignment = false;
+            this.headerCellChannel2.Text = "HeaderCellChannel2";
+            this.headerCellChannel2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.headerCellChannel2.Weight = 0.5769229544916471D;
+            this.headerCellChannel2.WordWrap = false;
+            // 
+            // headerCellChannel3
+            // 
+            this.headerCellChannel3.CanGrow = false;
+            this.headerCellChannel3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellChannel3.Name = "headerCellChannel3";
+            this.headerCellChannel3.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.headerCellChannel3.StylePriority.UseFont = false;
+            this.headerCellChannel3.StylePriority.UsePadding = false;
+            this.headerCellChannel3.StylePriority.UseTextAlignment = false;
+            this.headerCellChannel3.Text = "HeaderCellChannel3";
+            this.headerCellChannel3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.headerCellChannel3.Weight = 0.5538460557926516D;
+            this.headerCellChannel3.WordWrap = false;
+            // 
+            // headerCellChannel4
+            // 
+            this.headerCellChannel4.CanGrow = false;
+            this.headerCellChannel4.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.headerCellChannel4.Name = "headerCellChannel4";
+            this.headerCellChannel4.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 5, 0, 0, 100F);
+            this.headerCellChannel4.StylePriority.UseFont = false;
+            this.headerCellChannel4.StylePriority.UsePadding = false;
+            this.headerCellChannel4.StylePriority.UseTextAlignment = false;
+            this.headerCellChannel4.Text = "HeaderCellChannel4";
+            this.headerCellChannel4.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.headerCellChannel4.Weight = 0.55384661702706D;
+            this.headerCellChannel4.WordWrap = false;
+            // 
+            // GroupHeader1
+            // 
+            this.GroupHeader1.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.xrTable2});
+            this.GroupHeader1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
+            this.GroupHeader1.HeightF = 39F;
+            this.GroupHeader1.Name = "GroupHeader1";
+            this.GroupHeader1.RepeatEveryPage = true;
+            this.GroupHeader1.StylePriority.UseFont = false;
+            // 
+            // ReportTableAndChart
+            // 
+            this.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            this.Detail,
+            this.TopMargin,
+            this.BottomMargin,
+            this.ReportHeader,
+            this.PageHeader,
+            this.GroupHeader1});
+            this.PageHeight = 827;
+            this.PageWidth = 1169;
+            this.PaperKind = System.Drawing.Printing.PaperKind.A4Rotated;
+            this.Version = "10.1";
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+        }
+
+        private DevExpress.XtraReports.UI.DetailBand Detail;
+        private DevExpress.XtraReports.UI.TopMarginBand TopMargin;
+        private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;
+        private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
+        private DevExpress.XtraReports.UI.PageHeaderBand PageHeader;
+        private DevExpress.XtraReports.UI.XRLabel lbDeviceName;
+        private DevExpress.XtraReports.UI.XRLabel lbConditions;
+        private DevExpress.XtraReports.UI.XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.UI.XRLabel lbPage;
+        private DevExpress.XtraReports.UI.XRLabel lbActualDate;
+        private DevExpress.XtraReports.UI.XRLabel lbDeviceSerialNumber;
+        private DevExpress.XtraReports.UI.XRLabel lbMeasuringPoints;
+        private DevExpress.XtraReports.UI.XRLabel lbChannelsInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbStartTime;
+        private DevExpress.XtraReports.UI.XRLabel lbEndTime;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel3Info;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel4Info;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel2Info;
+        private DevExpress.XtraReports.UI.XRLabel xrLabel29;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel1Info;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel3MinInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel4MinInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel2MinInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannelMinInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel1MinInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel3MaxInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel4MaxInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel2MaxInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannelMaxInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel1MaxInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel3AverageInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel4AverageInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel2AverageInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannelAverageInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbChannel1AverageInfo;
+        private DevExpress.XtraReports.UI.XRLabel lbPage1;
+        private DevExpress.XtraReports.UI.XRPageInfo xrPageInfo2;
+        private DevExpress.XtraReports.UI.XRLabel lbDateCreated;
+        private DevExpress.XtraReports.UI.XRLine xrLine1;
+        private DevExpress.XtraReports.UI.XRPictureBox xrChart;
+        private DevExpress.XtraReports.UI.XRTable xrTable2;
+        private DevExpress.XtraReports.UI.XRTableRow xrTableRow2;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellID;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellDate;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellTime;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellChannel1;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellChannel2;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellChannel3;
+        private DevExpress.XtraReports.UI.XRTableCell headerCellChannel4;
+        private DevExpress.XtraReports.UI.XRTable xrTable1;
+        private DevExpress.XtraReports.UI.XRTableRow xrTableRow1;
+        private DevExpress.XtraReports.UI.XRTableCell cellID;
+        private DevExpress.XtraReports.UI.XRTableCell cellDate;
+        private DevExpress.XtraReports.UI.XRTableCell cellTime;
+        private DevExpress.XtraReports.UI.XRTableCell cellChannel1;
+        private DevExpress.XtraReports.UI.XRTableCell cellChannel2;
+        private DevExpress.XtraReports.UI.XRTableCell cellChannel3;
+        private DevExpress.XtraReports.UI.XRTableCell cellChannel4;
+        private DevExpress.XtraReports.UI.GroupHeaderBand GroupHeader1;
+    }
+}

@@ -1,0 +1,16 @@
+namespace Obbera.Page
+{
+    /// <summary>
+    /// all existing categories
+    /// </summary>
+    public enum CategoryName
+    {
+        System,
+        Device,
+        Analyze,
+        Settings
+    }
+
+
+    
+}
