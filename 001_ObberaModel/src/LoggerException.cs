@@ -1,6 +1,6 @@
 using System;
 
-namespace Obbera.Model
+namespace SydaTia
 
 
 {

@@ -98,7 +98,7 @@ namespace TCUSBEVTLib
 		}
 		public void Dispose()
 		{
-			this.Finalize();
+			this.Release();
 			System.GC.SuppressFinalize(this);
 		}
 		private void Init()
@@ -244,5 +244,7 @@ namespace TCUSBEVTLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(2)]
 		public virtual extern void Unregister();
+		public virtual extern event _Itcusbevent_OnArrivalEventHandler OnArrival;
+		public virtual extern event _Itcusbevent_OnRemovalEventHandler OnRemoval;
 	}
 }

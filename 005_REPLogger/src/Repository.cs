@@ -15,7 +15,8 @@ namespace REP_Logger
     XmlInclude(typeof(LoggerTemplate174)),
     XmlInclude(typeof(LoggerTemplate175_176)),
     XmlInclude(typeof(LoggerTemplate175_177)),
-    XmlInclude(typeof(LoggerTemplate174_2010))]
+    XmlInclude(typeof(LoggerTemplate174_2010)),
+    XmlInclude(typeof(LoggerTemplate580))]
     public class Pattern
     {
         /// <summary>

@@ -231,6 +231,84 @@ namespace SydaTia
     }
 
     /// <summary>
+    /// Represents the settings for logger 174
+    /// </summary>
+    public class LoggerSettings174 : LoggerSettingsBase
+    {
+        /// <summary>
+        /// Temperature only, with display and stop date; no probe types, LEDs or current values.
+        /// </summary>
+        public LoggerSettings174()
+        {
+            DisplaySupported = true;
+            ActiveSupported = false;
+            StopDateTimeSupported = true;
+            ProbeTypeSupported = false;
+            AlarmLEDSupported = false;
+            OperationLEDSupported = false;
+            NumberMeasurementSupported = true;
+            CurrentValuesSupported = false;
+            CanMeasurementNumber = true;
+        }
+    }
+
+    /// <summary>
+    /// Represents the settings for logger 174-2010
+    /// </summary>
+    public class LoggerSettings174_2010 : LoggerSettingsBase
+    {
+        /// <summary>
+        /// Stop date and measurement count, no display, LEDs or probe types; password protected.
+        /// </summary>
+        public LoggerSettings174_2010()
+        {
+            DisplaySupported = false;
+            ActiveSupported = false;
+            StopDateTimeSupported = true;
+            ProbeTypeSupported = false;
+            AlarmLEDSupported = false;
+            OperationLEDSupported = false;
+            NumberMeasurementSupported = true;
+            CurrentValuesSupported = false;
+            CanMeasurementNumber = true;
+        }
+
+        public override bool IsNotPasswordProtected
+        {
+            get { return _isNotPasswordProtected; }
+            set { base.IsNotPasswordProtected = value; }
+        }
+    }
+
+    /// <summary>
+    /// Represents the settings for logger 175/177
+    /// </summary>
+    public class LoggerSettings175_177 : LoggerSettingsBase
+    {
+        /// <summary>
+        /// Display, both LEDs, stop date, measurement count and current values; password protected.
+        /// </summary>
+        public LoggerSettings175_177()
+        {
+            DisplaySupported = true;
+            ActiveSupported = true;
+            StopDateTimeSupported = true;
+            ProbeTypeSupported = false;
+            AlarmLEDSupported = true;
+            OperationLEDSupported = true;
+            NumberMeasurementSupported = true;
+            CurrentValuesSupported = true;
+            CanMeasurementNumber = true;
+        }
+
+        public override bool IsNotPasswordProtected
+        {
+            get { return _isNotPasswordProtected; }
+            set { base.IsNotPasswordProtected = value; }
+        }
+    }
+
+    /// <summary>
     /// Represents the settings for the 580-series
     /// </summary>
     public class LoggerSettings580 : LoggerSettingsBase

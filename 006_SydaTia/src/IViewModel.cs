@@ -1,0 +1,9 @@
+namespace SydaTia
+{
+    /// <summary>
+    /// Marker for the view model a view is given through IView.SetModel.
+    /// </summary>
+    public interface IViewModel
+    {
+    }
+}
