@@ -33,7 +33,7 @@ namespace SydaTia
             return text;
         }
 
-        public static void FillWPFControls(DependencyObject root)
+        public static void FillWPFControls(object root)
         {
             FillWPFControls(root, _resManager);
         }
@@ -41,7 +41,7 @@ namespace SydaTia
         /// <summary>
         /// Sets the text of each named control below root from its "Name.Text" key, where one exists.
         /// </summary>
-        public static void FillWPFControls(DependencyObject root, ResourceManager resManager)
+        public static void FillWPFControls(object root, ResourceManager resManager)
         {
             FrameworkElement element = root as FrameworkElement;
             if (element != null && !string.IsNullOrEmpty(element.Name))
@@ -59,10 +59,10 @@ namespace SydaTia
                         ((ContentControl)element).Content = text;
                 }
             }
-            foreach (object child in LogicalTreeHelper.GetChildren(root))
+            if (root is DependencyObject)
             {
-                if (child is DependencyObject)
-                    FillWPFControls((DependencyObject)child, resManager);
+                foreach (object child in LogicalTreeHelper.GetChildren((DependencyObject)root))
+                    FillWPFControls(child, resManager);
             }
         }
 

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 
 namespace GalteDor
 {
@@ -57,6 +58,64 @@ namespace GalteDor
                 this.SetValue(ButtonDirectionProperty, value);
             }
         }
+
+        /// <summary>
+        /// The template with the ButtonUp and ButtonDown parts comes from Themes/Generic.xaml.
+        /// </summary>
+        static ObberaGridSplitter()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ObberaGridSplitter), new FrameworkPropertyMetadata(typeof(ObberaGridSplitter)));
+        }
+
+        /// <summary>
+        /// The template's up and down buttons raise ButtonUpPressed and ButtonDownPressed.
+        /// </summary>
+        public override void OnApplyTemplate()
+        {
+            if (this.buttonUp != null)
+            {
+                this.buttonUp.Click -= new RoutedEventHandler(ButtonUp_Click);
+            }
+
+            if (this.buttonDown != null)
+            {
+                this.buttonDown.Click -= new RoutedEventHandler(ButtonDown_Click);
+            }
+
+            base.OnApplyTemplate();
+
+            this.buttonUp = GetTemplateChild("ButtonUp") as ButtonBase;
+            if (this.buttonUp != null)
+            {
+                this.buttonUp.Click += new RoutedEventHandler(ButtonUp_Click);
+            }
+
+            this.buttonDown = GetTemplateChild("ButtonDown") as ButtonBase;
+            if (this.buttonDown != null)
+            {
+                this.buttonDown.Click += new RoutedEventHandler(ButtonDown_Click);
+            }
+        }
+
+        private void ButtonUp_Click(object sender, RoutedEventArgs e)
+        {
+            ThrowButtonUpEvent();
+        }
+
+        private void ButtonDown_Click(object sender, RoutedEventArgs e)
+        {
+            ThrowButtonDownEvent();
+        }
+
+        /// <summary>
+        /// the template's up button
+        /// </summary>
+        private ButtonBase buttonUp;
+
+        /// <summary>
+        /// the template's down button
+        /// </summary>
+        private ButtonBase buttonDown;
 
         /// <summary>
         /// Raises a bubbling ButtonUpPressed event from the splitter; the template's up button

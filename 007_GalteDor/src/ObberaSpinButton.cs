@@ -314,6 +314,14 @@ namespace GalteDor
 
 
         /// <summary>
+        /// The template with the ObberaSpinButtonTextBox part comes from Themes/Generic.xaml.
+        /// </summary>
+        static ObberaSpinButton()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ObberaSpinButton), new FrameworkPropertyMetadata(typeof(ObberaSpinButton)));
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ObberaSpinButton"/> class.
         /// </summary>
         public ObberaSpinButton()

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 
 namespace GalteDor
 {
@@ -83,6 +84,43 @@ namespace GalteDor
             RaiseEvent(newEventArgs);
         }
 
+
+        /// <summary>
+        /// The template with the AddNewPageButton part comes from Themes/Generic.xaml.
+        /// </summary>
+        static ObberaTabControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ObberaTabControl), new FrameworkPropertyMetadata(typeof(ObberaTabControl)));
+        }
+
+        /// <summary>
+        /// The template's add button raises AddNewPagePressed.
+        /// </summary>
+        public override void OnApplyTemplate()
+        {
+            if (this.addNewPageButton != null)
+            {
+                this.addNewPageButton.Click -= new RoutedEventHandler(AddNewPageButton_Click);
+            }
+
+            base.OnApplyTemplate();
+
+            this.addNewPageButton = GetTemplateChild("AddNewPageButton") as ButtonBase;
+            if (this.addNewPageButton != null)
+            {
+                this.addNewPageButton.Click += new RoutedEventHandler(AddNewPageButton_Click);
+            }
+        }
+
+        private void AddNewPageButton_Click(object sender, RoutedEventArgs e)
+        {
+            ThrowAddNewPagePressedEvent();
+        }
+
+        /// <summary>
+        /// the template's add button
+        /// </summary>
+        private ButtonBase addNewPageButton;
 
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {

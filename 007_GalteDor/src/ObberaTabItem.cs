@@ -1,4 +1,6 @@
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 
 namespace GalteDor
 {
@@ -7,6 +9,33 @@ namespace GalteDor
     /// </summary>
     public class ObberaTabItem : TabItem
     {
+        /// <summary>
+        /// The template with the CloseButton part comes from Themes/Generic.xaml. The close
+        /// button's click reaches the tab item after the button's own handlers have run.
+        /// </summary>
+        static ObberaTabItem()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ObberaTabItem), new FrameworkPropertyMetadata(typeof(ObberaTabItem)));
+            EventManager.RegisterClassHandler(typeof(ObberaTabItem), ButtonBase.ClickEvent, new RoutedEventHandler(OnButtonClick));
+        }
+
+        /// <summary>
+        /// A click on the template's close button takes the tab item out of its tab control.
+        /// </summary>
+        private static void OnButtonClick(object sender, RoutedEventArgs e)
+        {
+            ObberaTabItem tabItem = (ObberaTabItem)sender;
+            if (tabItem.Template == null || e.OriginalSource != tabItem.Template.FindName("CloseButton", tabItem))
+            {
+                return;
+            }
+
+            ItemsControl owner = ItemsControl.ItemsControlFromItemContainer(tabItem);
+            if (owner != null && owner.ItemsSource == null)
+            {
+                owner.Items.Remove(tabItem);
+            }
+        }
 
         /// <summary>
         /// IsClosable
