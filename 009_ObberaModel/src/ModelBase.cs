@@ -20,6 +20,14 @@ namespace Obbera.Model
         {
             get { return PluginVersion.Model; }
         }
+
+        /// <summary>
+        /// The model's class name.
+        /// </summary>
+        public virtual string Name
+        {
+            get { return GetType().Name; }
+        }
                
         /// <summary>
         /// Base constructor here because of implicit access members of base class
