@@ -66,7 +66,8 @@ namespace Obbera.Model
             // This only compares types and discards the result; the cast below is what actually
             // fails for a measurement of another type.
             NValidate.Framework.Demand.That(measurement, "measurement").GetType().Equals(typeof(Obbera.Model.ProtocolMeasurement));
-            IsDebuggerPresent();
+            if (OperatingSystem.IsWindows())
+                IsDebuggerPresent();
 
             if (measurement.NumberOfRows == 0)
                 throw new NoMeasurementDataException("No measurement data exist");
@@ -94,7 +95,8 @@ namespace Obbera.Model
 
             // Only the temporary protocol returned by Add is released here; the file object is
             // released later through DisposeFileResources.
-            Marshal.ReleaseComObject(tmpProtocol);
+            if (Marshal.IsComObject(tmpProtocol))
+                Marshal.ReleaseComObject(tmpProtocol);
             tmpProtocol = null;
             vi2File = null;
 
@@ -105,7 +107,8 @@ namespace Obbera.Model
         {
             if (cleanMe != null)
             {
-                Marshal.ReleaseComObject(cleanMe);
+                if (Marshal.IsComObject(cleanMe))
+                    Marshal.ReleaseComObject(cleanMe);
                 cleanMe = null;
             }
         }
@@ -225,7 +228,7 @@ namespace Obbera.Model
             {
                 // The converter is released on every path, including a failed conversion; the
                 // converted protocol is kept by the returned measurement.
-                if (tc17cfile != null)
+                if (tc17cfile != null && Marshal.IsComObject(tc17cfile))
                 {
                     Marshal.ReleaseComObject(tc17cfile);
                 }

@@ -10,8 +10,9 @@ using Tcddka;
 namespace Obbera.Model
 {
     /// <summary>
-    /// Wraps a measured value so that NaN prints as a placeholder instead of "NaN"; the explicit
-    /// cast back to double returns the raw value, NaN included.
+    /// Wraps a measured value so that NaN prints as a placeholder instead of "NaN"; the
+    /// conversion back to double (implicit, so callers use it as a number) returns the raw value,
+    /// NaN included.
     /// </summary>
     public class ObberaDouble
     {
@@ -39,7 +40,7 @@ namespace Obbera.Model
             return _double.ToString();
         }
 
-        public static explicit operator double(ObberaDouble dbl)
+        public static implicit operator double(ObberaDouble dbl)
         {
             return dbl._double;
         }
@@ -200,7 +201,7 @@ namespace Obbera.Model
             var value = _nonNumericArray[row * _numOfChannels + channelID] ? new ObberaDouble(Double.NaN) : new ObberaDouble(Math.Round(_measurementValueArray[row * _numOfChannels + channelID], 2));
             var time = DateTime.SpecifyKind(_dateValueArray[row], (_mProtocol.IsUtc == true) ? DateTimeKind.Utc : DateTimeKind.Local);
 
-            return new Measurand(
+            return new TeldaNor.Measurand(
                 time,
                 value,
                 _mChannels[channelID],
@@ -228,7 +229,8 @@ namespace Obbera.Model
         /// </summary>
         public void DeleteProtocol()
         {
-            Marshal.ReleaseComObject(_mProtocol);
+            if (Marshal.IsComObject(_mProtocol))
+                Marshal.ReleaseComObject(_mProtocol);
             _mProtocol = null;
 
             // invoking callback if set
