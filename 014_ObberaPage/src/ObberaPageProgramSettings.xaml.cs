@@ -15,7 +15,7 @@ namespace Obbera.Page
 
         public override CategoryName CategoryName
         {
-            get { return CategoryName.SETTINGS; }
+            get { return CategoryName.Settings; }
         }
 
         public override String PageName
