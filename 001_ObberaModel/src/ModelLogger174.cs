@@ -5,7 +5,7 @@ namespace Obbera.Model
 {
     /// <summary>
     /// Model for the 174 family. Same mode rules as 175/177, but no battery-change check, no
-    /// ManualWait stop event, no progress import and no temperature range.
+    /// PC stop event, no progress import and no temperature range.
     /// </summary>
     public class ModelLogger174 : ModelLoggerSerial
     {
@@ -24,6 +24,11 @@ namespace Obbera.Model
             {
                 _logger = value;
             }
+        }
+
+        protected override HAL_Logger.IObberaLogger HALLoggerBase
+        {
+            get { return HALLogger; }
         }
 
         private Base.LoggerSettings174 _loggerSettings;
@@ -102,7 +107,7 @@ namespace Obbera.Model
         {
             // Only Record allows stopping. Other modes throw, so callers should check
             // CanStopMeasuring.
-            if (SydaTia.LoggerMode.Record == HALLogger.Mode)
+            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
                 HALLogger.StopMeasuring();
             else
                 throw new Base.HAL_LoggerModeException("Should be RECORD to stop the measuring");
@@ -113,7 +118,7 @@ namespace Obbera.Model
         {
             // Only Wait allows starting. Other modes throw, so callers should check
             // CanStartMeasuring.
-            if (SydaTia.LoggerMode.Wait == HALLogger.Mode)
+            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
                 HALLogger.StartMeasuring();
             else
                 throw new Base.HAL_LoggerModeException("Should be WAIT to stop the measuring");
@@ -122,10 +127,10 @@ namespace Obbera.Model
         internal override List<Base.StopConditionValue> GetStopEvents()
         {
             List<Base.StopConditionValue> result = new List<Base.StopConditionValue>();
-            // This family offers no ManualWait stop event.
-            result.Add(SydaTia.StopConditionValue.ManualStop);
-            result.Add(SydaTia.StopConditionValue.StopAt);
-            result.Add(SydaTia.StopConditionValue.Interval);
+            // This family offers no PC stop event.
+            result.Add(SydaTia.StopConditionValue.Key);
+            result.Add(SydaTia.StopConditionValue.DateTime);
+            result.Add(SydaTia.StopConditionValue.NrOfReadings);
             return result;
         }
 
@@ -188,17 +193,17 @@ namespace Obbera.Model
             // Only Record blocks writing. Unlisted modes also return false.
             switch (HALLogger.Mode)
             {
-                case Base.LoggerMode.Record:
+                case Base.LoggerMode.RECORD:
                     return false;
-                case Base.LoggerMode.Wait:
+                case Base.LoggerMode.WAIT:
                     return true;
-                case Base.LoggerMode.Full:
+                case Base.LoggerMode.END:
                     return true;
-                case Base.LoggerMode.Manual:
+                case Base.LoggerMode.THERMOMETER:
                     return true;
-                case Base.LoggerMode.Stop:
+                case Base.LoggerMode.RESET:
                     return true;
-                case Base.LoggerMode.Charge:
+                case Base.LoggerMode.LOW_BATTERY:
                     return true;
             }
             return false;
@@ -207,8 +212,8 @@ namespace Obbera.Model
 
         public override bool CanLoadData()
         {
-            // Loading is refused only in Charge mode.
-            if (Base.LoggerMode.Charge != HALLogger.Mode)
+            // Loading is refused only in LOW_BATTERY mode.
+            if (Base.LoggerMode.LOW_BATTERY != HALLogger.Mode)
                 return true;
 
             return false;
@@ -217,7 +222,7 @@ namespace Obbera.Model
 
         public override bool CanStartMeasuring()
         {
-            if (SydaTia.LoggerMode.Wait == HALLogger.Mode)
+            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
                 return true;
 
             return false;
@@ -226,7 +231,7 @@ namespace Obbera.Model
 
         public override bool CanStopMeasuring()
         {
-            if (SydaTia.LoggerMode.Record == HALLogger.Mode)
+            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
                 return true;
 
             return false;

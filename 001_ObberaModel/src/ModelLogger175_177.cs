@@ -82,6 +82,11 @@ namespace Obbera.Model
         /// </summary>
         private bool _BatChangedWarningShown;
 
+        protected override HAL_Logger.IObberaLogger HALLoggerBase
+        {
+            get { return HALLogger; }
+        }
+
         #region public override string LoggerFamilyDisplayName
 
         /// <summary>
@@ -176,7 +181,7 @@ namespace Obbera.Model
         {
             // Stopping is only allowed in Record. Any other mode throws instead of returning
             // false, so callers should ask CanStopMeasuring first.
-            if (SydaTia.LoggerMode.Record == HALLogger.Mode)
+            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
                 HALLogger.StopMeasuring();
             else
                 throw new Base.HAL_LoggerModeException("Should be RECORD to stop the measuring");
@@ -189,7 +194,7 @@ namespace Obbera.Model
         {
             // Starting is only allowed in Wait. Other modes throw, so check CanStartMeasuring
             // first.
-            if (SydaTia.LoggerMode.Wait == HALLogger.Mode)
+            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
                 HALLogger.StartMeasuring();
             else
                 throw new Base.HAL_LoggerModeException("Should be WAIT to start the measuring");
@@ -201,14 +206,14 @@ namespace Obbera.Model
         /// <returns></returns>
         internal override List<Base.StopConditionValue> GetStopEvents()
         {
-            // Unlike the 174 family, this list also offers ManualWait. A new list is built on each
+            // Unlike the 174 family, this list also offers PC. A new list is built on each
             // call, so callers may change it.
             List<Base.StopConditionValue> result = new List<Base.StopConditionValue>();
-            result.Add(Base.StopConditionValue.ManualStop);
+            result.Add(Base.StopConditionValue.Key);
 
-            result.Add(SydaTia.StopConditionValue.StopAt);
-            result.Add(SydaTia.StopConditionValue.Interval);
-            result.Add(SydaTia.StopConditionValue.ManualWait);
+            result.Add(SydaTia.StopConditionValue.DateTime);
+            result.Add(SydaTia.StopConditionValue.NrOfReadings);
+            result.Add(SydaTia.StopConditionValue.PC);
             return result;
         }
 
@@ -279,17 +284,17 @@ namespace Obbera.Model
             // Only Record blocks writing. A mode not listed falls through to false.
             switch (HALLogger.Mode)
             {
-                case Base.LoggerMode.Record:
+                case Base.LoggerMode.RECORD:
                     return false;
-                case Base.LoggerMode.Wait:
+                case Base.LoggerMode.WAIT:
                     return true;
-                case Base.LoggerMode.Full:
+                case Base.LoggerMode.END:
                     return true;
-                case Base.LoggerMode.Manual:
+                case Base.LoggerMode.THERMOMETER:
                     return true;
-                case Base.LoggerMode.Stop:
+                case Base.LoggerMode.RESET:
                     return true;
-                case Base.LoggerMode.Charge:
+                case Base.LoggerMode.LOW_BATTERY:
                     return true;
             }
             return false;
@@ -301,8 +306,8 @@ namespace Obbera.Model
         /// <returns></returns>
         public override bool CanLoadData()
         {
-            // Data can be loaded in every mode except Charge.
-            if (Base.LoggerMode.Charge != HALLogger.Mode)
+            // Data can be loaded in every mode except LOW_BATTERY.
+            if (Base.LoggerMode.LOW_BATTERY != HALLogger.Mode)
                 return true;
 
             return false;
@@ -314,7 +319,7 @@ namespace Obbera.Model
         /// <returns></returns>
         public override bool CanStartMeasuring()
         {
-            if (SydaTia.LoggerMode.Wait == HALLogger.Mode)
+            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
                 return true;
 
             return false;
@@ -326,7 +331,7 @@ namespace Obbera.Model
         /// <returns></returns>
         public override bool CanStopMeasuring()
         {
-            if (SydaTia.LoggerMode.Record == HALLogger.Mode)
+            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
                 return true;
 
             return false;

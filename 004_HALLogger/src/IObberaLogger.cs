@@ -38,6 +38,14 @@ namespace HAL_Logger
         string DeviceType { get; }
 
         /// <summary>
+        /// Gets or sets the name of the device stored on the logger.
+        /// </summary>
+        /// <value>
+        /// The name of the logger.
+        /// </value>
+        string DeviceName { get; set; }
+
+        /// <summary>
         /// Gets the current logger mode..
         /// </summary>
         /// <value>The logger mode.</value>

@@ -43,7 +43,8 @@ namespace HAL_Logger
             // reference keeps the released wrapper from being used again.
             if (cleanMe != null)
             {
-                Marshal.ReleaseComObject(cleanMe);
+                if (Marshal.IsComObject(cleanMe))
+                    Marshal.ReleaseComObject(cleanMe);
                 cleanMe = null;
             }
         }

@@ -77,6 +77,38 @@ namespace HAL_Logger
         public abstract bool Connect(int port);
 
         /// <summary>
+        /// The common part of Connect: openDevice creates the family's vendor objects on the port,
+        /// then the toolbox is opened there and its ident kept to recognise the device later. A
+        /// port where no logger of the family answers fails with LoggerConnectionException.
+        /// </summary>
+        /// <param name="port">the number of the com port (0 for a USB logger)</param>
+        /// <param name="usbSerial">the USB serial number of the logger, "" on a com port</param>
+        /// <param name="openDevice">creates the family's vendor objects on the port</param>
+        /// <returns>True if connects successfully.</returns>
+        protected bool Connect(int port, string usbSerial, Action openDevice)
+        {
+            try
+            {
+                ComPort = Convert.ToInt16(port);
+                openDevice();
+                tcddkClass toolbox = new tcddkClass();
+                toolbox.Open(port, usbSerial);
+                Toolbox = toolbox;
+                ConnectedIdent = Toolbox.Ident;
+                HideToolBoxServerWindow();
+                IsConnected = true;
+            }
+            catch (COMException ex)
+            {
+                Logger.Error("problem during Connect(" + port + ")");
+                Logger.Error(Format.Exception(ex));
+                IsConnected = false;
+                throw new LoggerConnectionException("no logger answers on port " + port);
+            }
+            return IsConnected;
+        }
+
+        /// <summary>
         /// Disconnects the logger and releases the toolbox.
         /// </summary>
         /// <returns>True if operation is successful. Else boolean is derived from stored value.</returns>
@@ -94,7 +126,8 @@ namespace HAL_Logger
                     result = Toolbox.Exit();
                     // Released right after Exit. Nulling the property keeps later calls from
                     // touching the released wrapper.
-                    Marshal.ReleaseComObject(Toolbox);
+                    if (Marshal.IsComObject(Toolbox))
+                        Marshal.ReleaseComObject(Toolbox);
                     Toolbox = null;
                 }
                 // Required if we are reconnecting immediately as it allows the toolbox time to release the com port. Otherwise we get a port open failure.
@@ -293,6 +326,12 @@ namespace HAL_Logger
         /// The name of the device stored on the logger.
         /// </summary>
         internal abstract string DeviceName { get; set; }
+
+        string IObberaLogger.DeviceName
+        {
+            get { return DeviceName; }
+            set { DeviceName = value; }
+        }
 
         /// <summary>
         /// The comments stored on the logger.

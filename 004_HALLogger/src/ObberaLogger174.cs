@@ -316,10 +316,10 @@ namespace HAL_Logger
             {
                 if (Instrument == null)
                 {
-                    return LoggerMode.None;
+                    return LoggerMode.UNKNOWN;
                 }
                 // Device mode values are shifted up by one when cast to LoggerMode.
-                // LoggerMode.None is returned only when no instrument is attached.
+                // LoggerMode.UNKNOWN is returned only when no instrument is attached.
                 return (LoggerMode)(Instrument.Mode + 1);
             }
         }
@@ -375,7 +375,7 @@ namespace HAL_Logger
             {
                 StopConditionValue.Full,
                 StopConditionValue.DateTime,
-                StopConditionValue.Endless
+                StopConditionValue.WrapAround
             };
         }
 
@@ -389,7 +389,7 @@ namespace HAL_Logger
             {
                 case StartConditionValue.DateTime:
                     return T174ALib._TStartCond.dtStartTimeHaveCome;
-                case StartConditionValue.ButtonPressed:
+                case StartConditionValue.Key:
                     return T174ALib._TStartCond.dtStartKey;
                 default:
                     return T174ALib._TStartCond.dtStartImmediat;
@@ -401,11 +401,11 @@ namespace HAL_Logger
             switch (startCondition)
             {
                 case T174ALib._TStartCond.dtStartKey:
-                    return StartConditionValue.ButtonPressed;
+                    return StartConditionValue.Key;
                 case T174ALib._TStartCond.dtStartTimeHaveCome:
                     return StartConditionValue.DateTime;
                 default:
-                    return StartConditionValue.Immediate;
+                    return StartConditionValue.PC;
             }
         }
         internal override StopConditionValue StopCondition
@@ -427,9 +427,9 @@ namespace HAL_Logger
             switch (stopCondition)
             {
                 case T174ALib._TStopCond.dtStopKey:
-                    return StopConditionValue.ButtonPressed;
+                    return StopConditionValue.Key;
                 case T174ALib._TStopCond.dtStopEndLess:
-                    return StopConditionValue.Endless;
+                    return StopConditionValue.WrapAround;
                 case T174ALib._TStopCond.dtStopMemFull:
                     return StopConditionValue.Full;
                 default:
@@ -444,7 +444,7 @@ namespace HAL_Logger
         {
             switch (value)
             {
-                case StopConditionValue.Endless:
+                case StopConditionValue.WrapAround:
                     return T174ALib._TStopCond.dtStopEndLess;
                 case StopConditionValue.Full:
                     return T174ALib._TStopCond.dtStopMemFull;
@@ -655,7 +655,8 @@ namespace HAL_Logger
             bool result = base.Disconnect();
 
             InteropHelper.Collect();
-            InteropHelper.IsDebuggerPresent();
+            if (OperatingSystem.IsWindows())
+                InteropHelper.IsDebuggerPresent();
             return result;
         }
 
@@ -770,7 +771,7 @@ namespace HAL_Logger
             //check if the right logger type is connected
             this.IsSameDevice("StoreConfigurationDataToLogger");
             // Programming is refused while the logger is recording.
-            if (LoggerMode.Run == this.Mode)
+            if (LoggerMode.RECORD == this.Mode)
             {
                 throw new SydaTia.HAL_LoggerModeException("Logger can't programmed in record mode");
             }
@@ -819,7 +820,8 @@ namespace HAL_Logger
             Prog.Save();
 
             // Release programm protocol object to force immediate storaeg of programmed data
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Toolbox.Protocols);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(this.Toolbox.Protocols))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Toolbox.Protocols);
         }
         /// <summary>
         /// Imports the data from logger.

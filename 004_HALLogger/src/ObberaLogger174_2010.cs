@@ -68,7 +68,7 @@ namespace HAL_Logger
 			IsSameDevice("StartMeasuring");
 			// Recording is started only when the logger is not already recording. Otherwise a mode
 			// exception is thrown.
-			if (LoggerMode.record != this.Mode)
+			if (LoggerMode.RECORD != this.Mode)
 				this.Prog.Start();
 			else
 				throw new HAL_LoggerModeException("should be in record mode");
@@ -115,9 +115,9 @@ namespace HAL_Logger
 		{
 			switch (value)
 			{
-				case StartConditionValue.GivenDateTime:
+				case StartConditionValue.DateTime:
 					return _TStartCond.csStartDateTime;
-				case StartConditionValue.Button:
+				case StartConditionValue.Key:
 					return _TStartCond.csStartKey;
 				default:
 					return _TStartCond.csStartNow;
@@ -129,11 +129,11 @@ namespace HAL_Logger
 			switch (startCondition)
 			{
 				case _TStartCond.csStartDateTime:
-					return StartConditionValue.GivenDateTime;
+					return StartConditionValue.DateTime;
 				case _TStartCond.csStartKey:
-					return StartConditionValue.Button;
+					return StartConditionValue.Key;
 				default:
-					return StartConditionValue.Now;
+					return StartConditionValue.PC;
 			}
 		}
 
@@ -150,9 +150,9 @@ namespace HAL_Logger
 		{
 			switch (value)
 			{
-				case StopConditionValue.Button:
+				case StopConditionValue.Key:
 					return _TStopCond.csStopKey;
-				case StopConditionValue.NumberOfMeasurementValues:
+				case StopConditionValue.NrOfReadings:
 					return _TStopCond.csStopReadings;
 				default:
 					return _TStopCond.csStopDateTime;
@@ -168,19 +168,19 @@ namespace HAL_Logger
 			switch (stopCondition)
 			{
 				case _TStopCond.csStopFull:
-					return StopConditionValue.MemoryFull;
+					return StopConditionValue.Full;
 				case _TStopCond.csStopKey:
-					return StopConditionValue.Button;
+					return StopConditionValue.Key;
 				case _TStopCond.csStopReadings:
-					return StopConditionValue.NumberOfMeasurementValues;
+					return StopConditionValue.NrOfReadings;
 				default:
-					return StopConditionValue.GivenDateTime;
+					return StopConditionValue.DateTime;
 			}
 		}
 
 		public override System.Collections.Generic.List<StopConditionValue> GetStopEvents()
 		{
-			return new System.Collections.Generic.List<StopConditionValue>() { StopConditionValue.NumberOfMeasurementValues, StopConditionValue.GivenDateTime, StopConditionValue.Button };
+			return new System.Collections.Generic.List<StopConditionValue>() { StopConditionValue.NrOfReadings, StopConditionValue.DateTime, StopConditionValue.Key };
 		}
 
 		internal override int CountChannels
@@ -318,7 +318,7 @@ namespace HAL_Logger
 			get
 			{
 				if (Instrument == null)
-					return LoggerMode.invalid;
+					return LoggerMode.UNKNOWN;
 				return Instrument.Mode;
 			}
 		}
@@ -344,7 +344,8 @@ namespace HAL_Logger
 			InteropHelper.ComCleanup(ref _instrument);
 			bool ret = base.Disconnect();
 			InteropHelper.Collect();
-			InteropHelper.IsDebuggerPresent();
+			if (OperatingSystem.IsWindows())
+				InteropHelper.IsDebuggerPresent();
 			return ret;
 		}
 
@@ -428,12 +429,12 @@ namespace HAL_Logger
 				// [cor] = ° C
 				// [fah] = ° F
 				if (Instrument.TempCorF == 0)
-					return TemperatureUnit.DegreeFahrenheit;
-				return TemperatureUnit.DegreeCelsius;
+					return TemperatureUnit.Fahrenheit;
+				return TemperatureUnit.Celsius;
 			}
 			set
 			{
-				if (value == TemperatureUnit.DegreeFahrenheit)
+				if (value == TemperatureUnit.Fahrenheit)
 					Instrument.TempCorF = 0;
 				else
 					Instrument.TempCorF = 1;
@@ -469,7 +470,7 @@ namespace HAL_Logger
 		{
 			IsSameDevice("StopMeasuring");
 			// Stop is only allowed while recording. In any other mode a mode exception is thrown.
-			if (LoggerMode.record == this.Mode)
+			if (LoggerMode.RECORD == this.Mode)
 				Prog.Stop();
 			else
 				throw new HAL_LoggerModeException("Should be record");
@@ -477,7 +478,7 @@ namespace HAL_Logger
 
 		internal List<StopConditionValue> get_StopEvents()
 		{
-			return new List<StopConditionValue>() { StopConditionValue.NumberOfMeasurementValues, StopConditionValue.GivenDateTime, StopConditionValue.Button };
+			return new List<StopConditionValue>() { StopConditionValue.NrOfReadings, StopConditionValue.DateTime, StopConditionValue.Key };
 		}
 
 
@@ -497,15 +498,15 @@ namespace HAL_Logger
 					channelSetting.ActiveProbeType = Localize.GetText("Temperature");
 					if (this.DeviceType == "174T")
 					{
-						channelSetting.MinThreshold = this.TempUnit == SydaTia.TemperatureUnit.DegreeFahrenheit ? -22.0f : -30.0f;
+						channelSetting.MinThreshold = this.TempUnit == SydaTia.TemperatureUnit.Fahrenheit ? -22.0f : -30.0f;
 						ret.HumRForRHSupported = false;
 					}
 					else
 					{
-						channelSetting.MinThreshold = this.TempUnit == SydaTia.TemperatureUnit.DegreeFahrenheit ? -4.0f : -20.0f;
+						channelSetting.MinThreshold = this.TempUnit == SydaTia.TemperatureUnit.Fahrenheit ? -4.0f : -20.0f;
 						ret.HumRForRHSupported = true;
 					}
-					channelSetting.MaxThreshold = this.TempUnit == SydaTia.TemperatureUnit.DegreeFahrenheit ? 158.0f : 70.0f;
+					channelSetting.MaxThreshold = this.TempUnit == SydaTia.TemperatureUnit.Fahrenheit ? 158.0f : 70.0f;
 				}
 				else if (i == 1)
 				{
@@ -522,7 +523,7 @@ namespace HAL_Logger
 				// the unit stored for the column.
 				channelSetting.IsTemperatureChannel = (Unit.getUnitByOrdinal((int)Toolbox.get_UnitId(i)) == Unit.DegreeCelsius || Unit.getUnitByOrdinal((int)Toolbox.get_UnitId(i)) == Unit.DegreeFahrenheit) ? true : false;
 				if (channelSetting.IsTemperatureChannel)
-					channelSetting.ChannelUnit = TempUnit == TemperatureUnit.DegreeFahrenheit ? Localize.GetText("unit_2") : Localize.GetText("unit_1") ; // temperature symbol
+					channelSetting.ChannelUnit = TempUnit == TemperatureUnit.Fahrenheit ? Localize.GetText("unit_2") : Localize.GetText("unit_1") ; // temperature symbol
 				else
 					channelSetting.ChannelUnit = Unit.getUnitByOrdinal((int)Toolbox.get_UnitId(i)).ToString();
 				channelSetting.Active = true;
@@ -561,7 +562,7 @@ namespace HAL_Logger
 			ret.StopCondition = this.StopCondition;
 
 			// if stop on nr of mesaurement values was choosen, read number of measurement values
-			if (ret.StopCondition == StopConditionValue.NumberOfMeasurementValues)
+			if (ret.StopCondition == StopConditionValue.NrOfReadings)
 				ret.NrOfReadings = this.NrOfReadings;
 
 			// measuring interval
@@ -633,12 +634,12 @@ namespace HAL_Logger
 			// StopCondition
 			StopCondition = local_settings.StopCondition;
 			// if stop on nr of mesaurement values was choosen, read number of measurement values
-			if (local_settings.StopCondition == StopConditionValue.NumberOfMeasurementValues)
+			if (local_settings.StopCondition == StopConditionValue.NrOfReadings)
 				NrOfReadings = local_settings.NrOfReadings;
 			// measuring interval
 			this.Interval = local_settings.MeasuringInterval;
 			// Start measure date
-			if (StartConditionValue.GivenDateTime == local_settings.StartCondition)
+			if (StartConditionValue.DateTime == local_settings.StartCondition)
 				StartMeasureDate = local_settings.StartMeasureDate;
 			// Temperature Unit
 			TempUnit = local_settings.TempUnit;
@@ -657,7 +658,8 @@ namespace HAL_Logger
 			}
 			// Save
 			Prog.Save();
-			Marshal.ReleaseComObject(Toolbox.Protocols);
+			if (Marshal.IsComObject(Toolbox.Protocols))
+				Marshal.ReleaseComObject(Toolbox.Protocols);
 		}
 
 		internal string get_ChannelName(short nChan)

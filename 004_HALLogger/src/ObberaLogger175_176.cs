@@ -87,12 +87,12 @@ namespace HAL_Logger
             get
             {
                 if (Conf.TempUnit == Unit.DegreeCelsius.Ordinal)
-                    return TemperatureUnit.CELSIUS;
-                return TemperatureUnit.FAHRENHEIT;
+                    return TemperatureUnit.Celsius;
+                return TemperatureUnit.Fahrenheit;
             }
             set
             {
-                if (value == TemperatureUnit.CELSIUS)
+                if (value == TemperatureUnit.Celsius)
                     Conf.TempUnit = (short)Unit.DegreeCelsius.Ordinal;
                 else
                     Conf.TempUnit = (short)Unit.DegreeFahrenheit.Ordinal;
@@ -189,27 +189,27 @@ namespace HAL_Logger
                 switch (Conf.Display)
                 {
                     case _T17caDisplaySetting.T17_CA_DISPLAY_ALWAYS_ON:
-                        return DisplayActiveTriState.ALWAYS_ON;
+                        return DisplayActiveTriState.On;
                     case _T17caDisplaySetting.T17_CA_DISPLAY_OFF:
-                        return DisplayActiveTriState.OFF;
+                        return DisplayActiveTriState.Off;
                     case _T17caDisplaySetting.T17_CA_DISPLAY_ON:
-                        return DisplayActiveTriState.ON;
+                        return DisplayActiveTriState.On5Sec;
                 }
                 // Any display setting outside the three mapped ones reads as OFF. The setter
                 // leaves Conf.Display unchanged for an unmapped value.
-                return DisplayActiveTriState.OFF;
+                return DisplayActiveTriState.Off;
             }
             set
             {
                 switch (value)
                 {
-                    case DisplayActiveTriState.OFF:
+                    case DisplayActiveTriState.Off:
                         Conf.Display = _T17caDisplaySetting.T17_CA_DISPLAY_OFF;
                         break;
-                    case DisplayActiveTriState.ON:
+                    case DisplayActiveTriState.On5Sec:
                         Conf.Display = _T17caDisplaySetting.T17_CA_DISPLAY_ON;
                         break;
-                    case DisplayActiveTriState.ALWAYS_ON:
+                    case DisplayActiveTriState.On:
                         Conf.Display = _T17caDisplaySetting.T17_CA_DISPLAY_ALWAYS_ON;
                         break;
                 }
@@ -289,12 +289,12 @@ namespace HAL_Logger
             switch (startCondition)
             {
                 case _TStartCond.T17_COND_START_TIME:
-                    return StartConditionValue.BY_TIME;
+                    return StartConditionValue.DateTime;
                 case _TStartCond.T17_COND_START_EXTERN:
-                    return StartConditionValue.EXTERN;
+                    return StartConditionValue.Formula;
                 case _TStartCond.T17_COND_START_FREE:
-                    return StartConditionValue.MANUAL;
-                default: return StartConditionValue.IMMEDIATE;
+                    return StartConditionValue.Key;
+                default: return StartConditionValue.PC;
             }
         }
         /// <summary>
@@ -305,11 +305,11 @@ namespace HAL_Logger
         {
             switch (value)
             {
-                case StartConditionValue.EXTERN:
+                case StartConditionValue.Formula:
                     return _TStartCond.T17_COND_START_EXTERN;
-                case StartConditionValue.BY_TIME:
+                case StartConditionValue.DateTime:
                     return _TStartCond.T17_COND_START_TIME;
-                case StartConditionValue.MANUAL:
+                case StartConditionValue.Key:
                     return _TStartCond.T17_COND_START_FREE;
                 default: return _TStartCond.T17_COND_START_DIREKT;
             }
@@ -322,7 +322,7 @@ namespace HAL_Logger
                 // ActivateMeasureMode 1 overrides Prog.StopCondition on read, so REED is stored
                 // only in the instrument flag and never in Prog.
                 if (Instrument.ActivateMeasureMode == 1) //Measinact
-                    return StopConditionValue.REED;
+                    return StopConditionValue.MeasureMode;
                 return GetStopConditionValue(Prog.StopCondition);
             }
             set
@@ -330,7 +330,7 @@ namespace HAL_Logger
                 // Choosing REED leaves Prog.StopCondition untouched. Any other choice writes the
                 // stop condition and clears the flag, otherwise the getter would keep reporting
                 // REED.
-                if (value == StopConditionValue.REED)
+                if (value == StopConditionValue.MeasureMode)
                     Instrument.ActivateMeasureMode = 1;
                 else
                 {
@@ -349,10 +349,10 @@ namespace HAL_Logger
         {
             switch (value)
             {
-                case StopConditionValue.DATA_MISSING:
+                case StopConditionValue.DataMissing:
                     return _TStopCond.T17_COND_STOP_DATA_MISSING;
-                case StopConditionValue.PASSED_READINGS:
-                case StopConditionValue.MANUAL:
+                case StopConditionValue.NrOfReadings:
+                case StopConditionValue.Key:
                     return _TStopCond.T17_COND_STOP_PASSED;
                 default:
                     return _TStopCond.T17_COND_STOP_MEMORY_FULL;
@@ -364,13 +364,13 @@ namespace HAL_Logger
             switch (stopCondition)
             {
                 case _TStopCond.T17_COND_STOP_FREE:
-                    return StopConditionValue.MANUAL;
+                    return StopConditionValue.Key;
                 case _TStopCond.T17_COND_STOP_DATA_MISSING:
-                    return StopConditionValue.DATA_MISSING;
+                    return StopConditionValue.DataMissing;
                 case _TStopCond.T17_COND_STOP_PASSED:
-                    return StopConditionValue.PASSED_READINGS;
+                    return StopConditionValue.NrOfReadings;
                 default:
-                    return StopConditionValue.MEMORY_FULL;
+                    return StopConditionValue.Full;
 
             }
 
@@ -392,21 +392,21 @@ namespace HAL_Logger
         {
             get
             {
-                LoggerMode mode = LoggerMode.Unknown;
+                LoggerMode mode = LoggerMode.UNKNOWN;
                 if (Instrument != null)
                 {
                     switch (Instrument.Mode)
                     {
                         case _T17cMode.T17_MODE_RUN_ACTIVE:  //ACTIVE == RUNNING = IsLogging
-                            mode = LoggerMode.Running; break;
+                            mode = LoggerMode.RECORD; break;
                         case _T17cMode.T17_MODE_NO_BATTERIE: //NO_BATTERIE == MISS_BAT = IsMissingBattery
-                            mode = LoggerMode.MissingBattery; break;
+                            mode = LoggerMode.LOW_BATTERY; break;
                         case _T17cMode.T17_MODE_PROG_ACTIVE: //PROG_ACTIVE == READY = IsReady
-                            mode = LoggerMode.Ready; break;
+                            mode = LoggerMode.WAIT; break;
                         case _T17cMode.T17_MODE_DATA_STORED: //DATA_STORED == RESULTS = IsContainingData(=~HasData)
-                            mode = LoggerMode.ContainsData; break;
+                            mode = LoggerMode.END; break;
                         case _T17cMode.T17_MODE_CADESTORED: //CADESTORED == CADENZA = IsWaitingForFirstMeasurement
-                            mode = LoggerMode.WaitingForFirstValue; break;
+                            mode = LoggerMode.WAIT; break;
                         default: break;
                     }
                 }
@@ -665,8 +665,8 @@ namespace HAL_Logger
             settings.IsNotPasswordProtected = (Password == string.Empty) ? true : false;
             settings.DeliveryAdress = Localize.GetText("TS_Txt_DeliveryAddress");
 
-            if (settings.StopCondition == StopConditionValue.PASSED_READINGS) { settings.NrOfReadings = this.NrOfReadings; }
-            else { if (settings.StopCondition == StopConditionValue.MANUAL) { settings.StopMeasureDate = this.StopMeasureDate; } }
+            if (settings.StopCondition == StopConditionValue.NrOfReadings) { settings.NrOfReadings = this.NrOfReadings; }
+            else { if (settings.StopCondition == StopConditionValue.Key) { settings.StopMeasureDate = this.StopMeasureDate; } }
             settings.Mode = this.Mode;
             settings.TempUnit = this.TempUnit;
             settings.HumUnit = this.HumUnit;
@@ -793,7 +793,7 @@ namespace HAL_Logger
                 // Temperature limits are converted from Celsius when the unit is Fahrenheit. This
                 // also runs on ranges SetChannelThresholdMinMax already converted, which converts
                 // them a second time.
-                if ((TempUnit == TemperatureUnit.FAHRENHEIT) && (channel.IsTemperatureChannel == true))
+                if ((TempUnit == TemperatureUnit.Fahrenheit) && (channel.IsTemperatureChannel == true))
                 {
                     channel.MinThreshold = DoubleExtensions.CelsiusToFahrenheit(channel.MinThreshold);
                     channel.MaxThreshold = DoubleExtensions.CelsiusToFahrenheit(channel.MaxThreshold);
@@ -814,7 +814,7 @@ namespace HAL_Logger
 
             // Live values are flagged as unsupported unless the logger is Ready; the list read
             // above is still attached.
-            if (Mode != LoggerMode.Ready)
+            if (Mode != LoggerMode.WAIT)
             {
                 settings.CurrentValuesSupported = false;
             }
@@ -952,22 +952,22 @@ namespace HAL_Logger
                         PressureUnit pressureUnit = (PressureUnit)Conf.PresUnit;
                         switch (pressureUnit)
                         {
-                            case PressureUnit.USER1:
-                            case PressureUnit.USER2:
+                            case PressureUnit.mbar:
+                            case PressureUnit.hPa:
                                 channelSettings.MinThreshold = defaultMinValue;
                                 channelSettings.MaxThreshold = defaultMaxValue;
                                 break;
-                            case PressureUnit.USER3:
+                            case PressureUnit.psi:
                                 channelSettings.MinThreshold = PressureUnitConverter.Convert(defaultMinValue,
-                                    PressureUnit.USER1, PressureUnit.USER3);
+                                    PressureUnit.mbar, PressureUnit.psi);
                                 channelSettings.MaxThreshold = PressureUnitConverter.Convert(defaultMaxValue,
-                                    PressureUnit.USER1, PressureUnit.USER3);
+                                    PressureUnit.mbar, PressureUnit.psi);
                                 break;
                             default:
                                 channelSettings.MinThreshold = PressureUnitConverter.Convert(defaultMinValue,
-                                    PressureUnit.USER1, PressureUnit.USER_HOMEPARAMS);
+                                    PressureUnit.mbar, PressureUnit.inw);
                                 channelSettings.MaxThreshold = PressureUnitConverter.Convert(defaultMaxValue,
-                                    PressureUnit.USER1, PressureUnit.USER_HOMEPARAMS);
+                                    PressureUnit.mbar, PressureUnit.inw);
                                 break;
                         }
                     }
@@ -978,7 +978,7 @@ namespace HAL_Logger
                     break;
             }
 
-            if (TempUnit == TemperatureUnit.FAHRENHEIT)
+            if (TempUnit == TemperatureUnit.Fahrenheit)
             {
                 // Humidity limits are converted too, so 0..100 %RH becomes 32..212 once the unit
                 // is Fahrenheit.
@@ -1353,10 +1353,10 @@ namespace HAL_Logger
         {
             return new List<StopConditionValue>() 
             { 
-                StopConditionValue.PASSED_READINGS, 
-                StopConditionValue.MEMORY_FULL,  
-                StopConditionValue.DATA_MISSING,
-                StopConditionValue.MANUAL
+                StopConditionValue.NrOfReadings, 
+                StopConditionValue.Full,  
+                StopConditionValue.DataMissing,
+                StopConditionValue.Key
             };
         }
         #region ConformanceSuite Rules
@@ -1426,7 +1426,8 @@ namespace HAL_Logger
             InteropHelper.ComCleanup(ref _formulaEnumerator);
             bool result = base.Disconnect();
             InteropHelper.Collect();
-            InteropHelper.IsDebuggerPresent();
+            if (OperatingSystem.IsWindows())
+                InteropHelper.IsDebuggerPresent();
             return result;
         }
 
@@ -1455,7 +1456,7 @@ namespace HAL_Logger
 
             // The time is written only for BY_TIME and passes through the one-minute floor of
             // StartMeasureDate.
-            if (startCondition == StartConditionValue.BY_TIME)
+            if (startCondition == StartConditionValue.DateTime)
                 StartMeasureDate = startDateTime;
 
             Prog.StartCondition = GetStartConditionValue(startCondition);

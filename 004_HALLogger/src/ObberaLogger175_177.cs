@@ -436,13 +436,13 @@ namespace HAL_Logger
             switch (startCondition)
             {
                 case _TStartCond.SCStartTime:
-                    return StartConditionValue.StartMeasureDate;
+                    return StartConditionValue.DateTime;
 
                 case _TStartCond.SCManual:
-                    return StartConditionValue.Button;
+                    return StartConditionValue.Key;
 
                 default:
-                    return StartConditionValue.Immediately;
+                    return StartConditionValue.PC;
 
             }
         }
@@ -456,10 +456,10 @@ namespace HAL_Logger
         {
             switch (value)
             {
-                case StartConditionValue.Button:
+                case StartConditionValue.Key:
                     return _TStartCond.SCManual;
 
-                case StartConditionValue.StartMeasureDate:
+                case StartConditionValue.DateTime:
                     return _TStartCond.SCStartTime;
 
                 default:
@@ -492,10 +492,10 @@ namespace HAL_Logger
         {
             switch (value)
             {
-                case StopConditionValue.Immediately:
+                case StopConditionValue.PC:
                     return _TStopCond.STNoButton;
 
-                case StopConditionValue.Memory:
+                case StopConditionValue.Full:
                     return _TStopCond.STManual;
 
                 case StopConditionValue.BatteryEmpty:
@@ -520,13 +520,13 @@ namespace HAL_Logger
                     return StopConditionValue.BatteryEmpty;
 
                 case _TStopCond.STNoButton:
-                    return StopConditionValue.Immediately;
+                    return StopConditionValue.PC;
 
                 case _TStopCond.STManual:
-                    return StopConditionValue.Memory;
+                    return StopConditionValue.Full;
 
                 default:
-                    return StopConditionValue.Button;
+                    return StopConditionValue.Key;
             }
         }
 
@@ -547,32 +547,32 @@ namespace HAL_Logger
         {
             get
             {
-                // ComError is the result when there is no instrument and for any mode not listed
-                // below. Finished deliberately reports Ready, the same as a freshly configured
+                // UNKNOWN is the result when there is no instrument and for any mode not listed
+                // below. Finished deliberately reports WAIT, the same as a freshly configured
                 // logger.
-                LoggerMode e = LoggerMode.ComError;
+                LoggerMode e = LoggerMode.UNKNOWN;
                 if (Instrument != null)
                 {
                     switch (Instrument.Mode)
                     {
                         case _T177Mode.T177aModeReady:
-                            e = LoggerMode.Ready;
+                            e = LoggerMode.WAIT;
                             break;
 
                         case _T177Mode.T177aModeRecording:
-                            e = LoggerMode.RUNNING;
+                            e = LoggerMode.RECORD;
                             break;
 
                         case _T177Mode.T177aModeFinished:
-                            e = LoggerMode.Ready;
+                            e = LoggerMode.WAIT;
                             break;
 
                         case _T177Mode.T177aModeStarting:
-                            e = LoggerMode.PreRunning;
+                            e = LoggerMode.WAIT;
                             break;
 
                         case _T177Mode.T177aModeNotConfigured:
-                            e = LoggerMode.ComError;
+                            e = LoggerMode.UNKNOWN;
                             break;
                     }
                 }
@@ -702,7 +702,7 @@ namespace HAL_Logger
         {
             // The start time is written only for a date start, and before the condition itself.
             // StartMeasureDate also pushes the time to at least one minute from now.
-            if (startCondition == StartConditionValue.StartMeasureDate)
+            if (startCondition == StartConditionValue.DateTime)
             {
                 StartMeasureDate = startDateTime; 
             }
@@ -966,7 +966,7 @@ namespace HAL_Logger
             catch (NotSupportedException) { }
 
             settings.DeliveryAdress = DeliveryAdress;
-            if (settings.StopCondition == StopConditionValue.Memory)
+            if (settings.StopCondition == StopConditionValue.Full)
             {
                 settings.NrOfReadings = NrOfReadings;
             }
@@ -1288,7 +1288,7 @@ namespace HAL_Logger
             else
             {
                 //not found
-                throw new ChannelNotFoundException((Int32)nChan, DeviceType);
+                throw new ChannelNotFoundException(nChan, DeviceType);
             }
         }
 
@@ -1308,7 +1308,7 @@ namespace HAL_Logger
             else
             {
                 //not found
-                throw new ChannelNotFoundException((Int32)nChan, DeviceType);
+                throw new ChannelNotFoundException(nChan, DeviceType);
             }
         }
 
@@ -1511,9 +1511,9 @@ namespace HAL_Logger
         {
             return new List<StopConditionValue>
             {
-                StopConditionValue.Memory,
-                StopConditionValue.Button,
-                StopConditionValue.Immediately,
+                StopConditionValue.Full,
+                StopConditionValue.Key,
+                StopConditionValue.PC,
                 StopConditionValue.BatteryEmpty
             };
         }
@@ -1578,7 +1578,8 @@ namespace HAL_Logger
             bool isDisconnected = base.Disconnect();
 
             InteropHelper.Collect();
-            InteropHelper.IsDebuggerPresent();
+            if (OperatingSystem.IsWindows())
+                InteropHelper.IsDebuggerPresent();
 
             return isDisconnected;
         }

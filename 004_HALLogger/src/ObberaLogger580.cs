@@ -277,8 +277,8 @@ namespace HAL_Logger
             {
                 StopConditionValue.Full,
                 StopConditionValue.DateTime,
-                StopConditionValue.Endless,
-                StopConditionValue.ButtonPressed
+                StopConditionValue.WrapAround,
+                StopConditionValue.Key
             };
         }
 
@@ -296,7 +296,8 @@ namespace HAL_Logger
             // been dropped.
             bool result = base.Disconnect();
             InteropHelper.Collect();
-            InteropHelper.IsDebuggerPresent();
+            if (OperatingSystem.IsWindows())
+                InteropHelper.IsDebuggerPresent();
             return result;
         }
 

@@ -18,6 +18,8 @@ namespace HAL_Logger
         public List<String> Removed { get; private set; }
     }
 
+    public delegate void SerialPortsChangedEventHandler(object sender, SerialPortsChangedEventArgs e);
+
     public class SerialDeviceWatcher
     {
         /// <summary>

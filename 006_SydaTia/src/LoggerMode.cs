@@ -13,6 +13,7 @@ namespace SydaTia
         THERMOMETER = 4,
         RESET = 5,
         LOW_BATTERY = 6,
-        END_ERROR = 7
+        END_ERROR = 7,
+        UNKNOWN = 8
     }
 }

@@ -12,6 +12,10 @@ namespace SydaTia
         NrOfReadings = 1,
         WrapAround = 2,
         DateTime = 3,
-        MeasureMode = 4
+        MeasureMode = 4,
+        Key = 5,
+        PC = 6,
+        BatteryEmpty = 7,
+        DataMissing = 8
     }
 }

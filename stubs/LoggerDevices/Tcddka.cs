@@ -1,10 +1,13 @@
 // Stand-in for the vendor library Tcddka (the COM device toolbox, not served by any registry):
 // Protocol (a measurement: its rows and its channel descriptions), DescCollection, Desc,
 // ProtocolCollection and the toolbox tcddk. Everything is held in memory; the file classes
-// (FileClasses.cs) and the simulated devices fill protocols through Descs and AddRow.
+// (FileClasses.cs) and the simulated devices fill protocols through Descs and AddRow. The toolbox
+// is opened on the device attached at a port (AttachedDevices.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Threading;
+using LoggerDevices;
 
 namespace Tcddka
 {
@@ -41,9 +44,22 @@ namespace Tcddka
     }
 
     /// <summary>
+    /// The COM collection interfaces: each hands out its enumerator as _NewEnum.
+    /// </summary>
+    public interface IDescCollection
+    {
+        object _NewEnum { get; }
+    }
+
+    public interface IProtocolCollection
+    {
+        object _NewEnum { get; }
+    }
+
+    /// <summary>
     /// The channel descriptions of a protocol or of the toolbox, in column order.
     /// </summary>
-    public class DescCollection : IEnumerable
+    public class DescCollection : IEnumerable, IDescCollection
     {
         private readonly List<Desc> _descs = new List<Desc>();
 
@@ -66,6 +82,11 @@ namespace Tcddka
         public Desc Add(string longName, short unitId, short numDecimals, bool limitsAreValid, double lowerLimit, double upperLimit)
         {
             return Add(new Desc { LongName = longName, UnitId = unitId, NumDecimals = numDecimals, LimitsAreValid = limitsAreValid, LowerLimit = lowerLimit, UpperLimit = upperLimit });
+        }
+
+        public object _NewEnum
+        {
+            get { return GetEnumerator(); }
         }
 
         public IEnumerator GetEnumerator()
@@ -240,16 +261,28 @@ namespace Tcddka
         }
 
         /// <summary>
-        /// As Get, reporting the rows read to events and then Completed.
+        /// Starts reading the protocol out and returns at once, as the device server does: the
+        /// transfer runs on a thread of its own, which reports the rows read to events (in blocks)
+        /// and then Completed. The device answers after a short delay, as over a serial line.
         /// </summary>
         public bool GetWithProgress(_IProtocolEvents events)
         {
             short total = (short)Math.Min(NumRows, short.MaxValue);
-            if (events != null)
+            Thread transfer = new Thread(() =>
             {
-                events.Progress(total, total);
-                events.Completed();
-            }
+                Thread.Sleep(50);
+                if (events != null)
+                {
+                    for (int done = 100; done < total; done += 100)
+                    {
+                        events.Progress((short)done, total);
+                    }
+                    events.Progress(total, total);
+                    events.Completed();
+                }
+            });
+            transfer.IsBackground = true;
+            transfer.Start();
             return Get();
         }
     }
@@ -257,7 +290,7 @@ namespace Tcddka
     /// <summary>
     /// The protocols of a device or a file.
     /// </summary>
-    public class ProtocolCollection : IEnumerable
+    public class ProtocolCollection : IEnumerable, IProtocolCollection
     {
         private readonly List<Protocol> _protocols = new List<Protocol>();
 
@@ -336,6 +369,32 @@ namespace Tcddka
         public string Ident { get; set; }
         public ProtocolCollection Protocols { get; private set; }
         public DescCollection Descs { get; private set; }
+
+        /// <summary>
+        /// Opens the toolbox on the device attached at the port (usbSerial "" on a COM port): its
+        /// ident, its memory of protocols and its channels with their current readings. Throws a
+        /// COMException when no device answers there.
+        /// </summary>
+        public void Open(int port, string usbSerial)
+        {
+            SimulatedDevice device = AttachedDevices.Find<SimulatedDevice>(port, usbSerial);
+            Ident = device.Ident;
+            Protocols.Clear();
+            foreach (Protocol protocol in device.Readings)
+            {
+                Protocols.Add(protocol);
+            }
+            Descs = new DescCollection();
+            double[] values = new double[device.Channels.Count];
+            bool[] nonNumeric = new bool[device.Channels.Count];
+            for (int col = 0; col < device.Channels.Count; col++)
+            {
+                Descs.Add(device.Channels[col].Clone());
+                values[col] = col < device.CurrentValues.Count ? device.CurrentValues[col] : double.NaN;
+                nonNumeric[col] = double.IsNaN(values[col]);
+            }
+            SetValues(values, nonNumeric);
+        }
 
         public short NumCols
         {

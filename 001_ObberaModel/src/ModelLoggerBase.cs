@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Obbera.Model
+{
+    /// <summary>
+    /// Base of the family models that ModelLogger forwards every operation to. Each family does
+    /// the jobs on its own hardware layer and keeps its templates in _irepository. ClearMem,
+    /// GetNumberOfProtocols, SetTempRange and IsCorrectPassword throw CommandNotSupportedException
+    /// for a family that has none.
+    /// </summary>
+    public abstract class ModelLoggerBase : IModelLoggerBase
+    {
+        /// <summary>
+        /// The templates, in the user's settings file ComSoftBasicSettings.xml.
+        /// </summary>
+        protected REP_Logger.IRepository _irepository;
+
+        public ModelLoggerBase()
+        {
+            _irepository = new REP_Logger.Repository();
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Obbera", "ComSoftBasic");
+            if (!Directory.Exists(path))
+            {
+                Directory.CreateDirectory(path);
+            }
+            _irepository.FileName = Path.Combine(path, "ComSoftBasicSettings.xml");
+        }
+
+        #region logger
+
+        public abstract string LoggerFamilyDisplayName { get; }
+
+        public abstract string DeviceFamilyType { get; }
+
+        /// <summary>
+        /// The family's hardware layer.
+        /// </summary>
+        protected abstract HAL_Logger.IObberaLogger HALLoggerBase { get; }
+
+        public string DeviceName
+        {
+            get { return HALLoggerBase.DeviceName; }
+            set { HALLoggerBase.DeviceName = value; }
+        }
+
+        public string DeviceType
+        {
+            get { return HALLoggerBase.DeviceType; }
+        }
+
+        /// <summary>
+        /// The serial number of a logger on USB.
+        /// </summary>
+        public string USBSerialNumber { get; set; }
+
+        /// <summary>
+        /// The protocol to import from a logger holding several.
+        /// </summary>
+        public int ProtocolIndex { get; set; }
+
+        internal abstract Base.LoggerMode LoggerMode { get; }
+
+        internal abstract List<Base.StopConditionValue> GetStopEvents();
+
+        public abstract bool Connect();
+
+        public abstract void Disconnect();
+
+        #endregion
+
+        #region configuration and measuring
+
+        public abstract Base.LoggerSettingsBase ReadConfigurationDataFromLogger();
+
+        public abstract bool StoreConfigurationDataToLogger(Base.LoggerSettingsBase settings);
+
+        public abstract Base.LoggerSettingsBase CreateEmptyLoggerSettings();
+
+        public abstract void StartMeasuring();
+
+        public abstract void StopMeasuring();
+
+        public abstract bool CanStartMeasuring();
+
+        public abstract bool CanStopMeasuring();
+
+        public abstract bool CanWriteData();
+
+        public abstract bool CanLoadData();
+
+        public virtual void SetTempRange(string tempRange)
+        {
+            throw new Base.CommandNotSupportedException("SetTempRange");
+        }
+
+        public virtual bool IsCorrectPassword(string password)
+        {
+            throw new Base.CommandNotSupportedException("IsCorrectPassword");
+        }
+
+        #endregion
+
+        #region import
+
+        public abstract ProtocolMeasurement ImportDataFromLogger();
+
+        public abstract ProtocolMeasurement ImportDataFromLogger(Action<short, short> action);
+
+        public abstract bool CanImportDataWithProgress();
+
+        public virtual int GetNumberOfProtocols()
+        {
+            throw new Base.CommandNotSupportedException("GetNumberOfProtocols");
+        }
+
+        public virtual void ClearMem()
+        {
+            throw new Base.CommandNotSupportedException("ClearMem");
+        }
+
+        public event EventHandler<EventArgs> ImportDataCompletedEvent;
+
+        /// <summary>
+        /// Raises ImportDataCompletedEvent once the hardware layer has finished an import.
+        /// </summary>
+        protected void CallCompletedEvent()
+        {
+            if (ImportDataCompletedEvent != null)
+                ImportDataCompletedEvent(this, new EventArgs());
+        }
+
+        #endregion
+
+        #region templates
+
+        public abstract Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType);
+
+        public abstract bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType);
+
+        public abstract bool RemoveSettingsData(string name, string deviceType);
+
+        public abstract List<string> GetTemplateNames(string deviceType);
+
+        public abstract Base.LoggerTemplateBase GetLoggerTemplate();
+
+        #endregion
+    }
+
+    /// <summary>
+    /// A family model whose logger is reached on a com port; USB loggers use port 0.
+    /// </summary>
+    public abstract class ModelLoggerSerial : ModelLoggerBase
+    {
+        public short ComPort { get; set; }
+    }
+}
