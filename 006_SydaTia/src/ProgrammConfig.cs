@@ -82,7 +82,7 @@ namespace SydaTia
             get
             {
                 string local = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                Path.Combine(local, @"\Obbera\ComSoftBasic\");
+                local = Path.Combine(local, "Obbera", "ComSoftBasic");
 
                 // Creates the folder when absent, so callers always get an existing directory.
                 if (!Directory.Exists(local))

@@ -3,8 +3,6 @@ using System.Resources;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using SydaTia;
-using SydaTia.Model;
-using Obbera.Model.Import;
 using Obbera.Page.Graph;
 using GalteDor;
 

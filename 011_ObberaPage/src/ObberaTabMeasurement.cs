@@ -173,6 +173,7 @@ namespace Obbera.Page
 			ExpanderReport.Header = SydaTia.Localize.GetText("Report");
 			ExpanderExportTableItems.Header = SydaTia.Localize.GetText("ExportTableItems");
 			ObberaButtonStartExport.Content = SydaTia.Localize.GetText("StartExport");
+			ObberaButtonChartSettingsApply.Content = SydaTia.Localize.GetText("OK");
 
 			this.Measurement = measurement;
 			mTable = new TeldaNor.MeasurementTable(this.Measurement);
@@ -584,8 +585,8 @@ namespace Obbera.Page
 
 			if (!string.IsNullOrEmpty(fileName))
 			{
-				IEModel.DisposeFileResources(FileName);
-				Logger.Debug("TabItem closed: " + ContainingTabItem + ", complete file path: " + FileName);
+				IEModel.DisposeFileResources(fileName);
+				Logger.Debug("TabItem closed: " + ContainingTabItem + ", complete file path: " + fileName);
 			}
 
 			// Looked up before ContainingTabItem is set to null below. After that the handler
@@ -711,6 +712,12 @@ namespace Obbera.Page
 		}
 
 		#endregion
+
+		private void ObberaButtonCopyToClipboard_Click(object sender, RoutedEventArgs e)
+		{
+			// The grid copies the selected cells, with the field labels as FormatTable allows.
+			ApplicationCommands.Copy.Execute(null, m_dataGrid);
+		}
 
 		private void ObberaButtonCopyProtocol_Click(object sender, RoutedEventArgs e)
 		{
@@ -2280,11 +2287,11 @@ namespace Obbera.Page
 			{
 				int countMarkerPoint = 0;
 
-				Axis myXaxis = c1chart.View.AxisY;
+				Axis myXaxis = c1chart.View.AxisX;
 				Rect rect1 = c1chart.View.PlotRect;           //Plotbereich
 				Point PointMin = myXaxis.PointToData(new Point(rect1.Left + 10, 0.0));
 				double dateMin = PointMin.X;
-				double dateMax = c1chart.View.AxisY.PointToData(new Point(c1chart.View.PlotRect.Right + 10, 0.0)).X;
+				double dateMax = c1chart.View.AxisX.PointToData(new Point(c1chart.View.PlotRect.Right + 10, 0.0)).X;
 
 				foreach (DateTime val in XTime)
 				{

@@ -339,11 +339,10 @@ namespace Obbera.Page
         {
             ProgrammConfig config = ProgrammConfigManager.Instance.Data;
             string path = config.RecentFilePath;
-            // With no remembered folder, the default is a subfolder of the application directory.
+            // With no remembered folder, the default is the application directory.
             if (path == null || path == string.Empty)
             {
                  path = ProgrammConfig.ApplicationDirectory;
-                 path = path + @"\Obbera\ComSoftBasic\"; 
             }
             // Default name is device name, device id and local timestamp, for example
             // X_123_2024_05_01_13_45_00.vi2. Slashes are replaced by '-' so a device name holding

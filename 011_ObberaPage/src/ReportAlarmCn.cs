@@ -10,9 +10,7 @@ using System.Drawing.Drawing2D;
 
 using DevExpress.XtraReports.UI;
 
-using Obbera.SystemContext;
 
-using Obbera.Page.Data;
 
 using Obbera.Page.Reports;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using System.Data;
-using Obbera.Model.Logger;
 
 namespace Obbera.Page
 {

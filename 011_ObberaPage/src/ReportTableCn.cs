@@ -4,7 +4,6 @@ using System.ComponentModel;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using System.Collections.Generic;
-using Obbera.Page.Logger;
 using Obbera.Page;
 
 

@@ -5,7 +5,6 @@ using System.Drawing;
 
 using DevExpress.XtraReports.UI;
 using Obbera.Page.Reports;
-using Obbera.Page.Pages.PageAnalyse;
 
 namespace Obbera.Page
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obbera.Analyse;
 
 namespace Obbera.Page
 {

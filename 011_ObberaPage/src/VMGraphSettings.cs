@@ -1,5 +1,4 @@
 using System;
-using Obbera.Analyse;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 using System.Windows.Shapes;
@@ -380,37 +379,37 @@ namespace Obbera.Page
             set 
             { 
                 _selectedMarkerIndex = value;
-                // Indexes 0 to 7 map to none, Rectangle, Circle, Square, Star, Cross, Triangle and
-                // X. Any other value falls back to none. MarkerType is set before the presenter is
+                // Indexes 0 to 7 map to None, HollowSquare, HollowCircle, FilledSquare, Asterik,
+                // Plus, FilledTriangle and X. Any other value falls back to None. MarkerType is set before the presenter is
                 // notified.
                 switch (_selectedMarkerIndex)
                 {
                     case 0:
-                        this.MarkerType = Base.MarkerType.none;
+                        this.MarkerType = Base.MarkerType.None;
                         break;
                     case 1:
-                        this.MarkerType = Base.MarkerType.Rectangle;
+                        this.MarkerType = Base.MarkerType.HollowSquare;
                         break;
                     case 2:
-                        this.MarkerType = Base.MarkerType.Circle;
+                        this.MarkerType = Base.MarkerType.HollowCircle;
                         break;
                     case 3:
-                        this.MarkerType = Base.MarkerType.Square;
+                        this.MarkerType = Base.MarkerType.FilledSquare;
                         break;
                     case 4:
-                        this.MarkerType = Base.MarkerType.Star;
+                        this.MarkerType = Base.MarkerType.Asterik;
                         break;
                     case 5:
-                        this.MarkerType = Base.MarkerType.Cross;
+                        this.MarkerType = Base.MarkerType.Plus;
                         break;
                     case 6:
-                        this.MarkerType = Base.MarkerType.Triangle;
+                        this.MarkerType = Base.MarkerType.FilledTriangle;
                         break;
                     case 7:
                         this.MarkerType = Base.MarkerType.X;
                         break;
                     default:
-                        this.MarkerType = Base.MarkerType.none;
+                        this.MarkerType = Base.MarkerType.None;
                         break;
 
                 }

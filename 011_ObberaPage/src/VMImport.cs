@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows;
-using ObberaDateTimePicker;
 using SydaTia;
 using Obbera.Page;
 using System.Timers;
-using Obbera.Analyse;
 
 
 namespace Obbera.Page

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Obbera.IO;
 using System.Windows;
 
 
 using System.Windows.Controls;
-using ObberaDateTimePicker;
-using Obbera.Analyse;
 using System.Drawing.Drawing2D;
 
 using log4net;

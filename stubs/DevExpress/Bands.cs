@@ -5,7 +5,8 @@ namespace DevExpress.XtraReports.UI
     {
         AllPages,
         NotWithReportHeader,
-        NotWithReportFooter
+        NotWithReportFooter,
+        EvenPage
     }
 
     /// <summary>

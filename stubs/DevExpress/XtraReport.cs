@@ -97,7 +97,7 @@ namespace DevExpress.XtraReports.UI
                 foreach (Band band in Bands.Where(band => band.Visible).OrderBy(band => band.PrintOrder))
                 {
                     // The plain text is one page, the one that carries the report header.
-                    if (band is PageHeaderBand pageHeader && pageHeader.PrintOn == PrintOnPages.NotWithReportHeader && hasReportHeader)
+                    if (band is PageHeaderBand pageHeader && ((pageHeader.PrintOn == PrintOnPages.NotWithReportHeader && hasReportHeader) || pageHeader.PrintOn == PrintOnPages.EvenPage))
                     {
                         continue;
                     }

@@ -1968,7 +1968,7 @@ namespace Obbera.Page.Graph
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)y, (float)(x + iSize / 2), (float)y);
 					break;
 				}
-				case MarkerType.Star:
+				case MarkerType.Asterik:
 				{
 					g.DrawLine(pen, (float)x, (float)(y - iSize / 2), (float)x, (float)(y + iSize / 2));
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)y, (float)(x + iSize / 2), (float)y);
@@ -1984,7 +1984,7 @@ namespace Obbera.Page.Graph
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)(y + iSize / 2), (float)(x + iSize / 2), (float)(y - iSize / 2));
 					break;
 				}
-				case MarkerType.Square:
+				case MarkerType.HollowSquare:
 				{
 					g.DrawRectangle(pen, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					break;
@@ -1994,7 +1994,7 @@ namespace Obbera.Page.Graph
 					g.FillRectangle(brush, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					break;
 				}
-				case MarkerType.Triangle:
+				case MarkerType.HollowTriangle:
 				{
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)(y + iSize / 2), (float)x, (float)(y - iSize / 2));
 					g.DrawLine(pen, (float)x, (float)(y - iSize / 2), (float)(x + iSize / 2), (float)(y + iSize / 2));
@@ -2013,7 +2013,7 @@ namespace Obbera.Page.Graph
 					g.FillPolygon(brush, trianglePoints);
 					break;
 				}
-				case MarkerType.Diamond:
+				case MarkerType.HollowDiamond:
 				{
 					PointF [] rhomb =
 					{
@@ -2037,7 +2037,7 @@ namespace Obbera.Page.Graph
 					g.FillPolygon(brush, rhomb);
 					break;
 				}
-				case MarkerType.Compass:
+				case MarkerType.DiamondPlus:
 				{
 					PointF [] rhomb =
 					{
@@ -2051,21 +2051,21 @@ namespace Obbera.Page.Graph
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)y, (float)(x + iSize / 2), (float)y);
 					break;
 				}
-				case MarkerType.Box:
+				case MarkerType.SquareX:
 				{
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)(x + iSize / 2), (float)(y + iSize / 2));
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)(y + iSize / 2), (float)(x + iSize / 2), (float)(y - iSize / 2));
 					g.DrawRectangle(pen, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					break;
 				}
-				case MarkerType.PlusBox:
+				case MarkerType.SquarePlus:
 				{
 					g.DrawLine(pen, (float)x, (float)(y - iSize / 2), (float)x, (float)(y + iSize / 2));
 					g.DrawLine(pen, (float)(x - iSize / 2), (float)y, (float)(x + iSize / 2), (float)y);
 					g.DrawRectangle(pen, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					break;
 				}
-				case MarkerType.Circle:
+				case MarkerType.HollowCircle:
 				{
 					g.DrawEllipse(pen, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					break;
@@ -2075,7 +2075,7 @@ namespace Obbera.Page.Graph
 					g.FillEllipse(brush, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					break;
 				}
-				case MarkerType.CircleStar:
+				case MarkerType.CircleX:
 				{
 					g.DrawEllipse(pen, (float)(x - iSize / 2), (float)(y - iSize / 2), (float)iSize, (float)iSize);
 					g.DrawLine(pen, (float)(x - 0.7071 * iSize / 2), (float)(y - 0.7071 * iSize / 2), (float)(x + 0.7071 * iSize / 2), (float)(y + 0.7071 * iSize / 2));
