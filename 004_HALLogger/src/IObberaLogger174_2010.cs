@@ -5,6 +5,11 @@ namespace HAL_Logger
     /// </summary>
     public interface IObberaLogger174_2010 : IObberaLogger
     {
+        /// <summary>
+        /// Gets or sets the serial number of the logger on USB, which Connect opens.
+        /// </summary>
+        string USBSerialNumber { get; set; }
+
         #region public methods
 
         /// <summary>

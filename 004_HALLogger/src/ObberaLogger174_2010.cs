@@ -22,6 +22,14 @@ namespace HAL_Logger
 			get;
 			set;
 		}
+		/// <summary>
+		/// The serial number of the logger on USB; Connect opens the logger with it.
+		/// </summary>
+		public string USBSerialNumber
+		{
+			get;
+			set;
+		}
 		private IT17baProg Prog
 		{
 			get { return _prog; }
@@ -319,7 +327,17 @@ namespace HAL_Logger
 			{
 				if (Instrument == null)
 					return LoggerMode.UNKNOWN;
-				return Instrument.Mode;
+				switch (Instrument.Mode)
+				{
+					case _T17baMode.T17baModeWaiting:
+						return LoggerMode.WAIT;
+					case _T17baMode.T17baModeRecording:
+						return LoggerMode.RECORD;
+					case _T17baMode.T17baModeFinished:
+						return LoggerMode.END;
+					default:
+						return LoggerMode.UNKNOWN;
+				}
 			}
 		}
 
@@ -333,6 +351,23 @@ namespace HAL_Logger
 		#region public methods
 		public ObberaLogger174_2010()
 		{
+		}
+
+		/// <summary>
+		/// Connects to the obbera 174-2010 on USB (port 0) with the serial number USBSerialNumber:
+		/// opens its instrument with the program, then the toolbox.
+		/// </summary>
+		/// <param name="port">0, the logger is on USB</param>
+		/// <returns>true if the logger is connected.</returns>
+		public override bool Connect(int port)
+		{
+			return Connect(port, USBSerialNumber, () =>
+			{
+				T17baInstrumentClass instrument = new T17baInstrumentClass();
+				instrument.Open(USBSerialNumber);
+				Instrument = instrument;
+				Prog = Instrument.Prog;
+			});
 		}
 
 		/* new */
