@@ -380,8 +380,8 @@ namespace HAL_Logger
         }
 
         /// <summary>
-        /// Any value other than DateTime or ButtonPressed is written as an immediate start. The
-        /// reverse mapping turns it back into Immediate, so a round trip keeps it.
+        /// Any value other than DateTime or Key is written as an immediate start. The reverse
+        /// mapping turns it back into PC, so a round trip keeps it.
         /// </summary>
         internal T174ALib._TStartCond GetStartConditionValue(SydaTia.StartConditionValue value)
         {
@@ -420,7 +420,7 @@ namespace HAL_Logger
             }
         }
         /// <summary>
-        /// dtStopKey is read as ButtonPressed, and every unlisted device value is read as DateTime.
+        /// dtStopKey is read as Key, and every unlisted device value is read as DateTime.
         /// </summary>
         private StopConditionValue GetStopConditionValue(T174ALib._TStopCond stopCondition)
         {
@@ -437,8 +437,8 @@ namespace HAL_Logger
             }
         }
         /// <summary>
-        /// Only Endless and Full have their own device codes. Every other value, including
-        /// ButtonPressed (not offered by GetStopEvents), is written as dtStopTime.
+        /// Only WrapAround and Full have their own device codes. Every other value, including
+        /// Key (not offered by GetStopEvents), is written as dtStopTime.
         /// </summary>
         private T174ALib._TStopCond GetStopConditionValue(SydaTia.StopConditionValue value)
         {
@@ -639,6 +639,24 @@ namespace HAL_Logger
             Prog.Start();
         }
    
+        /// <summary>
+        /// Connects to the obbera 174 at the com port: opens its instrument with the program and
+        /// the configuration, then the toolbox.
+        /// </summary>
+        /// <param name="port">the number of the com port</param>
+        /// <returns>true if the logger is connected.</returns>
+        public override bool Connect(int port)
+        {
+            return Connect(port, "", () =>
+            {
+                T174ALib.T174aInstrumentClass instrument = new T174ALib.T174aInstrumentClass();
+                instrument.Open(Convert.ToInt16(port));
+                Instrument = instrument;
+                Prog = Instrument.Prog;
+                Config = Prog.Conf;
+            });
+        }
+
         /// <summary>
         /// The Obbera 174 logger is not connected via a USB connection since no USB driver exists for this logger
         /// </summary>
