@@ -24,7 +24,7 @@ namespace HAL_Logger
         /// </summary>
         private T177ALib.Itdstaimp _instrument;
         /// <summary>
-        /// The setter exists only for symmetry. Disconnect passes the backing field by ref, because
+        /// Connect sets it. Disconnect passes the backing field by ref, because
         /// a property cannot be a ref argument.
         /// </summary>
         private T177ALib.Itdstaimp Instrument
@@ -280,6 +280,19 @@ namespace HAL_Logger
                 StopConditionValue.WrapAround,
                 StopConditionValue.Key
             };
+        }
+
+        /// <summary>
+        /// Opens the instrument and the toolbox on the 580 at the com port.
+        /// </summary>
+        public override bool Connect(int port)
+        {
+            return Connect(port, "", () =>
+            {
+                T177ALib.tdstaimpClass instrument = new T177ALib.tdstaimpClass();
+                instrument.Open(Convert.ToInt16(port));
+                Instrument = instrument;
+            });
         }
 
         /// <summary>

@@ -358,16 +358,33 @@ namespace Tcddka
     {
         private double[] _values = new double[0];
         private bool[] _nonNumeric = new bool[0];
+        private SimulatedDevice _device;
 
         public tcddkClass()
         {
             Ident = "";
-            Protocols = new ProtocolCollection();
             Descs = new DescCollection();
         }
 
         public string Ident { get; set; }
-        public ProtocolCollection Protocols { get; private set; }
+
+        /// <summary>
+        /// A new collection on each call with the protocols in the device's memory now (none
+        /// before Open and after Exit).
+        /// </summary>
+        public ProtocolCollection Protocols
+        {
+            get
+            {
+                ProtocolCollection protocols = new ProtocolCollection();
+                if (_device != null)
+                {
+                    _device.Readings.ForEach(protocols.Add);
+                }
+                return protocols;
+            }
+        }
+
         public DescCollection Descs { get; private set; }
 
         /// <summary>
@@ -379,11 +396,7 @@ namespace Tcddka
         {
             SimulatedDevice device = AttachedDevices.Find<SimulatedDevice>(port, usbSerial);
             Ident = device.Ident;
-            Protocols.Clear();
-            foreach (Protocol protocol in device.Readings)
-            {
-                Protocols.Add(protocol);
-            }
+            _device = device;
             Descs = new DescCollection();
             double[] values = new double[device.Channels.Count];
             bool[] nonNumeric = new bool[device.Channels.Count];
@@ -419,7 +432,7 @@ namespace Tcddka
         /// </summary>
         public bool Exit()
         {
-            Protocols.Clear();
+            _device = null;
             _values = new double[NumCols];
             _nonNumeric = new bool[NumCols];
             return true;
