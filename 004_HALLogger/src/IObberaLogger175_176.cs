@@ -17,6 +17,14 @@ namespace HAL_Logger
         /// </value>
         int MeasInterval { get; set; }
 
+        /// <summary>
+        /// Gets or sets the USB serial number of the logger that Connect opens.
+        /// </summary>
+        /// <value>
+        /// The USB serial number.
+        /// </value>
+        string USBSerialNumber { get; set; }
+
         #endregion
 
         #region public methods

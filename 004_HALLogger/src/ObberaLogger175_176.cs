@@ -790,9 +790,8 @@ namespace HAL_Logger
                     channel.FormulaUnit = unit.ToString();
                 }
 
-                // Temperature limits are converted from Celsius when the unit is Fahrenheit. This
-                // also runs on ranges SetChannelThresholdMinMax already converted, which converts
-                // them a second time.
+                // Temperature limits, read or set by SetChannelThresholdMinMax in Celsius, are
+                // converted once when the unit is Fahrenheit; humidity limits stay as they are.
                 if ((TempUnit == TemperatureUnit.Fahrenheit) && (channel.IsTemperatureChannel == true))
                 {
                     channel.MinThreshold = DoubleExtensions.CelsiusToFahrenheit(channel.MinThreshold);
@@ -819,6 +818,51 @@ namespace HAL_Logger
                 settings.CurrentValuesSupported = false;
             }
             return (settings);
+        }
+
+        /// <summary>
+        /// Programs the logger with the settings, the counterpart of ReadConfigurationDataFromLogger:
+        /// channels by position from 0, a switched-off channel gets the AbgeschaltetString probe,
+        /// and the formula of each channel that has one.
+        /// </summary>
+        /// <param name="settings">The logger's configuration, a LoggerSettings175_176.</param>
+        public override void StoreConfigurationDataToLogger(LoggerSettingsBase settings)
+        {
+            IsSameDevice("StoreConfigurationDataToLogger");
+            LoggerSettings175_176 par = settings as LoggerSettings175_176;
+
+            DeviceName = par.DeviceName;
+            DeviceComments = par.DeviceComments;
+            LoggerDisplay = par.DisplayActiveTriState;
+            TempUnit = par.TempUnit;
+            HumUnit = par.HumUnit;
+            PresUnit = par.PresUnit;
+            Interval = par.MeasuringInterval;
+            MeasInterval = par.MeasInterval;
+            SetStartCondition(par.StartCondition, par.StartMeasureDate);
+            StopCondition = par.StopCondition;
+            if (par.StopCondition == StopConditionValue.NrOfReadings)
+                NrOfReadings = par.NrOfReadings;
+
+            short nCol = 0;
+            foreach (ChannelSettings channelSettings in par.Channels)
+            {
+                set_ChannelName(nCol, channelSettings.Name);
+                set_LowerLimit(nCol, channelSettings.LowerThreshold);
+                set_UpperLimit(nCol, channelSettings.UpperThreshold);
+                if (channelSettings.ActiveProbeType != null)
+                    set_CurrentProbeType(nCol, channelSettings.Active ? channelSettings.ActiveProbeType : AbgeschaltetString);
+                if (FindFormula(nCol))
+                {
+                    SetFormulaIsEnabled(nCol, channelSettings.FormulaIsEnabled);
+                    SetFormulaComparator(nCol, channelSettings.FormulaOperatorSelectedIndex);
+                    SetFormulaValue(nCol, channelSettings.FormulaValue);
+                }
+                nCol++;
+            }
+            SetFormulaCombinationSelectedIndex(par.FormulaCombinationSelectedIndex);
+
+            Prog.Save();
         }
 
         /// <summary>
@@ -977,19 +1021,6 @@ namespace HAL_Logger
                     channelSettings.MaxThreshold = 100;
                     break;
             }
-
-            if (TempUnit == TemperatureUnit.Fahrenheit)
-            {
-                // Humidity limits are converted too, so 0..100 %RH becomes 32..212 once the unit
-                // is Fahrenheit.
-                if (channelSettings.IsTemperatureChannel || channelSettings.IsHumidityChannel)
-                {
-                    channelSettings.MinThreshold =
-                        (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit((double)channelSettings.MinThreshold);
-                    channelSettings.MaxThreshold =
-                        (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit((double)channelSettings.MaxThreshold);
-                }
-            }
         }
 
         int CapacityPerChannel
@@ -1026,6 +1057,33 @@ namespace HAL_Logger
                 currentProbe = Socket.CurrentProbe;
             }
             return (currentProbe);
+        }
+
+        /// <summary>
+        /// Sets the probe type of the socket of the channel.
+        /// </summary>
+        /// <param name="channelIndex">The channel index.</param>
+        /// <param name="probeType">One of the socket's probe types.</param>
+        public void set_CurrentProbeType(int channelIndex, string probeType)
+        {
+            if (FindChannel(channelIndex))
+                Socket.CurrentProbe = probeType;
+        }
+
+        /// <summary>
+        /// Gets the probe types the socket of the channel takes.
+        /// </summary>
+        /// <param name="channelIndex">The channel index.</param>
+        /// <returns>the probe types, empty if there is no such channel.</returns>
+        internal List<string> GetProbeTypes(int channelIndex)
+        {
+            List<string> probeTypes = new List<string>();
+            if (FindChannel(channelIndex))
+            {
+                for (short index = 0; index < Socket.NumAltProbes; index++)
+                    probeTypes.Add(Socket.get_AltProbe(index));
+            }
+            return probeTypes;
         }
 
         /// <summary>
@@ -1403,6 +1461,34 @@ namespace HAL_Logger
         #endregion
 
         #region IObberaLogger Methods
+
+        /// <summary>
+        /// The USB serial number of the logger that Connect opens.
+        /// </summary>
+        public string USBSerialNumber { get; set; }
+
+        /// <summary>
+        /// Connects to the obbera 175/176 with the USB serial number (port 0): opens its
+        /// instrument with the program, the configuration, the sockets and the formulas, then the
+        /// toolbox.
+        /// </summary>
+        /// <param name="port">0 for the USB logger</param>
+        /// <returns>true if the logger is connected.</returns>
+        public override bool Connect(int port)
+        {
+            return Connect(port, USBSerialNumber, () =>
+            {
+                T17caimpClass instrument = new T17caimpClass();
+                instrument.Open(USBSerialNumber);
+                Instrument = instrument;
+                Prog = Instrument.Prog;
+                Conf = Prog.Conf;
+                SocketColl = Prog.Sockets;
+                _formulaCollection = Prog.Formulas;
+                _socketEnumerator = (System.Collections.IEnumerator)SocketColl._NewEnum;
+                _formulaEnumerator = (System.Collections.IEnumerator)_formulaCollection._NewEnum;
+            });
+        }
 
         /// <summary>
         /// Disconnects from a connected logger.

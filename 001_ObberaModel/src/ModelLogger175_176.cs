@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+
+namespace Obbera.Model
+{
+    /// <summary>
+    /// Model for the 175/176 family on USB, which LoggerFactory creates for "obbera 175/176". Same
+    /// mode rules as 175/177; after a battery change the first read asks for the battery type,
+    /// which SetTempRange writes.
+    /// </summary>
+    public class ModelLogger175_176 : ModelLoggerSerial
+    {
+        public ModelLogger175_176()
+            : this(new HAL_Logger.ObberaLogger175_176())
+        {
+        }
+
+        public ModelLogger175_176(HAL_Logger.IObberaLogger175_176 logger)
+        {
+            if (logger == null)
+                throw new Base.HAL_LoggerModeException("Logger HAL not connected");
+            else
+                HALLogger = logger;
+        }
+
+        private HAL_Logger.IObberaLogger175_176 _logger;
+        private HAL_Logger.IObberaLogger175_176 HALLogger
+        {
+            get
+            {
+                if (_logger == null)
+                    throw new Base.HAL_LoggerModeException("no logger set");
+                else
+                    return _logger;
+            }
+            set
+            {
+                _logger = value;
+            }
+        }
+
+        /// <summary>
+        /// Set once the battery-change exception has been thrown, so the question comes only once
+        /// per instance.
+        /// </summary>
+        private bool _BatChangedWarningShown;
+
+        protected override HAL_Logger.IObberaLogger HALLoggerBase
+        {
+            get { return HALLogger; }
+        }
+
+        public override string LoggerFamilyDisplayName
+        {
+            get { return "obbera175-176-2010"; }
+        }
+
+        public override string DeviceFamilyType
+        {
+            get { return "obbera 175/176"; }
+        }
+
+        internal override Base.LoggerMode LoggerMode
+        {
+            get { return HALLogger.Mode; }
+        }
+
+        /// <summary>
+        /// Connects to the logger with USBSerialNumber (ComPort is 0 on USB).
+        /// </summary>
+        public override bool Connect()
+        {
+            HALLogger.USBSerialNumber = USBSerialNumber;
+            return HALLogger.Connect(ComPort);
+        }
+
+        public override void Disconnect()
+        {
+            HALLogger.Disconnect();
+        }
+
+        /// <summary>
+        /// After a battery change the first read throws instead of returning settings. The
+        /// exception carries the battery types and no callback, so the page hands the chosen type
+        /// to SetTempRange.
+        /// </summary>
+        public override Base.LoggerSettingsBase ReadConfigurationDataFromLogger()
+        {
+            if (HALLogger.BatIsChanged() && !_BatChangedWarningShown)
+            {
+                Base.LoggerBatIsChangedException ex = new Base.LoggerBatIsChangedException("LoggerBatIsChanged", false);
+                ex.TempRangeList = HALLogger.TempRanges();
+                _BatChangedWarningShown = true;
+                throw ex;
+            }
+            Base.LoggerSettingsBase result = HALLogger.ReadConfigurationDataFromLogger();
+            result.BatRemainingUnit = Base.Unit.Percent.ToString();
+            return result;
+        }
+
+        public override bool StoreConfigurationDataToLogger(Base.LoggerSettingsBase settings)
+        {
+            if (settings != null)
+            {
+                if (CanWriteData())
+                {
+                    HALLogger.StoreConfigurationDataToLogger(settings);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public override Base.LoggerSettingsBase CreateEmptyLoggerSettings()
+        {
+            return HALLogger.CreateEmptyLoggerSettings();
+        }
+
+        public override void StartMeasuring()
+        {
+            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
+                HALLogger.StartMeasuring();
+            else
+                throw new Base.HAL_LoggerModeException("Should be WAIT to start the measuring");
+        }
+
+        public override void StopMeasuring()
+        {
+            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
+                HALLogger.StopMeasuring();
+            else
+                throw new Base.HAL_LoggerModeException("Should be RECORD to stop the measuring");
+        }
+
+        /// <summary>
+        /// The stop events of the 175/176 hardware layer.
+        /// </summary>
+        internal override List<Base.StopConditionValue> GetStopEvents()
+        {
+            List<Base.StopConditionValue> result = new List<Base.StopConditionValue>();
+            result.Add(Base.StopConditionValue.NrOfReadings);
+            result.Add(Base.StopConditionValue.Full);
+            result.Add(Base.StopConditionValue.DataMissing);
+            result.Add(Base.StopConditionValue.Key);
+            return result;
+        }
+
+        public override bool CanStartMeasuring()
+        {
+            return SydaTia.LoggerMode.WAIT == HALLogger.Mode;
+        }
+
+        public override bool CanStopMeasuring()
+        {
+            return SydaTia.LoggerMode.RECORD == HALLogger.Mode;
+        }
+
+        /// <summary>
+        /// Only Record blocks writing; a mode not listed gives false.
+        /// </summary>
+        public override bool CanWriteData()
+        {
+            switch (HALLogger.Mode)
+            {
+                case Base.LoggerMode.RECORD:
+                    return false;
+                case Base.LoggerMode.WAIT:
+                case Base.LoggerMode.END:
+                case Base.LoggerMode.THERMOMETER:
+                case Base.LoggerMode.RESET:
+                case Base.LoggerMode.LOW_BATTERY:
+                    return true;
+            }
+            return false;
+        }
+
+        public override bool CanLoadData()
+        {
+            return Base.LoggerMode.LOW_BATTERY != HALLogger.Mode;
+        }
+
+        public override ProtocolMeasurement ImportDataFromLogger()
+        {
+            HALLogger.CompletedEvent += HALLogger_CompletedEvent;
+            return HALLogger.ImportDataFromLogger();
+        }
+
+        public override ProtocolMeasurement ImportDataFromLogger(Action<short, short> action)
+        {
+            HALLogger.CompletedEvent += HALLogger_CompletedEvent;
+            return HALLogger.ImportDataFromLogger(action);
+        }
+
+        public override bool CanImportDataWithProgress()
+        {
+            return true;
+        }
+
+        void HALLogger_CompletedEvent(object sender, EventArgs e)
+        {
+            CallCompletedEvent();
+            HALLogger.CompletedEvent -= HALLogger_CompletedEvent;
+        }
+
+        public override Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType)
+        {
+            return _irepository.ReadSettingsData(typeof(Base.LoggerTemplate175_176), name, deviceType);
+        }
+
+        public override bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType)
+        {
+            return _irepository.StoreSettingsData(settings, name, deviceType);
+        }
+
+        public override bool RemoveSettingsData(string name, string deviceType)
+        {
+            return _irepository.RemoveSettingsData(typeof(Base.LoggerTemplate175_176), name, deviceType);
+        }
+
+        public override List<string> GetTemplateNames(string deviceType)
+        {
+            return _irepository.GetTemplateNames(typeof(Base.LoggerTemplate175_176), deviceType);
+        }
+
+        public override Base.LoggerTemplateBase GetLoggerTemplate()
+        {
+            return new Base.LoggerTemplate175_176();
+        }
+
+        /// <summary>
+        /// Writes the battery type chosen after a battery change.
+        /// </summary>
+        public override void SetTempRange(string tempRange)
+        {
+            HALLogger.SetTempRange(tempRange);
+        }
+
+        public override bool IsCorrectPassword(string password)
+        {
+            return HALLogger.IsCorrectPassword(password);
+        }
+    }
+}
