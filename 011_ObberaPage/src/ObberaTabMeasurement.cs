@@ -867,7 +867,7 @@ namespace Obbera.Page
 							}
 							break;
 						case VMMesurement.ReportType.TableAndChart:
-							using (ReportData chartAndTableReportData = new ReportData())
+							using (ReportData chartAndTableReportData = new ReportData(mTable))
 							{
 								CreateChartAndTableReportData(chartAndTableReportData);
 								using (IObberaReport report = CreateReportObject(ReportType.TableAndChart))
@@ -901,9 +901,9 @@ namespace Obbera.Page
 
 			if (vmMesurement.ReportTypeSelectedIndex == 1) //nur bei Table Or Alarm relevant
 			{
-				if (vmMesurement.ExportFormatSelectedIndex == 0 || vmMesurement.ExportFormatSelectedIndex == 1 || vmMesurement.ExportFormatSelectedIndex == 2) //Excel = 0 csv = 1 XSL = 2
+				if (vmMesurement.ExportFormatSelectedIndex == (int)VMMesurement.ExportFormat.XLS || vmMesurement.ExportFormatSelectedIndex == (int)VMMesurement.ExportFormat.CSV) //XLS = 2 CSV = 3
 				{
-					int baseoversizeCount = ((vmMesurement.ExportFormatSelectedIndex == 1) ? 50000 : 65000); //CSV rowCount is Test Results 50.000;
+					int baseoversizeCount = ((vmMesurement.ExportFormatSelectedIndex == (int)VMMesurement.ExportFormat.CSV) ? 50000 : 65000); //CSV rowCount is Test Results 50.000;
 					if (vmMesurement.VisibleTableOrAlarms)
 					{
 						if (mTable.Rows.Count > baseoversizeCount)

@@ -284,10 +284,9 @@ namespace Obbera.Page
         {
             get
             {
-                // Only Chart (0) and Table (1) are offered, so TableAndChart cannot be picked from
-                // this list.
+                // Listed in ReportType order: Chart (0), Table (1), TableAndChart (2).
                 return new List<string>() { SydaTia.Localize.GetText(ReportType.Chart.ToString()),
-            SydaTia.Localize.GetText(ReportType.Table.ToString()) };
+            SydaTia.Localize.GetText(ReportType.Table.ToString()), SydaTia.Localize.GetText(ReportType.TableAndChart.ToString()) };
             }
         }
         #endregion
