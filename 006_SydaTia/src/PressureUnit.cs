@@ -7,6 +7,7 @@ namespace SydaTia
     /// </summary>
     public enum PressureUnit
     {
+        Invalid = 0,
         mbar = 23,
         hPa = 24,
         psi = 25,

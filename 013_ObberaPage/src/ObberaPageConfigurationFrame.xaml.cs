@@ -5,7 +5,6 @@ using System.Windows.Resources;
 using SydaTia;
 using Obbera.Model;
 using GalteDor;
-using WeltaVia;
 
 namespace Obbera.Page
 {
@@ -31,7 +30,7 @@ namespace Obbera.Page
         {
             get
             {
-                return CategoryName.CategoryNameConfiguration;
+                return CategoryName.Device;
             }
         }
 

@@ -33,7 +33,7 @@ namespace Obbera.Page
         {
             get
             {
-                return CategoryName.DeviceCategory;
+                return CategoryName.Device;
             }
         }
 

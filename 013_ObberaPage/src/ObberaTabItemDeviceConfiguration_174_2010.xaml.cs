@@ -5,7 +5,6 @@ using System.Windows.Media;
 using Obbera.Page;
 using GalteDor;
 using log4net;
-using Obbera.ModelHardwareAbstraction.Communication;
 using Infragistics.Windows;
 using SydaTia;
 

@@ -7,9 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using log4net;
 using SydaTia;
-using SydaTia.DialogInterfaceLogger;
-using SydaTia.Logger;
-using Obbera.Logger;
 
 namespace Obbera.Page
 {

@@ -6,7 +6,6 @@ using GalteDor;
 using System.Windows.Media;
 using SydaTia;
 using log4net;
-using ObberaModelLogger;
 
 namespace Obbera.Page
 {

@@ -30,20 +30,20 @@ namespace Obbera.Page
 
         private static int HumidityUnitToInt(HumidityUnit hum)
 		{
-            if (hum == HumidityUnit.PercentageRH)  return 0;
-			if (hum == HumidityUnit.G_PerCubicMeter)  return 1;
-			if (hum == HumidityUnit.G_PerSquareMeter)  return 2;
-			// An unknown humidity unit falls back to code 0, the same as PercentageRH.
+            if (hum == HumidityUnit.PerCentRH)  return 0;
+			if (hum == HumidityUnit.DewPointC)  return 1;
+			if (hum == HumidityUnit.mg_per_m3)  return 2;
+			// An unknown humidity unit falls back to code 0, the same as PerCentRH.
 			return 0;
 		}
 
 		private static int IntToHumidityUnit(int intUnit)
 		{
-			if (intUnit == 0)  return (int)HumidityUnit.PercentageRH;
-			if (intUnit == 1)  return (int)HumidityUnit.G_PerCubicMeter;
-			if (intUnit == 2)  return (int)HumidityUnit.G_PerSquareMeter;
-			// An unknown code falls back to PercentageRH instead of throwing.
-			return (int)HumidityUnit.PercentageRH;
+			if (intUnit == 0)  return (int)HumidityUnit.PerCentRH;
+			if (intUnit == 1)  return (int)HumidityUnit.DewPointC;
+			if (intUnit == 2)  return (int)HumidityUnit.mg_per_m3;
+			// An unknown code falls back to PerCentRH instead of throwing.
+			return (int)HumidityUnit.PerCentRH;
 		}
 
         /// <summary>

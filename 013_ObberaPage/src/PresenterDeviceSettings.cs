@@ -146,7 +146,7 @@ namespace Obbera.Page
                 _viewModelDeviceSettings.LoadFromDeviceEnabled = _model.CanLoadData();
                 // Start is offered only for a manual start condition. For an automatic start the
                 // device begins by itself.
-                _viewModelDeviceSettings.StartMeasuringEnabled = _model.CanStartMeasuring() && (settingsData.StartCondition == StartConditionValue.Manual);
+                _viewModelDeviceSettings.StartMeasuringEnabled = _model.CanStartMeasuring() && (settingsData.StartCondition == StartConditionValue.PC);
                 _viewModelDeviceSettings.StopMeasuringEnabled = _model.CanStopMeasuring();
                 System.Windows.Application.Current.MainWindow.Cursor = null;
             }
@@ -237,7 +237,7 @@ namespace Obbera.Page
             _viewModelDeviceSettings.Configuration.StopConditionValue = settingsData.StopCondition;
 
             
-            if ((settingsData.StopCondition == StopConditionValue.Manual)  && (settingsData.Mode == LoggerMode.Ringmemory))
+            if ((settingsData.StopCondition == StopConditionValue.Key)  && (settingsData.Mode == LoggerMode.WAIT))
                 _viewModelDeviceSettings.Status.MemoryLastsSupported = Visibility.Visible;
             else
                 _viewModelDeviceSettings.Status.MemoryLastsSupported = Visibility.Collapsed;
@@ -314,7 +314,7 @@ namespace Obbera.Page
             _viewModelDeviceSettings.Configuration.StopMeasureTime = settingsData.StopMeasureDate;
             // A log count is only meaningful with the NumberOfLogs stop condition. Otherwise it is
             // set to null, so no earlier count is carried over.
-            if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NumberOfLogs)
+            if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NrOfReadings)
             {
                 _viewModelDeviceSettings.Configuration.NumberOfLogsEnabled = true;
                 _viewModelDeviceSettings.Configuration.NumberOfLogs = settingsData.NrOfReadings;
@@ -394,12 +394,12 @@ namespace Obbera.Page
 
                                 // The remaining time is only worked out when there is an interval
                                 // to multiply by, a stop condition that does not end at memory
-                                // full, and a Normal or Ringmemory mode. In every other case both
+                                // full, and a RECORD or WAIT mode. In every other case both
                                 // memory fields are blanked.
                                 if ((settingsData.MeasuringInterval != 0) &&
-                                    (settingsData.StopCondition != StopConditionValue.MemoryFull) &&
-                                    ((settingsData.Mode == LoggerMode.Normal) ||
-                                    (settingsData.Mode == LoggerMode.Ringmemory)))
+                                    (settingsData.StopCondition != StopConditionValue.Full) &&
+                                    ((settingsData.Mode == LoggerMode.RECORD) ||
+                                    (settingsData.Mode == LoggerMode.WAIT)))
                                 {
                                     // The remaining time is the gap between NrOfReadings and
                                     // NumberMeasurementValues multiplied by the interval in
@@ -599,14 +599,14 @@ namespace Obbera.Page
                     // A count that is 0, negative or null is stored as 1 reading. The stop date is
                     // written only for the DateAndTime condition. Otherwise the previous stop date
                     // is kept.
-                    if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NumberOfLogs)
+                    if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NrOfReadings)
                     {
                         if (_viewModelDeviceSettings.Configuration.NumberOfLogs > 0)
                             settingsData.NrOfReadings = _viewModelDeviceSettings.Configuration.NumberOfLogs ?? 1;
                         else
                             settingsData.NrOfReadings = 1;
                     }
-                    else if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateAndTime)
+                    else if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateTime)
                     {
                         DateTime vmSDate = _viewModelDeviceSettings.Configuration.StopMeasureDate, 
                             vmSTime = _viewModelDeviceSettings.Configuration.StopMeasureTime;
@@ -721,12 +721,12 @@ namespace Obbera.Page
         {
             if (_viewModelDeviceSettings.Configuration.StopDateTimeSupportedValue)
             {
-                if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateAndTime)
+                if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateTime)
                     _viewModelDeviceSettings.Configuration.StopMeasureDateActive = true;
                 else
                     _viewModelDeviceSettings.Configuration.StopMeasureDateActive = false;
             }
-            if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NumberOfLogs)
+            if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NrOfReadings)
             {
                 _viewModelDeviceSettings.Configuration.NumberOfLogsEnabled = true;
             }
@@ -742,7 +742,7 @@ namespace Obbera.Page
         /// </summary>
         public void StartCondition_Checked()
         {
-            if (_viewModelDeviceSettings.Configuration.StartConditionValue == StartConditionValue.Auto)
+            if (_viewModelDeviceSettings.Configuration.StartConditionValue == StartConditionValue.DateTime)
             {
                 _viewModelDeviceSettings.Configuration.StartMeasureDateActive = true;
                 if (_viewModelDeviceSettings.Configuration.StopDateTimeSupportedValue)
@@ -757,8 +757,8 @@ namespace Obbera.Page
                 {
                     _viewModelDeviceSettings.Configuration.StopDateTimeEnabled = false;
                     _viewModelDeviceSettings.Configuration.StopMeasureDateActive = false;
-                    if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateAndTime)
-                        _viewModelDeviceSettings.Configuration.StopConditionValue = StopConditionValue.Manual;
+                    if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateTime)
+                        _viewModelDeviceSettings.Configuration.StopConditionValue = StopConditionValue.Key;
                 }
             }
         }
@@ -810,14 +810,14 @@ namespace Obbera.Page
                 tmpl.HumidityUnit = (int)_viewModelDeviceSettings.Configuration.HumUnit;
                 tmpl.PressureUnit = (int)_viewModelDeviceSettings.Configuration.PresUnit;
 
-                if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NumberOfLogs)
+                if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NrOfReadings)
                 {
                     if (_viewModelDeviceSettings.Configuration.NumberOfLogs > 0)
                         tmpl.NrOfReadings = _viewModelDeviceSettings.Configuration.NumberOfLogs ?? 1;
                     else
                         tmpl.NrOfReadings = 1;
                 }
-                else if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateAndTime)
+                else if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.DateTime)
                 {
                     DateTime vmSDate = _viewModelDeviceSettings.Configuration.StopMeasureDate,
                         vmSTime = _viewModelDeviceSettings.Configuration.StopMeasureTime;
@@ -917,7 +917,7 @@ namespace Obbera.Page
                     _viewModelDeviceSettings.Configuration.PresUnit = (PressureUnit)tmpl.PressureUnit;
                     _viewModelDeviceSettings.Configuration.VmChannelSettings.Clear();
                     _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings.Clear();
-                    if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NumberOfLogs)
+                    if (_viewModelDeviceSettings.Configuration.StopConditionValue == StopConditionValue.NrOfReadings)
                     {
                         _viewModelDeviceSettings.Configuration.NumberOfLogsEnabled = true;
                         _viewModelDeviceSettings.Configuration.NumberOfLogs = tmpl.NrOfReadings;
@@ -1156,10 +1156,10 @@ namespace Obbera.Page
 	/// </summary>
 	private void InitializeHumUnits(){
 		int i = (int)_viewModelDeviceSettings.Configuration.HumUnit;
-		if( i == (int) HumidityUnit.PercentRH)
+		if( i == (int) HumidityUnit.PerCentRH)
 			 UpdateHumUnits(0, false);
 		else 
-		if(  i == (int) HumidityUnit.gpm3)
+		if(  i == (int) HumidityUnit.mg_per_m3)
 			 UpdateHumUnits(2, false);
 		else UpdateHumUnits(1, false);
 	}

@@ -332,22 +332,22 @@ namespace Obbera.Page
             {
                 if (  Localize.GetText("unit_3")   == formulaChannel.FormulaUnit ||//%RH
                       Localize.GetText("unit_4")   == formulaChannel.FormulaUnit ||//%rH
-                      Localize.GetText("unit_7")   == formulaChannel.FormulaUnit ||//g/kg
-                      Localize.GetText("unit_8")   == formulaChannel.FormulaUnit ||//g/lb
+                      Localize.GetText("unit_7")   == formulaChannel.FormulaUnit ||//°Ctd
+                      Localize.GetText("unit_8")   == formulaChannel.FormulaUnit ||//°Ftd
                       Localize.GetText("unit_129") == formulaChannel.FormulaUnit )//rF/rh
                 {
-                    // The mass-ratio unit depends on the temperature unit: degC gives g/kg and any
-                    // other temperature unit gives g/lb. TempUnit should therefore be set before
+                    // The dew-point unit depends on the temperature unit: Celsius gives °Ctd and any
+                    // other temperature unit gives °Ftd. TempUnit should therefore be set before
                     // HumUnit, or this choice uses the old temperature unit.
-                    if ( humUnit == HumidityUnit.gPerKgOrGPerLb )
+                    if ( humUnit == HumidityUnit.DewPointC )
                     {
-                        if (temperatureUnit == TemperatureUnit.degC)
+                        if (temperatureUnit == TemperatureUnit.Celsius)
                         {
-                            formulaChannel.FormulaUnit = Localize.GetText("unit_7");//g/kg
+                            formulaChannel.FormulaUnit = Localize.GetText("unit_7");//°Ctd
                         }
                         else
                         {
-                            formulaChannel.FormulaUnit = Localize.GetText("unit_8");//g/lb
+                            formulaChannel.FormulaUnit = Localize.GetText("unit_8");//°Ftd
                         }
                     }
                     else
@@ -433,24 +433,24 @@ namespace Obbera.Page
             foreach (var formulaChannel in VmFormulaSettings.VmFormulaChannelSettings)
             {
                 // Formula channels carry no unit flag, so the source unit is recognized from the
-                // localized unit text. Only mbar, hPa, kPa and Pa are recognized; any other text
+                // localized unit text. Only mbar, hPa, psi and inH2O are recognized; any other text
                 // keeps its value and unit.
                 var presUnitType = PressureUnit.Invalid;
                 if (Localize.GetText("unit_23") == formulaChannel.FormulaUnit)//mbar
                 {
-                    presUnitType = PressureUnit.Millibar;
+                    presUnitType = PressureUnit.mbar;
                 }
                 else if (Localize.GetText("unit_24") == formulaChannel.FormulaUnit)//hPa
                 {
-                    presUnitType = PressureUnit.Hectopascal;
+                    presUnitType = PressureUnit.hPa;
                 }
-                else if (Localize.GetText("unit_25") == formulaChannel.FormulaUnit)//kPa
+                else if (Localize.GetText("unit_25") == formulaChannel.FormulaUnit)//psi
                 {
-                    presUnitType = PressureUnit.Kilopascal;
+                    presUnitType = PressureUnit.psi;
                 }
-                else if (Localize.GetText("unit_79") == formulaChannel.FormulaUnit)//Pa
+                else if (Localize.GetText("unit_79") == formulaChannel.FormulaUnit)//inH2O
                 {
-                    presUnitType = PressureUnit.Pascal;
+                    presUnitType = PressureUnit.inw;
                 }
 
                 if (presUnitType != PressureUnit.Invalid)

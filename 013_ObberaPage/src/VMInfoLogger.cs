@@ -36,7 +36,7 @@ namespace Obbera.Page
             this.SerialPortDevices = new ObservableCollection<string>();
             // New entries start with the serial-port template until the connection type is
             // changed.
-            this.PortTypeTemplateSelector = LoggerConnectionPort.SerialPort;
+            this.PortTypeTemplateSelector = LoggerConnectionPort.RS232;
         }
 
         /// <summary>

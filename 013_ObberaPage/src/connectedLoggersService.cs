@@ -50,24 +50,24 @@ namespace Obbera.Page
         }
 
         /// <summary>
-        /// Maps a USB type number to a display name and transfer kind, for example 25 to "obbera
-        /// 175/176" over Binary. Unknown numbers throw ArgumentException, which OnLoggerPluggedIn
-        /// swallows, so those devices are never listed.
+        /// Maps a USB type number to a display name and the meaning of its number, for example 25
+        /// to "obbera 175/176" by serial number. Unknown numbers throw ArgumentException, which
+        /// OnLoggerPluggedIn swallows, so those devices are never listed.
         /// </summary>
         private DeviceInfo GetDeviceInfo(int id)
         {
             switch (id)
             {
                 case 1:
-                    return new DeviceInfo {Name = "obbera 175/177", What = LoggerUSBEventArgumentType.USBStorageStick};
+                    return new DeviceInfo {Name = "obbera 175/177", What = LoggerUSBEventArgumentType.UseAsComPortNo};
                 case 6:
-                    return new DeviceInfo {Name = "obbera 580", What = LoggerUSBEventArgumentType.USBStorageStick};
+                    return new DeviceInfo {Name = "obbera 580", What = LoggerUSBEventArgumentType.UseAsComPortNo};
                 case 7:
-                    return new DeviceInfo {Name = "obbera 174", What = LoggerUSBEventArgumentType.USBStorageStick};
+                    return new DeviceInfo {Name = "obbera 174", What = LoggerUSBEventArgumentType.UseAsComPortNo};
                 case 19:
-                    return new DeviceInfo {Name = "obbera 174-2010", What = LoggerUSBEventArgumentType.Binary};
+                    return new DeviceInfo {Name = "obbera 174-2010", What = LoggerUSBEventArgumentType.UseAsSerialNo};
                 case 25:
-                    return new DeviceInfo {Name = "obbera 175/176", What = LoggerUSBEventArgumentType.Binary};
+                    return new DeviceInfo {Name = "obbera 175/176", What = LoggerUSBEventArgumentType.UseAsSerialNo};
             }
 
             throw new ArgumentException("No logger found for type nr: " + id.ToString());
@@ -84,9 +84,9 @@ namespace Obbera.Page
                     return;
                 }
 
-                // Loggers that show up as storage sticks get no entry; only Binary loggers are
-                // listed.
-                if (deviceInfo.What == LoggerUSBEventArgumentType.USBStorageStick)
+                // Loggers that report a COM port number get no entry (they have their RS232
+                // entry); only loggers known by their serial number are listed.
+                if (deviceInfo.What == LoggerUSBEventArgumentType.UseAsComPortNo)
                 {
                     return;
                 }
@@ -99,8 +99,8 @@ namespace Obbera.Page
 
                         PortTypeText = Localize.GetText(ResManager, "PortType") + ":",
                         PortType = "USB",
-                        SerialPort = deviceInfo.What == LoggerUSBEventArgumentType.USBStorageStick ? dwSn : 0,
-                        SerialPortNameText = deviceInfo.What == LoggerUSBEventArgumentType.USBStorageStick ? "COM" + dwSn.ToString() : "",
+                        SerialPort = deviceInfo.What == LoggerUSBEventArgumentType.UseAsComPortNo ? dwSn : 0,
+                        SerialPortNameText = deviceInfo.What == LoggerUSBEventArgumentType.UseAsComPortNo ? "COM" + dwSn.ToString() : "",
                         InterfaceIDText = Localize.GetText(ResManager, "InterfaceID") + ":",
 
                         Name = deviceInfo.Name,
@@ -156,7 +156,7 @@ namespace Obbera.Page
                 {
                     Connected = false,
                     ConnectionText = Localize.GetText(ResManager, "Connect"),
-                    PortTypeTemplateSelector = LoggerConnectionPort.Serial,
+                    PortTypeTemplateSelector = LoggerConnectionPort.RS232,
                     PortTypeText = Localize.GetText(ResManager, "PortType") + ":",
                     PortType = "RS232",
                     SerialPortNameText = Localize.GetText(ResManager, "Connection") + ":",
@@ -175,7 +175,7 @@ namespace Obbera.Page
                 {
                     Connected = false,
                     ConnectionText = Localize.GetText(ResManager, "Connect"),
-                    PortTypeTemplateSelector = LoggerConnectionPort.Serial,
+                    PortTypeTemplateSelector = LoggerConnectionPort.RS232,
                     PortTypeText = Localize.GetText(ResManager, "PortType") + ":",
                     PortType = "RS232",
                     SerialPortNameText = Localize.GetText(ResManager, "Connection") + ":",
@@ -191,7 +191,7 @@ namespace Obbera.Page
                 {
                     Connected = false,
                     ConnectionText = Localize.GetText(ResManager, "Connect"),
-                    PortTypeTemplateSelector = LoggerConnectionPort.Serial,
+                    PortTypeTemplateSelector = LoggerConnectionPort.RS232,
                     PortTypeText = Localize.GetText(ResManager, "PortType") + ":",
                     PortType = "RS232",
                     SerialPortNameText = Localize.GetText(ResManager, "Connection") + ":",
