@@ -23,7 +23,9 @@ namespace Obbera.Page
             // The tab items are created in code, so the model and presenter are forwarded to them
             // by hand.
             obberaTabItemDeviceOperation = new ObberaTabItemDeviceOperation_580();
+            ObberaTabItemOperation.Content = obberaTabItemDeviceOperation;
             obberaTabItemDeviceConfiguration = new ObberaTabItemDeviceConfiguration_580();
+            ObberaTabItemConfiguration.Content = obberaTabItemDeviceConfiguration;
         }
 
         private void ObberaButtonStoreDataToLogger_Click(object sender, RoutedEventArgs e)

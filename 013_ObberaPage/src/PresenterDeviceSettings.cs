@@ -965,7 +965,7 @@ namespace Obbera.Page
                                 FormulaIsEnabled = channel.FormulaIsEnabled,
                                 FormulaOperatorSelectedIndex = channel.FormulaOperatorSelectedIndex,
                                 FormulaValue = channel.FormulaValue,
-                                FormulaUnit = channel.ChannelUnit
+                                FormulaUnit = channel.FormulaUnit
                             };
 
                         PresenterConverter.SetTresholdMinMaxValues((float)channel.MinThreshold, (float)channel.MaxThreshold, channel.DecimalPlaces, vcs);

@@ -553,7 +553,7 @@ namespace Obbera.Page
         /// <summary>
         /// Gets the allowed hours for interval.
         /// </summary>
-        public List<int> IntervalAllowedHours { get; private set; }
+        public ObservableCollection<int> IntervalAllowedHours { get; private set; }
         private int _selectedHour;
         /// <summary>
         /// Gets or sets the selected hour for interval.
@@ -575,7 +575,7 @@ namespace Obbera.Page
         /// <summary>
         /// Gets the allowed minutes for interval.
         /// </summary>
-        public List<int> IntervalAllowedMinutes { get; private set; }
+        public ObservableCollection<int> IntervalAllowedMinutes { get; private set; }
         private int _selectedMinutes;
         /// <summary>
         /// Gets or sets the selected minutes for interval.
@@ -597,7 +597,7 @@ namespace Obbera.Page
         /// <summary>
         /// Gets the allowed seconds for interval.
         /// </summary>
-        public List<int> IntervalAllowedSeconds { get; private set; }
+        public ObservableCollection<int> IntervalAllowedSeconds { get; private set; }
         private int _selectedSeconds;
         /// <summary>
         /// Gets or sets the selected seconds for interval.
@@ -1320,9 +1320,9 @@ namespace Obbera.Page
             //Set the channels to single ones
             this.Channels = this.VmChannelSettings;
 
-            this.IntervalAllowedHours = new List<int>();
-            this.IntervalAllowedMinutes = new List<int>();
-            this.IntervalAllowedSeconds = new List<int>();
+            this.IntervalAllowedHours = new ObservableCollection<int>();
+            this.IntervalAllowedMinutes = new ObservableCollection<int>();
+            this.IntervalAllowedSeconds = new ObservableCollection<int>();
             this.SecondsVisible = System.Windows.Visibility.Visible;
             this.Templates = new ObservableCollection<string>();
 
