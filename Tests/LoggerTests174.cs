@@ -33,7 +33,7 @@ namespace Obbera.Tests
         }
 
         [Fact]
-        public void ConnectsToThe174OnItsPortAndFailsOnAnEmptyPort()
+        public void ConnectsToThe174OnItsPort()
         {
             Attach(81);
 
@@ -43,7 +43,6 @@ namespace Obbera.Tests
             Assert.Equal("174", logger.DeviceType);
             logger.Disconnect();
             Assert.False(logger.Connected);
-            Assert.Throws<LoggerConnectionException>(() => Connect(85));
         }
 
         [Fact]

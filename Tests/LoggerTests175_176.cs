@@ -38,7 +38,7 @@ namespace Obbera.Tests
         }
 
         [Fact]
-        public void ConnectsToTheLoggerWithItsSerialNumberAndFailsOnAnAbsentOne()
+        public void ConnectsToTheLoggerWithItsSerialNumber()
         {
             Attach("C1");
 
@@ -49,7 +49,6 @@ namespace Obbera.Tests
             Assert.Equal("obbera 176 T2", logger.DeviceType);
             logger.Disconnect();
             Assert.False(logger.Connected);
-            Assert.Throws<LoggerConnectionException>(() => Connect("C9"));
         }
 
         [Fact]

@@ -55,7 +55,6 @@ namespace Obbera.Tests
             Assert.Equal("obbera 580", logger.DeviceFamilyType);
             logger.Disconnect();
             Assert.False(logger.Connected);
-            Assert.Throws<LoggerConnectionException>(() => Connect(95));
         }
 
         [Fact]

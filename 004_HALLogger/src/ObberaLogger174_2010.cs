@@ -117,7 +117,7 @@ namespace HAL_Logger
 		}
 
 		/// <summary>
-		/// Any start value other than GivenDateTime or Button is stored as an immediate start.
+		/// Any start value other than DateTime or Key is stored as an immediate start.
 		/// </summary>
 		private _TStartCond GetStartConditionValue(StartConditionValue value)
 		{
@@ -152,7 +152,7 @@ namespace HAL_Logger
 		}
 
 		/// <summary>
-		/// Any stop value not listed, including MemoryFull, is stored as a date/time stop.
+		/// Any stop value not listed, including Full, is stored as a date/time stop.
 		/// </summary>
 		private _TStopCond GetStopConditionValue(StopConditionValue value)
 		{
@@ -169,7 +169,7 @@ namespace HAL_Logger
 
 		/// <summary>
 		/// The logger can report a memory-full stop, but GetStopEvents does not offer it and the
-		/// reverse mapping sends it to GivenDateTime, so it cannot be written back as memory-full.
+		/// reverse mapping sends it to DateTime, so it cannot be written back as memory-full.
 		/// </summary>
 		private StopConditionValue GetStopConditionValue(_TStopCond stopCondition)
 		{

@@ -282,7 +282,7 @@ namespace HAL_Logger
 
         /// <summary>
         /// Device-to-model mapping of the start condition. Any code not listed, including
-        /// T17_COND_START_DIREKT, reads as IMMEDIATE.
+        /// T17_COND_START_DIREKT, reads as PC.
         /// </summary>
         private StartConditionValue GetStartConditionValue(_TStartCond startCondition)
         {
@@ -298,8 +298,8 @@ namespace HAL_Logger
             }
         }
         /// <summary>
-        /// Model-to-device mapping. IMMEDIATE and any unlisted value are written as
-        /// T17_COND_START_DIREKT, so IMMEDIATE survives a round trip.
+        /// Model-to-device mapping. PC and any unlisted value are written as
+        /// T17_COND_START_DIREKT, so PC survives a round trip.
         /// </summary>
         private _TStartCond GetStartConditionValue(StartConditionValue value)
         {
@@ -319,7 +319,7 @@ namespace HAL_Logger
         {
             get
             {
-                // ActivateMeasureMode 1 overrides Prog.StopCondition on read, so REED is stored
+                // ActivateMeasureMode 1 overrides Prog.StopCondition on read, so MeasureMode is stored
                 // only in the instrument flag and never in Prog.
                 if (Instrument.ActivateMeasureMode == 1) //Measinact
                     return StopConditionValue.MeasureMode;
@@ -327,9 +327,9 @@ namespace HAL_Logger
             }
             set
             {
-                // Choosing REED leaves Prog.StopCondition untouched. Any other choice writes the
+                // Choosing MeasureMode leaves Prog.StopCondition untouched. Any other choice writes the
                 // stop condition and clears the flag, otherwise the getter would keep reporting
-                // REED.
+                // MeasureMode.
                 if (value == StopConditionValue.MeasureMode)
                     Instrument.ActivateMeasureMode = 1;
                 else
@@ -341,9 +341,9 @@ namespace HAL_Logger
         }
 
         /// <summary>
-        /// MANUAL and PASSED_READINGS are both written as T17_COND_STOP_PASSED, and anything else
-        /// as MEMORY_FULL. Written MANUAL therefore reads back as PASSED_READINGS, since only
-        /// T17_COND_STOP_FREE maps to MANUAL.
+        /// Key and NrOfReadings are both written as T17_COND_STOP_PASSED, and anything else
+        /// as Full. Written Key therefore reads back as NrOfReadings, since only
+        /// T17_COND_STOP_FREE maps to Key.
         /// </summary>
         private _TStopCond GetStopConditionValue(StopConditionValue value)
         {
@@ -989,7 +989,7 @@ namespace HAL_Logger
                 case "obbera 176 P1":
                     if (channelSettings.IsPressureChannel)
                     {
-                        // The P1 default pressure range is 600..1100 in the USER1 unit and is
+                        // The P1 default pressure range is 600..1100 in the mbar unit and is
                         // converted when the configured unit differs.
                         const float defaultMinValue = 600f;
                         const float defaultMaxValue = 1100f;
@@ -1405,7 +1405,7 @@ namespace HAL_Logger
         }
 
         /// <summary>
-        /// REED is absent from this list even though StopCondition supports it.
+        /// MeasureMode is absent from this list even though StopCondition supports it.
         /// </summary>
         public override List<StopConditionValue> GetStopEvents()
         {
@@ -1540,7 +1540,7 @@ namespace HAL_Logger
         void SetStartCondition(StartConditionValue startCondition, DateTime startDateTime)
         {
 
-            // The time is written only for BY_TIME and passes through the one-minute floor of
+            // The time is written only for DateTime and passes through the one-minute floor of
             // StartMeasureDate.
             if (startCondition == StartConditionValue.DateTime)
                 StartMeasureDate = startDateTime;

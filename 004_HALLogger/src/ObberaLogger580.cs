@@ -272,7 +272,7 @@ namespace HAL_Logger
         /// <returns></returns>
         public override List<StopConditionValue> GetStopEvents()
         {
-            // Unlike the 174, this family also offers ButtonPressed as a stop condition.
+            // Unlike the 174, this family also offers Key as a stop condition.
             return new List<StopConditionValue>()
             {
                 StopConditionValue.Full,

@@ -278,6 +278,8 @@ namespace Obbera.Page
 				vm.VMSettingsXScale.MaxValueDate = dateStart + t;
 				vm.VMSettingsXScale.AutomaticScaling = Localize.GetText("AutomaticScaling");
 				vm.VMSettingsXScale.OK = Localize.GetText("OK");
+				// The texts above and the presenter's have no change notice of their own.
+				vm.VMSettingsXScale.OnPropertyChanged(string.Empty);
 
 
 				// Data column i holds channel i - 2.

@@ -134,6 +134,8 @@ namespace Obbera.Page
             vmMesurement.CopyProtocolName = Localize.GetText("ButtonCopyProtocol");
             vmMesurement.DescriptionCopyProtocol = Localize.GetText("DescriptionCopyProtocol");
             vmMesurement.DescriptionCopyToClipboard = Localize.GetText("DescriptionCopyToClipboard");            
+            // The view is bound already: an empty name makes it read every property again.
+            vmMesurement.OnPropertyChanged(string.Empty);
         }
 
         public void RemoveView(Guid id)
@@ -247,6 +249,7 @@ namespace Obbera.Page
                 vmGraphSettings.AutomaticScaling = Localize.GetText("AutomaticScaling");
                 vmGraphSettings.MinValueText = Localize.GetText("MinValueText");
                 vmGraphSettings.MaxValueText = Localize.GetText("MaxValueText");
+                vmGraphSettings.OnPropertyChanged(string.Empty);
             }
             finally
             {

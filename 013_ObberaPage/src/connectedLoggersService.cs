@@ -295,7 +295,7 @@ namespace Obbera.Page
                         vm.ImagePath = "generic" + tempName + ".png";
                     }
                 }
-                catch (COMException exception)
+                catch (Exception exception) when (exception is COMException || exception is LoggerConnectionException)
                 {
                     string error = Localize.GetText("ErrorConnectingDevice");
                     Format.Exception(exception);
@@ -330,6 +330,7 @@ namespace Obbera.Page
 
                     ContextInfo.GetInstance().IsConnected = false;
                     ContextInfo.GetInstance().CallDeviceChangedEvent(this);
+                    ContextInfo.GetInstance().CallDeviceModelChangedEvent(this);
 
                     // Update connected logger
                     vm.Connected = false;

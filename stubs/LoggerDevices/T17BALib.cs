@@ -14,7 +14,6 @@ namespace T17BALib
 {
     public enum _T17baMode
     {
-        T17baModeNotProgrammed = 0,
         T17baModeWaiting = 1,
         T17baModeRecording = 2,
         T17baModeFinished = 3
@@ -169,10 +168,6 @@ namespace T17BALib
 
         public void Start()
         {
-            if (Device.Mode == _T17baMode.T17baModeNotProgrammed)
-            {
-                throw new InvalidOperationException("the logger is not programmed");
-            }
             Device.Mode = _T17baMode.T17baModeRecording;
         }
 

@@ -125,8 +125,6 @@ namespace T17CALib
 
     public interface IT17caSocketCollection : IEnumerable
     {
-        int Count { get; }
-
         /// <summary>
         /// The socket at this position (from 0), or null.
         /// </summary>
@@ -272,11 +270,6 @@ namespace T17CALib
     public class T17caSocketCollectionClass : IT17caSocketCollection
     {
         private readonly List<T17caSocketClass> _sockets = new List<T17caSocketClass>();
-
-        public int Count
-        {
-            get { return _sockets.Count; }
-        }
 
         public object this[int index]
         {

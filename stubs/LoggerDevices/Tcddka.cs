@@ -263,22 +263,32 @@ namespace Tcddka
         /// <summary>
         /// Starts reading the protocol out and returns at once, as the device server does: the
         /// transfer runs on a thread of its own, which reports the rows read to events (in blocks)
-        /// and then Completed. The device answers after a short delay, as over a serial line.
+        /// and then Completed. The device answers after a short delay, as over a serial line; the
+        /// events arrive on the caller's thread where it has one that takes posts (the UI thread),
+        /// as a device server's events do.
         /// </summary>
         public bool GetWithProgress(_IProtocolEvents events)
         {
             short total = (short)Math.Min(NumRows, short.MaxValue);
+            SynchronizationContext caller = SynchronizationContext.Current;
             Thread transfer = new Thread(() =>
             {
-                Thread.Sleep(50);
+                Thread.Sleep(200);
                 if (events != null)
                 {
-                    for (int done = 100; done < total; done += 100)
+                    SendOrPostCallback report = state =>
                     {
-                        events.Progress((short)done, total);
-                    }
-                    events.Progress(total, total);
-                    events.Completed();
+                        for (int done = 100; done < total; done += 100)
+                        {
+                            events.Progress((short)done, total);
+                        }
+                        events.Progress(total, total);
+                        events.Completed();
+                    };
+                    if (caller != null)
+                        caller.Post(report, null);
+                    else
+                        report(null);
                 }
             });
             transfer.IsBackground = true;
