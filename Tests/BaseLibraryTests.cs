@@ -17,10 +17,11 @@ namespace Obbera.Tests
         }
 
         [Fact]
-        public void PressureConvertsPsiToMillibarAndRejectsUnknownPair()
+        public void PressureConvertsBetweenUnitsAndRejectsUnknownPair()
         {
             Assert.Equal(68.9475729316836, PressureUnitConverter.Convert(1.0, PressureUnit.psi, PressureUnit.mbar), 9);
             Assert.Equal(10.0, PressureUnitConverter.Convert(10.0, PressureUnit.hPa, PressureUnit.mbar), 9);
+            Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => PressureUnitConverter.Convert(1.0, PressureUnit.mbar, PressureUnit.Invalid));
         }
 
         [Fact]

@@ -286,14 +286,15 @@ namespace SydaTia
     public class LoggerSettings175_177 : LoggerSettingsBase
     {
         /// <summary>
-        /// Display, both LEDs, stop date, measurement count and current values; password protected.
+        /// Display, both LEDs, probe types, stop date, measurement count and current values; password
+        /// protected.
         /// </summary>
         public LoggerSettings175_177()
         {
             DisplaySupported = true;
             ActiveSupported = true;
             StopDateTimeSupported = true;
-            ProbeTypeSupported = false;
+            ProbeTypeSupported = true;
             AlarmLEDSupported = true;
             OperationLEDSupported = true;
             NumberMeasurementSupported = true;
