@@ -14,6 +14,7 @@ namespace SydaTia
         RESET = 5,
         LOW_BATTERY = 6,
         END_ERROR = 7,
-        UNKNOWN = 8
+        UNKNOWN = 8,
+        RING_MEMORY = 9
     }
 }

@@ -237,7 +237,7 @@ namespace Obbera.Page
             _viewModelDeviceSettings.Configuration.StopConditionValue = settingsData.StopCondition;
 
             
-            if ((settingsData.StopCondition == StopConditionValue.Key)  && (settingsData.Mode == LoggerMode.WAIT))
+            if ((settingsData.StopCondition == StopConditionValue.Key)  && (settingsData.Mode == LoggerMode.RING_MEMORY))
                 _viewModelDeviceSettings.Status.MemoryLastsSupported = Visibility.Visible;
             else
                 _viewModelDeviceSettings.Status.MemoryLastsSupported = Visibility.Collapsed;
@@ -394,12 +394,12 @@ namespace Obbera.Page
 
                                 // The remaining time is only worked out when there is an interval
                                 // to multiply by, a stop condition that does not end at memory
-                                // full, and a RECORD or WAIT mode. In every other case both
+                                // full, and a RECORD or RING_MEMORY mode. In every other case both
                                 // memory fields are blanked.
                                 if ((settingsData.MeasuringInterval != 0) &&
                                     (settingsData.StopCondition != StopConditionValue.Full) &&
                                     ((settingsData.Mode == LoggerMode.RECORD) ||
-                                    (settingsData.Mode == LoggerMode.WAIT)))
+                                    (settingsData.Mode == LoggerMode.RING_MEMORY)))
                                 {
                                     // The remaining time is the gap between NrOfReadings and
                                     // NumberMeasurementValues multiplied by the interval in
