@@ -107,30 +107,12 @@ namespace Obbera.Model
             return result;
         }
 
-        public override ProtocolMeasurement ImportDataFromLogger()
-        {
-            HALLogger.CompletedEvent += HALLogger_CompletedEvent;
-            return HALLogger.ImportDataFromLogger();
-        }
-
-        public override ProtocolMeasurement ImportDataFromLogger(Action<short, short> action)
-        {
-            HALLogger.CompletedEvent += HALLogger_CompletedEvent;
-            return HALLogger.ImportDataFromLogger(action);
-        }
-
         /// <summary>
         /// The hardware layer reports the read-out's progress and its completion.
         /// </summary>
         public override bool CanImportDataWithProgress()
         {
             return true;
-        }
-
-        void HALLogger_CompletedEvent(object sender, EventArgs e)
-        {
-            CallCompletedEvent();
-            HALLogger.CompletedEvent -= HALLogger_CompletedEvent;
         }
 
         public override string LoggerFamilyDisplayName
@@ -182,26 +164,6 @@ namespace Obbera.Model
         public override bool CanStopMeasuring()
         {
             return SydaTia.LoggerMode.RECORD == HALLogger.Mode;
-        }
-
-        public override Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType)
-        {
-            return _irepository.ReadSettingsData(typeof(Base.LoggerTemplate174_2010), name, deviceType);
-        }
-
-        public override bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType)
-        {
-            return _irepository.StoreSettingsData(settings, name, deviceType);
-        }
-
-        public override bool RemoveSettingsData(string name, string deviceType)
-        {
-            return _irepository.RemoveSettingsData(typeof(Base.LoggerTemplate174_2010), name, deviceType);
-        }
-
-        public override List<string> GetTemplateNames(string deviceType)
-        {
-            return _irepository.GetTemplateNames(typeof(Base.LoggerTemplate174_2010), deviceType);
         }
 
         /// <summary>

@@ -179,47 +179,9 @@ namespace Obbera.Model
             return Base.LoggerMode.LOW_BATTERY != HALLogger.Mode;
         }
 
-        public override ProtocolMeasurement ImportDataFromLogger()
-        {
-            HALLogger.CompletedEvent += HALLogger_CompletedEvent;
-            return HALLogger.ImportDataFromLogger();
-        }
-
-        public override ProtocolMeasurement ImportDataFromLogger(Action<short, short> action)
-        {
-            HALLogger.CompletedEvent += HALLogger_CompletedEvent;
-            return HALLogger.ImportDataFromLogger(action);
-        }
-
         public override bool CanImportDataWithProgress()
         {
             return true;
-        }
-
-        void HALLogger_CompletedEvent(object sender, EventArgs e)
-        {
-            CallCompletedEvent();
-            HALLogger.CompletedEvent -= HALLogger_CompletedEvent;
-        }
-
-        public override Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType)
-        {
-            return _irepository.ReadSettingsData(typeof(Base.LoggerTemplate175_176), name, deviceType);
-        }
-
-        public override bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType)
-        {
-            return _irepository.StoreSettingsData(settings, name, deviceType);
-        }
-
-        public override bool RemoveSettingsData(string name, string deviceType)
-        {
-            return _irepository.RemoveSettingsData(typeof(Base.LoggerTemplate175_176), name, deviceType);
-        }
-
-        public override List<string> GetTemplateNames(string deviceType)
-        {
-            return _irepository.GetTemplateNames(typeof(Base.LoggerTemplate175_176), deviceType);
         }
 
         public override Base.LoggerTemplateBase GetLoggerTemplate()

@@ -170,26 +170,6 @@ namespace Obbera.Model
             HALLogger.ClearMem();
         }
 
-        public override Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType)
-        {
-            return _irepository.ReadSettingsData(typeof(Base.LoggerTemplate580), name, deviceType);
-        }
-
-        public override bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType)
-        {
-            return _irepository.StoreSettingsData(settings, name, deviceType);
-        }
-
-        public override bool RemoveSettingsData(string name, string deviceType)
-        {
-            return _irepository.RemoveSettingsData(typeof(Base.LoggerTemplate580), name, deviceType);
-        }
-
-        public override List<string> GetTemplateNames(string deviceType)
-        {
-            return _irepository.GetTemplateNames(typeof(Base.LoggerTemplate580), deviceType);
-        }
-
         public override Base.LoggerTemplateBase GetLoggerTemplate()
         {
             return new Base.LoggerTemplate580();

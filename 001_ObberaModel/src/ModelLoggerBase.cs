@@ -104,9 +104,26 @@ namespace Obbera.Model
 
         #region import
 
-        public abstract ProtocolMeasurement ImportDataFromLogger();
+        /// <summary>
+        /// Reads the memory out through the hardware layer, which reports its completion.
+        /// </summary>
+        public virtual ProtocolMeasurement ImportDataFromLogger()
+        {
+            HALLoggerBase.CompletedEvent += HALLogger_CompletedEvent;
+            return HALLoggerBase.ImportDataFromLogger();
+        }
 
-        public abstract ProtocolMeasurement ImportDataFromLogger(Action<short, short> action);
+        public virtual ProtocolMeasurement ImportDataFromLogger(Action<short, short> action)
+        {
+            HALLoggerBase.CompletedEvent += HALLogger_CompletedEvent;
+            return HALLoggerBase.ImportDataFromLogger(action);
+        }
+
+        private void HALLogger_CompletedEvent(object sender, EventArgs e)
+        {
+            CallCompletedEvent();
+            HALLoggerBase.CompletedEvent -= HALLogger_CompletedEvent;
+        }
 
         public abstract bool CanImportDataWithProgress();
 
@@ -135,13 +152,28 @@ namespace Obbera.Model
 
         #region templates
 
-        public abstract Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType);
+        /// <summary>
+        /// The templates of this family are those of the type GetLoggerTemplate returns.
+        /// </summary>
+        public virtual Base.LoggerTemplateBase ReadSettingsData(string name, string deviceType)
+        {
+            return _irepository.ReadSettingsData(GetLoggerTemplate().GetType(), name, deviceType);
+        }
 
-        public abstract bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType);
+        public virtual bool StoreSettingsData(Base.LoggerTemplateBase settings, string name, string deviceType)
+        {
+            return _irepository.StoreSettingsData(settings, name, deviceType);
+        }
 
-        public abstract bool RemoveSettingsData(string name, string deviceType);
+        public virtual bool RemoveSettingsData(string name, string deviceType)
+        {
+            return _irepository.RemoveSettingsData(GetLoggerTemplate().GetType(), name, deviceType);
+        }
 
-        public abstract List<string> GetTemplateNames(string deviceType);
+        public virtual List<string> GetTemplateNames(string deviceType)
+        {
+            return _irepository.GetTemplateNames(GetLoggerTemplate().GetType(), deviceType);
+        }
 
         public abstract Base.LoggerTemplateBase GetLoggerTemplate();
 
