@@ -44,6 +44,19 @@ namespace LoggerDevices
         /// The memory: the protocols the device holds for read-out.
         /// </summary>
         public List<Protocol> Readings { get; private set; }
+
+        /// <summary>
+        /// The number of readings in the memory, over all its protocols.
+        /// </summary>
+        public int ReadingsCount
+        {
+            get
+            {
+                int count = 0;
+                Readings.ForEach(p => count += p.NumRows);
+                return count;
+            }
+        }
     }
 
     /// <summary>

@@ -259,12 +259,7 @@ namespace T174ALib
         /// </summary>
         public int ActMemCount
         {
-            get
-            {
-                int count = 0;
-                _device.Readings.ForEach(p => count += p.NumRows);
-                return count;
-            }
+            get { return _device.ReadingsCount; }
         }
     }
 }

@@ -51,10 +51,8 @@ namespace T177ALib
 
         public void MemStats(ref int memCount, ref int memFree)
         {
-            int used = 0;
-            _device.Readings.ForEach(p => used += p.NumRows);
             memCount = _device.MemCount;
-            memFree = Math.Max(0, _device.MemCount - used);
+            memFree = Math.Max(0, _device.MemCount - _device.ReadingsCount);
         }
 
         public void ClearMem()

@@ -373,12 +373,7 @@ namespace T177ALib
         /// </summary>
         public int ActMemCount
         {
-            get
-            {
-                int count = 0;
-                _device.Readings.ForEach(p => count += p.NumRows);
-                return count;
-            }
+            get { return _device.ReadingsCount; }
         }
 
         public int MemMax
