@@ -30,11 +30,6 @@ namespace Obbera.Model
             get { return HALLogger; }
         }
 
-        internal override Base.LoggerMode LoggerMode
-        {
-            get { return HALLogger.Mode; }
-        }
-
         public ModelLogger174_2010()
             : this(new HAL_Logger.ObberaLogger174_2010())
         {
@@ -57,45 +52,11 @@ namespace Obbera.Model
             return HALLogger.Connect(ComPort);
         }
 
-        public override void Disconnect()
-        {
-            HALLogger.Disconnect();
-        }
-
         public override Base.LoggerSettingsBase ReadConfigurationDataFromLogger()
         {
             var result = HALLogger.ReadConfigurationDataFromLogger();
             result.BatRemainingUnit = Base.Unit.Percent.ToString();
             return result;
-        }
-
-        public override bool StoreConfigurationDataToLogger(Base.LoggerSettingsBase settings)
-        {
-            if (settings != null)
-            {
-                if (CanWriteData())
-                {
-                    HALLogger.StoreConfigurationDataToLogger(settings);
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public override void StopMeasuring()
-        {
-            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
-                HALLogger.StopMeasuring();
-            else
-                throw new Base.HAL_LoggerModeException("Should be RECORD to stop the measuring");
-        }
-
-        public override void StartMeasuring()
-        {
-            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
-                HALLogger.StartMeasuring();
-            else
-                throw new Base.HAL_LoggerModeException("Should be WAIT to start the measuring");
         }
 
         internal override List<Base.StopConditionValue> GetStopEvents()
@@ -123,47 +84,6 @@ namespace Obbera.Model
         public override string DeviceFamilyType
         {
             get { return "obbera 174-2010"; }
-        }
-
-        public override Base.LoggerSettingsBase CreateEmptyLoggerSettings()
-        {
-            return HALLogger.CreateEmptyLoggerSettings();
-        }
-
-        public override bool CanWriteData()
-        {
-            // Only Record blocks writing. Unlisted modes also return false.
-            switch (HALLogger.Mode)
-            {
-                case Base.LoggerMode.RECORD:
-                    return false;
-                case Base.LoggerMode.WAIT:
-                    return true;
-                case Base.LoggerMode.END:
-                    return true;
-                case Base.LoggerMode.THERMOMETER:
-                    return true;
-                case Base.LoggerMode.RESET:
-                    return true;
-                case Base.LoggerMode.LOW_BATTERY:
-                    return true;
-            }
-            return false;
-        }
-
-        public override bool CanLoadData()
-        {
-            return Base.LoggerMode.LOW_BATTERY != HALLogger.Mode;
-        }
-
-        public override bool CanStartMeasuring()
-        {
-            return SydaTia.LoggerMode.WAIT == HALLogger.Mode;
-        }
-
-        public override bool CanStopMeasuring()
-        {
-            return SydaTia.LoggerMode.RECORD == HALLogger.Mode;
         }
 
         /// <summary>

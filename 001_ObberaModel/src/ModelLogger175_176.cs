@@ -60,11 +60,6 @@ namespace Obbera.Model
             get { return "obbera 175/176"; }
         }
 
-        internal override Base.LoggerMode LoggerMode
-        {
-            get { return HALLogger.Mode; }
-        }
-
         /// <summary>
         /// Connects to the logger with USBSerialNumber (ComPort is 0 on USB).
         /// </summary>
@@ -72,11 +67,6 @@ namespace Obbera.Model
         {
             HALLogger.USBSerialNumber = USBSerialNumber;
             return HALLogger.Connect(ComPort);
-        }
-
-        public override void Disconnect()
-        {
-            HALLogger.Disconnect();
         }
 
         /// <summary>
@@ -98,40 +88,6 @@ namespace Obbera.Model
             return result;
         }
 
-        public override bool StoreConfigurationDataToLogger(Base.LoggerSettingsBase settings)
-        {
-            if (settings != null)
-            {
-                if (CanWriteData())
-                {
-                    HALLogger.StoreConfigurationDataToLogger(settings);
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public override Base.LoggerSettingsBase CreateEmptyLoggerSettings()
-        {
-            return HALLogger.CreateEmptyLoggerSettings();
-        }
-
-        public override void StartMeasuring()
-        {
-            if (SydaTia.LoggerMode.WAIT == HALLogger.Mode)
-                HALLogger.StartMeasuring();
-            else
-                throw new Base.HAL_LoggerModeException("Should be WAIT to start the measuring");
-        }
-
-        public override void StopMeasuring()
-        {
-            if (SydaTia.LoggerMode.RECORD == HALLogger.Mode)
-                HALLogger.StopMeasuring();
-            else
-                throw new Base.HAL_LoggerModeException("Should be RECORD to stop the measuring");
-        }
-
         /// <summary>
         /// The stop events of the 175/176 hardware layer.
         /// </summary>
@@ -143,40 +99,6 @@ namespace Obbera.Model
             result.Add(Base.StopConditionValue.DataMissing);
             result.Add(Base.StopConditionValue.Key);
             return result;
-        }
-
-        public override bool CanStartMeasuring()
-        {
-            return SydaTia.LoggerMode.WAIT == HALLogger.Mode;
-        }
-
-        public override bool CanStopMeasuring()
-        {
-            return SydaTia.LoggerMode.RECORD == HALLogger.Mode;
-        }
-
-        /// <summary>
-        /// Only Record blocks writing; a mode not listed gives false.
-        /// </summary>
-        public override bool CanWriteData()
-        {
-            switch (HALLogger.Mode)
-            {
-                case Base.LoggerMode.RECORD:
-                    return false;
-                case Base.LoggerMode.WAIT:
-                case Base.LoggerMode.END:
-                case Base.LoggerMode.THERMOMETER:
-                case Base.LoggerMode.RESET:
-                case Base.LoggerMode.LOW_BATTERY:
-                    return true;
-            }
-            return false;
-        }
-
-        public override bool CanLoadData()
-        {
-            return Base.LoggerMode.LOW_BATTERY != HALLogger.Mode;
         }
 
         public override bool CanImportDataWithProgress()

@@ -6,9 +6,10 @@ namespace Obbera.Model
 {
     /// <summary>
     /// Base of the family models that ModelLogger forwards every operation to. Each family does
-    /// the jobs on its own hardware layer and keeps its templates in _irepository. ClearMem,
-    /// GetNumberOfProtocols, SetTempRange and IsCorrectPassword throw CommandNotSupportedException
-    /// for a family that has none.
+    /// the jobs on its own hardware layer and keeps its templates in _irepository. The mode rules,
+    /// writing, read-out and templates go straight to the hardware layer (HALLoggerBase) unless a
+    /// family overrides them. ClearMem, GetNumberOfProtocols, SetTempRange and IsCorrectPassword
+    /// throw CommandNotSupportedException for a family that has none.
     /// </summary>
     public abstract class ModelLoggerBase : IModelLoggerBase
     {
@@ -60,13 +61,19 @@ namespace Obbera.Model
         /// </summary>
         public int ProtocolIndex { get; set; }
 
-        internal abstract Base.LoggerMode LoggerMode { get; }
+        internal virtual Base.LoggerMode LoggerMode
+        {
+            get { return HALLoggerBase.Mode; }
+        }
 
         internal abstract List<Base.StopConditionValue> GetStopEvents();
 
         public abstract bool Connect();
 
-        public abstract void Disconnect();
+        public virtual void Disconnect()
+        {
+            HALLoggerBase.Disconnect();
+        }
 
         #endregion
 
@@ -74,21 +81,79 @@ namespace Obbera.Model
 
         public abstract Base.LoggerSettingsBase ReadConfigurationDataFromLogger();
 
-        public abstract bool StoreConfigurationDataToLogger(Base.LoggerSettingsBase settings);
+        /// <summary>
+        /// Writes the settings only where the mode allows it (CanWriteData).
+        /// </summary>
+        public virtual bool StoreConfigurationDataToLogger(Base.LoggerSettingsBase settings)
+        {
+            if (settings != null)
+            {
+                if (CanWriteData())
+                {
+                    HALLoggerBase.StoreConfigurationDataToLogger(settings);
+                    return true;
+                }
+            }
+            return false;
+        }
 
-        public abstract Base.LoggerSettingsBase CreateEmptyLoggerSettings();
+        public virtual Base.LoggerSettingsBase CreateEmptyLoggerSettings()
+        {
+            return HALLoggerBase.CreateEmptyLoggerSettings();
+        }
 
-        public abstract void StartMeasuring();
+        /// <summary>
+        /// A waiting logger starts, a recording one stops; in any other mode both throw.
+        /// </summary>
+        public virtual void StartMeasuring()
+        {
+            if (Base.LoggerMode.WAIT == HALLoggerBase.Mode)
+                HALLoggerBase.StartMeasuring();
+            else
+                throw new Base.HAL_LoggerModeException("Should be WAIT to start the measuring");
+        }
 
-        public abstract void StopMeasuring();
+        public virtual void StopMeasuring()
+        {
+            if (Base.LoggerMode.RECORD == HALLoggerBase.Mode)
+                HALLoggerBase.StopMeasuring();
+            else
+                throw new Base.HAL_LoggerModeException("Should be RECORD to stop the measuring");
+        }
 
-        public abstract bool CanStartMeasuring();
+        public virtual bool CanStartMeasuring()
+        {
+            return Base.LoggerMode.WAIT == HALLoggerBase.Mode;
+        }
 
-        public abstract bool CanStopMeasuring();
+        public virtual bool CanStopMeasuring()
+        {
+            return Base.LoggerMode.RECORD == HALLoggerBase.Mode;
+        }
 
-        public abstract bool CanWriteData();
+        /// <summary>
+        /// Only Record blocks writing; a mode not listed gives false.
+        /// </summary>
+        public virtual bool CanWriteData()
+        {
+            switch (HALLoggerBase.Mode)
+            {
+                case Base.LoggerMode.RECORD:
+                    return false;
+                case Base.LoggerMode.WAIT:
+                case Base.LoggerMode.END:
+                case Base.LoggerMode.THERMOMETER:
+                case Base.LoggerMode.RESET:
+                case Base.LoggerMode.LOW_BATTERY:
+                    return true;
+            }
+            return false;
+        }
 
-        public abstract bool CanLoadData();
+        public virtual bool CanLoadData()
+        {
+            return Base.LoggerMode.LOW_BATTERY != HALLoggerBase.Mode;
+        }
 
         public virtual void SetTempRange(string tempRange)
         {
