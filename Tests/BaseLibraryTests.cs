@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using REP_Logger;
 using SydaTia;
 using TeldaNor;
@@ -38,6 +39,13 @@ namespace Obbera.Tests
         {
             Assert.Equal("Deviation", Localize.GetText("Diff"));
             Assert.Throws<TranslationNotFoundException>(() => Localize.GetText("NoSuchKeyAnywhere"));
+        }
+
+        [Fact]
+        public void LanguagesOfferedAreTheFallbackAndEachSatellite()
+        {
+            string[] names = Localize.GetAllLanguages().Select(c => c.Name).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "en-GB", "ja", "ko", "zh" }, names);
         }
     }
 

@@ -67,12 +67,13 @@ namespace SydaTia
         }
 
         /// <summary>
-        /// The neutral language and each culture that a satellite of SydaTia exists for.
+        /// The neutral language, under the name "en-GB" that ProgrammConfig falls back to, and each
+        /// culture that a satellite of SydaTia exists for.
         /// </summary>
         public static ObservableCollection<CultureInfo> GetAllLanguages()
         {
             ObservableCollection<CultureInfo> languages = new ObservableCollection<CultureInfo>();
-            languages.Add(new CultureInfo("en"));
+            languages.Add(new CultureInfo("en-GB"));
             string folder = Path.GetDirectoryName(typeof(Localize).Assembly.Location);
             foreach (string dir in Directory.GetDirectories(folder))
             {

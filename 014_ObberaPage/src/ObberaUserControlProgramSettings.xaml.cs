@@ -47,7 +47,7 @@ namespace Obbera.Page
                 string url = ObberaHome.NavigateUri.ToString();
                 // Any exception from starting the browser propagates, but the finally still marks
                 // the navigation handled so the frame never tries to open the link itself.
-                Process.Start(new ProcessStartInfo(url));
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
             }
             finally
             {
@@ -63,7 +63,7 @@ namespace Obbera.Page
                 {
                     // The NavigateUri holds a bare address, so the mailto scheme is added here; a
                     // failure to start a mail client is swallowed.
-                    Process.Start("mailto:" + ObberaMail.NavigateUri.ToString());
+                    Process.Start(new ProcessStartInfo("mailto:" + ObberaMail.NavigateUri.ToString()) { UseShellExecute = true });
                 }
                 catch (Exception)
                 { }
