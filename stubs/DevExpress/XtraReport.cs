@@ -1,5 +1,6 @@
 // Stands in for DevExpress XtraReports (DevExpress.XtraReports.UI): the report itself. The exports
-// write the report's texts and bound values as plain text; the preview shows nothing.
+// write the report's texts and bound values as plain text; the preview shows that same text in a
+// modal window.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,6 +8,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI
@@ -54,25 +56,50 @@ namespace DevExpress.XtraReports.UI
         }
 
         /// <summary>
-        /// The preview window is not part of the stand-in; nothing is shown.
+        /// Shows the text that the exports write in a modal window with a read-only, scrollable
+        /// text box, until the user closes it.
         /// </summary>
         public void ShowPreviewDialog()
         {
+            StringWriter text = new StringWriter();
+            WriteText(text);
+            using (Form preview = new Form { Text = "Preview", Width = 800, Height = 600 })
+            {
+                preview.Controls.Add(new TextBox
+                {
+                    Multiline = true,
+                    ReadOnly = true,
+                    ScrollBars = ScrollBars.Both,
+                    WordWrap = false,
+                    Dock = DockStyle.Fill,
+                    Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f),
+                    Text = text.ToString()
+                });
+                preview.ShowDialog();
+            }
         }
 
         public void ExportToPdf(string path)
         {
-            WriteText(path);
+            WriteFile(path);
         }
 
         public void ExportToHtml(string path)
         {
-            WriteText(path);
+            WriteFile(path);
         }
 
         public void ExportToXls(string path)
         {
-            WriteText(path);
+            WriteFile(path);
+        }
+
+        private void WriteFile(string path)
+        {
+            using (StreamWriter writer = new StreamWriter(path, false, Encoding.UTF8))
+            {
+                WriteText(writer);
+            }
         }
 
         /// <summary>
@@ -80,7 +107,7 @@ namespace DevExpress.XtraReports.UI
         /// (once without rows when there is no DataSource), bound controls of the other bands from
         /// the first row.
         /// </summary>
-        private void WriteText(string path)
+        private void WriteText(TextWriter writer)
         {
             List<object> rows = new List<object>();
             object source = DataSource is IListSource listSource ? listSource.GetList() : DataSource;
@@ -92,26 +119,23 @@ namespace DevExpress.XtraReports.UI
             object firstRow = rows.FirstOrDefault();
             bool hasReportHeader = Bands.Any(band => band is ReportHeaderBand && band.Visible);
 
-            using (StreamWriter writer = new StreamWriter(path, false, Encoding.UTF8))
+            foreach (Band band in Bands.Where(band => band.Visible).OrderBy(band => band.PrintOrder))
             {
-                foreach (Band band in Bands.Where(band => band.Visible).OrderBy(band => band.PrintOrder))
+                // The plain text is one page, the one that carries the report header.
+                if (band is PageHeaderBand pageHeader && ((pageHeader.PrintOn == PrintOnPages.NotWithReportHeader && hasReportHeader) || pageHeader.PrintOn == PrintOnPages.EvenPage))
                 {
-                    // The plain text is one page, the one that carries the report header.
-                    if (band is PageHeaderBand pageHeader && ((pageHeader.PrintOn == PrintOnPages.NotWithReportHeader && hasReportHeader) || pageHeader.PrintOn == PrintOnPages.EvenPage))
+                    continue;
+                }
+                if (band is DetailBand)
+                {
+                    foreach (object row in detailRows)
                     {
-                        continue;
+                        XRControl.WriteChildren(writer, band.Controls, row);
                     }
-                    if (band is DetailBand)
-                    {
-                        foreach (object row in detailRows)
-                        {
-                            XRControl.WriteChildren(writer, band.Controls, row);
-                        }
-                    }
-                    else
-                    {
-                        XRControl.WriteChildren(writer, band.Controls, firstRow);
-                    }
+                }
+                else
+                {
+                    XRControl.WriteChildren(writer, band.Controls, firstRow);
                 }
             }
         }
