@@ -4,7 +4,9 @@ using System.Globalization;
 using System.Threading;
 using System.Windows;
 using System.Windows.Interop;
+using System.Windows.Threading;
 using HAL_Logger;
+using LoggerDevices;
 using Obbera.Model;
 using Obbera.Page;
 using QuaroVo;
@@ -37,6 +39,11 @@ namespace ComSoft
             window.SourceInitialized += (sender, e) =>
                 HwndSource.FromHwnd(new WindowInteropHelper(window).Handle).AddHook(SerialDeviceWatcher.Instance.WndProc);
 
+            // The stand-ins' USB notifier posts its events to this thread once it runs; the
+            // simulated loggers of SimulatedLoggers.txt are attached.
+            SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext());
+            SimulatedPC.Start();
+
             Dictionary<Type, ModelBase> models = new ModelManager().LoadModels();
             PageManager pageManager = new PageManager(window.Categories);
             window.PageManager = pageManager;
@@ -53,6 +60,7 @@ namespace ComSoft
             home.AddShortcuts();
             home.Show();
 
+            window.ContentRendered += (sender, e) => splash.CloseSplash();
             app.Run(window);
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Threading;
@@ -20,6 +21,18 @@ namespace QuaroVo
 
         public event PropertyChangedEventHandler PropertyChanged = (sender, e) => { };
 
+        private volatile SplashWindow _splashScreen;
+
+        /// <summary>
+        /// Closes the splash window on its own thread's dispatcher, which then ends that thread.
+        /// </summary>
+        public void CloseSplash()
+        {
+            SplashWindow splashScreen = _splashScreen;
+            if (splashScreen != null)
+                splashScreen.Dispatcher.BeginInvoke(new Action(splashScreen.Close));
+        }
+
         public void ShowSplash()
         {
             Thread splashThread = new Thread(() =>
@@ -33,6 +46,7 @@ namespace QuaroVo
                     };
 
                 splashScreen.Show();
+                _splashScreen = splashScreen;
 
                 // Ends Dispatcher.Run below so the thread exits once the window closes.
                 splashScreen.Closed += (sender, e) =>

@@ -1,8 +1,9 @@
 // Stand-in for the loggers on the PC's ports (no device is attached here): the registry of
-// simulated devices that a test attaches, keyed by port (RS232 families: the COM port number; USB
-// families: port 0 and the logger's USB serial number), and SimulatedDevice, what every simulated
-// instrument holds (ident, channels with current readings, memory of protocols). Each family's
-// stand-in library derives its instrument from SimulatedDevice and finds it with Find<T>.
+// simulated devices that a test or SimulatedPC.Start attaches, keyed by port (RS232 families: the
+// COM port number; USB families: port 0 and the logger's USB serial number), and SimulatedDevice,
+// what every simulated instrument holds (ident, channels with current readings, memory of
+// protocols). Each family's stand-in library derives its instrument from SimulatedDevice and finds
+// it with Find<T>.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -71,12 +72,20 @@ namespace LoggerDevices
             Attach(port, "", device);
         }
 
+        /// <summary>
+        /// Raised after a logger is attached on USB (port 0) with its serial number and device, and
+        /// after one is detached there, with a null device. The USB notifier passes it on.
+        /// </summary>
+        internal static event Action<string, SimulatedDevice> UsbChanged;
+
         public static void Attach(int port, string usbSerial, SimulatedDevice device)
         {
             lock (_devices)
             {
                 _devices[Key(port, usbSerial)] = device;
             }
+            if (port == 0)
+                UsbChanged?.Invoke(usbSerial, device);
         }
 
         public static void Detach(int port, string usbSerial)
@@ -85,6 +94,25 @@ namespace LoggerDevices
             {
                 _devices.Remove(Key(port, usbSerial));
             }
+            if (port == 0)
+                UsbChanged?.Invoke(usbSerial, null);
+        }
+
+        /// <summary>
+        /// The loggers attached on USB, by serial number.
+        /// </summary>
+        internal static Dictionary<string, SimulatedDevice> OnUsb()
+        {
+            Dictionary<string, SimulatedDevice> usb = new Dictionary<string, SimulatedDevice>();
+            lock (_devices)
+            {
+                foreach (KeyValuePair<string, SimulatedDevice> entry in _devices)
+                {
+                    if (entry.Key.StartsWith(Key(0, "")))
+                        usb[entry.Key.Substring(Key(0, "").Length)] = entry.Value;
+                }
+            }
+            return usb;
         }
 
         /// <summary>
