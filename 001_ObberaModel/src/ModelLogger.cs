@@ -179,6 +179,7 @@ namespace Obbera.Model
                 CurrentLogger.Disconnect();
 
             CurrentLogger = newLogger;
+            Connected = false;
             CleanUpOnDisconnect();
         }
         #region public int GetNumberOfProtocols()
