@@ -179,6 +179,7 @@ namespace HAL_Logger
             // The result is not checked because Count > 0 guarantees a first element.
             protocolEnumator.MoveNext();
             progressEvent = new LoggerProgressEvent(null);
+            protocolMeasurement = null;
             // Subscribed before GetWithProgress so the completion is not missed. progressEvent and
             // p are fields because the completion handler and later calls use them.
             progressEvent.CompletedEvent += progressEvent_CompletedEvent;
@@ -197,7 +198,8 @@ namespace HAL_Logger
             }
 
             // progressEvent_CompletedEvent reads this field when it logs and calls InitChannels.
-            protocolMeasurement = new ProtocolMeasurement(p);
+            if (protocolMeasurement == null)
+                protocolMeasurement = new ProtocolMeasurement(p);
 
             return protocolMeasurement;
         }
@@ -225,6 +227,7 @@ namespace HAL_Logger
                 // The callback is passed on to LoggerProgressEvent. A null callback is what the
                 // other overload passes.
                 progressEvent = new LoggerProgressEvent(action);
+                protocolMeasurement = null;
                 progressEvent.CompletedEvent += progressEvent_CompletedEvent;
                 p = (Tcddka.Protocol)protocolEnumator.Current;
                 if (!p.GetWithProgress(progressEvent))
@@ -241,7 +244,8 @@ namespace HAL_Logger
             {
                 throw;
             }
-            protocolMeasurement = new ProtocolMeasurement(p);
+            if (protocolMeasurement == null)
+                protocolMeasurement = new ProtocolMeasurement(p);
 
             return protocolMeasurement;
         }
@@ -439,6 +443,8 @@ namespace HAL_Logger
             // With no CompletedEvent subscriber, nothing is logged and InitChannels is not called.
             if (CompletedEvent != null)
             {
+                if (protocolMeasurement == null)
+                    protocolMeasurement = new ProtocolMeasurement(p);
                 Logger.Debug(string.Format("Finished importing data ({0} values) from logger {1} - {2} in ObberaLogger.progressEvent_CompletedEvent", protocolMeasurement.NumberOfRows, DeviceType, DeviceName));
                 protocolMeasurement.InitChannels();
                 CompletedEvent(this, new EventArgs());
