@@ -38,11 +38,14 @@ namespace SydaTia
         }
 
         /// <summary>
-        /// The bool is not inspected; every call yields the parameter's member of targetType, or
+        /// A false bool leaves the source as is; otherwise yields the parameter's member of targetType, or
         /// unset without a string parameter.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value is bool && !(bool)value)
+                return Binding.DoNothing;
+
             string parameterString = parameter as string;
             if (parameterString == null)
                 return DependencyProperty.UnsetValue;
