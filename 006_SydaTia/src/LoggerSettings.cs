@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SydaTia
 {
@@ -159,7 +160,7 @@ namespace SydaTia
 
             return (AlarmLEDActive == p.AlarmLEDActive)
                 && (BatRemaining == p.BatRemaining)
-                && Channels.Equals(p.Channels)
+                && (Channels == p.Channels || (Channels != null && p.Channels != null && Channels.SequenceEqual(p.Channels)))
                 && DeviceName == p.DeviceName
                 && DeviceTime == p.DeviceTime
                 && DisplayActive == p.DisplayActive
