@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SydaTia
 {
@@ -51,7 +52,7 @@ namespace SydaTia
         /// </summary>
         public LoggerTemplateBase()
         {
-            // Channels starts empty, never null, so Equals can call Channels.Equals safely on a
+            // Channels starts empty, never null, so Equals can compare Channels safely on a
             // new template.
             Channels = new List<ChannelTemplate>();
         }
@@ -74,7 +75,7 @@ namespace SydaTia
             }
 
             return (AlarmLEDActive == p.AlarmLEDActive)
-                && Channels.Equals(p.Channels)
+                && (Channels == p.Channels || (Channels != null && p.Channels != null && Channels.SequenceEqual(p.Channels)))
                 && DeviceTime == p.DeviceTime
                 && DisplayActive == p.DisplayActive
                 && MeasuringInterval == p.MeasuringInterval
@@ -196,7 +197,7 @@ namespace SydaTia
             return Active == p.Active
                 && ActiveProbeType == p.ActiveProbeType
                 && LowerThreshold == p.LowerThreshold
-                && ProbeType == p.ProbeType
+                && (ProbeType == p.ProbeType || (ProbeType != null && p.ProbeType != null && ProbeType.SequenceEqual(p.ProbeType)))
                 && UpperThreshold == p.UpperThreshold
                 && IsTemperatureChannel == p.IsTemperatureChannel
                 && ChannelUnit == p.ChannelUnit;
