@@ -31,6 +31,7 @@ namespace Obbera.Tests
             Unit unit = Unit.getUnitByOrdinal(2);
             Assert.Same(Unit.DegreeFahrenheit, unit);
             Assert.Equal("°F", unit.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Same(Unit.Absolute, Unit.getUnitByOrdinal(0));
             Assert.Throws<ArgumentException>(() => Unit.getUnitByOrdinal(9));
         }
 

@@ -198,7 +198,10 @@ namespace SydaTia
         {
             // Validated before lookup. An unregistered ordinal, including any DummyUnit ordinal,
             // ends in ArgumentException.
-            Demand.That(pOrdinal, "pOrdinal").IsPositive();
+            if (pOrdinal != Unit.Absolute.Ordinal)
+            {
+                Demand.That(pOrdinal, "pOrdinal").IsPositive();
+            }
 
             Logger.Debug("trying to get unit #" + pOrdinal);
 
