@@ -49,7 +49,6 @@ namespace GalteDor
             {
                 if (valueAsString != value)
                 {
-                    valueAsString = value;
 
                     // The separator comes from the current culture, which is also the culture used
                     // to parse below, so the check and the parse agree.
@@ -58,10 +57,15 @@ namespace GalteDor
                     // A string using the other separator is rejected with a FormatException; for
                     // example "1.5" under a comma culture would otherwise be read as a group
                     // separator and parse as 15.
-                    if (separator == "," && valueAsString.Contains(".") || separator == "." && value.Contains(","))
+                    if (separator == "," && value.Contains(".") || separator == "." && value.Contains(","))
                     {
                         throw new FormatException("Cannot parse value:" + value + " to a valid double!");
                     }
+
+                    // Parsing throws on an empty or non-numeric string before the field is
+                    // updated.
+                    double parsedValue = double.Parse(value, CultureInfo.CurrentCulture);
+                    valueAsString = value;
 
                     // The text box part is found only once a template has been applied; before
                     // that only the dependency property is set.
@@ -79,9 +83,7 @@ namespace GalteDor
                         textBox.Text = valueAsString;
                     }
 
-                    // Parsing throws on an empty or non-numeric string, after the field has
-                    // already been updated.
-                    this.SetValue(ValueProperty, double.Parse(valueAsString, CultureInfo.CurrentCulture));
+                    this.SetValue(ValueProperty, parsedValue);
                 }
             }
         }
@@ -126,8 +128,8 @@ namespace GalteDor
                 // double, so 1.25 sets two decimals and 3 sets zero.
                 if (DoCountDecimals == true)
                 {
-                    // This search uses the UI culture's separator while the string comes from the
-                    // current culture; the count is only correct when both agree.
+                    // This search uses the current culture's separator, the same culture the
+                    // string comes from.
                     SetTextBoxNumberOfDecimals(textBox, val.ToString());
                 }
 
@@ -252,7 +254,7 @@ namespace GalteDor
         {
             // Counts the characters after the first separator; for "12.345" with separator "." the
             // index is 2 and the count is 6 - 2 - 1 = 3.
-            int num = value.IndexOf(Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator, StringComparison.CurrentCulture);
+            int num = value.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.CurrentCulture);
 
             if (num >= 0)
             {
