@@ -66,6 +66,8 @@ namespace Obbera.Tests
         {
             ProtocolMeasurement original = Measurement(3);
             new ModelIEVI2().ExportTo(_file, original);
+            // Saving again under the same name, as a user does after a change, writes the file again.
+            new ModelIEVI2().ExportTo(_file, original);
 
             // Read back the way ImportFrom does once the main window is disabled.
             tcvi2fileClass vi2File = new tcvi2fileClass();

@@ -87,11 +87,19 @@ namespace Obbera.Model
 
             vi2File.Save(fileName);
 
-            // The file object stays referenced after saving; the measurement's delete callback
-            // removes it, so exporting to the same name again while it is held throws on the
-            // duplicate key.
+            // The file object stays referenced after saving until the measurement's delete
+            // callback removes it. A file object still held under this name is released first,
+            // and the measurement's earlier callback still runs.
+            if (vi2Handles.ContainsKey(fileName))
+                DisposeFileResources(fileName);
             vi2Handles.Add(fileName, vi2File);
-            pMeasurement.DeleteProtocolCallback = () => DisposeFileResources(fileName);
+            var previousCallback = pMeasurement.DeleteProtocolCallback;
+            pMeasurement.DeleteProtocolCallback = () =>
+            {
+                DisposeFileResources(fileName);
+                if (previousCallback != null)
+                    previousCallback();
+            };
 
             // Only the temporary protocol returned by Add is released here; the file object is
             // released later through DisposeFileResources.
