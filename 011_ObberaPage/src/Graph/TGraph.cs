@@ -1637,11 +1637,13 @@ namespace Obbera.Page.Graph
 			else
 			{
 				int iBorderRight = iBorderRight1;
-				// Hit testing takes the right margin as iBorderLeft whenever more than one item
-				// exists, rather than using the curve-based rule from painting.
-				if (m_items.Count > 1)
+				// Hit testing uses the same curve-based right margin rule as painting.
+				foreach (TGraphItem item in m_items)
 				{
-					iBorderRight = iBorderLeft;
+					if (item.Curve == 2 || item.Curve == 4)
+					{
+						iBorderRight = iBorderRight2;
+					}
 				}
 				int iHeight = (this.Height - iBorderBottom - iBorderTop) / m_iTicksY;
 				int iWidth = (this.Width - iBorderLeft - iBorderRight) / m_iTicksX;
@@ -1876,9 +1878,12 @@ namespace Obbera.Page.Graph
 		private void OnZoomIn(object sender, EventArgs e) 
 		{
 			int iBorderRight = iBorderRight1;
-			if (m_items.Count > 1)
+			foreach (TGraphItem item in m_items)
 			{
-				iBorderRight = iBorderLeft;
+				if (item.Curve == 2 || item.Curve == 4)
+				{
+					iBorderRight = iBorderRight2;
+				}
 			}
 			int iHeight = (this.Height - iBorderBottom - iBorderTop) / m_iTicksY;
 			int iWidth = (this.Width - iBorderLeft - iBorderRight) / m_iTicksX;
