@@ -383,10 +383,9 @@ namespace Obbera.Page
             saveFileDlg.Filter = Base.Localize.GetText(_viewImport.ResManager, "FileNameFilter");
             // The file name and directory are split at the last backslash of fileName, while the
             // text is taken from ImportFileName. Both are the same string when called from
-            // EnterExportFileName. A name with no backslash would make the directory Substring
-            // throw.
+            // EnterExportFileName. A name with no backslash leaves the initial directory empty.
             saveFileDlg.FileName = _vmImport.ImportFileName.Substring(fileName.LastIndexOf('\\') + 1);
-            saveFileDlg.InitialDirectory = _vmImport.ImportFileName.Substring(0, fileName.LastIndexOf('\\'));
+            saveFileDlg.InitialDirectory = _vmImport.ImportFileName.Substring(0, Math.Max(0, fileName.LastIndexOf('\\')));
 
             if (saveFileDlg.ShowDialog() == true)
             {
