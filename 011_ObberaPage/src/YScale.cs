@@ -44,7 +44,14 @@ namespace Obbera.Page
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this.MinVal.GetHashCode();
+                hash = hash * 31 + this.MaxVal.GetHashCode();
+                hash = hash * 31 + (this.ScaleUnit == null ? 0 : this.ScaleUnit.GetHashCode());
+                return hash;
+            }
         }
         #endregion  
     }
