@@ -40,11 +40,13 @@ namespace Obbera.Page
         {
             if (e.Removed.Count > 0)
             {
-                // Only the first entry is checked, since plugged-in USB loggers are inserted at
-                // index 0 and only one logger is connected at a time.
-                if (Model.Loggers[0].Connected && Model.Loggers[0].SerialPortString == e.Removed[0])
+                // Every connected entry whose serial port was removed is disconnected.
+                foreach (VMInfoLogger model in Model.Loggers)
                 {
-                    Disconnect(Model.Loggers[0]);
+                    if (model.Connected && e.Removed.Contains(model.SerialPortString))
+                    {
+                        Disconnect(model);
+                    }
                 }
             }
         }
