@@ -139,10 +139,11 @@ namespace HAL_Logger
                 // this transfer only. The Completed handler is attached before the transfer
                 // starts, so a completion raised during GetWithProgress is not missed.
                 this.progressEvent = new LoggerProgressEvent(action);
+                protocolMeasurement = null;
                 this.progressEvent.CompletedEvent += new EventHandler<EventArgs>(progressEvent_CompletedEvent);
 
-                // The protocol is kept in a field. The ProtocolMeasurement below is built from it
-                // only after GetWithProgress has returned true.
+                // The protocol is kept in a field. The ProtocolMeasurement is built from it by the
+                // Completed handler or, if that has not run yet, after GetWithProgress has returned.
                 this.p = (Tcddka.Protocol)eProt.Current;
                 if (!this.p.GetWithProgress(progressEvent))
                 {
@@ -153,7 +154,8 @@ namespace HAL_Logger
             {
                 throw;
             }
-            protocolMeasurement = new ProtocolMeasurement(p);
+            if (protocolMeasurement == null)
+                protocolMeasurement = new ProtocolMeasurement(p);
             return protocolMeasurement;
         }
         /// <summary>
