@@ -852,14 +852,14 @@ namespace Obbera.Page
             string fileNameWithExtensionOnly = System.IO.Path.GetFileName(saveFileDlg.FileName);
 
             // tabItem
-            ObberaTabMeasurement newtestoTabMeasurement = new ObberaTabMeasurement(obsaRa, obberaTabItem, res, obberaTabMeasurement.ResManager, fileNameWithExtensionOnly, modelIEVI2, Guid.NewGuid());
-            obberaTabItem.Content = newtestoTabMeasurement;
+            ObberaTabMeasurement newObberaTabMeasurement = new ObberaTabMeasurement(obsaRa, obberaTabItem, res, obberaTabMeasurement.ResManager, fileNameWithExtensionOnly, modelIEVI2, Guid.NewGuid());
+            obberaTabItem.Content = newObberaTabMeasurement;
             obberaTabItem.Header = fileNameWithExtensionOnly;
 
             obsaRa.ObberaTabControlPageAnalyse.Items.Add(obberaTabItem);
             obsaRa.ObberaTabControlPageAnalyse.SelectedItem = obberaTabItem;
 
-            this.AddObberaTabMeasurementView(newtestoTabMeasurement);
+            this.AddObberaTabMeasurementView(newObberaTabMeasurement);
         }
 
         public void ResetZoom(IXScaleSettings view)
