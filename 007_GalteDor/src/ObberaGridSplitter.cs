@@ -99,12 +99,12 @@ namespace GalteDor
 
         private void ButtonUp_Click(object sender, RoutedEventArgs e)
         {
-            ThrowButtonUpEvent();
+            RaiseButtonUpEvent();
         }
 
         private void ButtonDown_Click(object sender, RoutedEventArgs e)
         {
-            ThrowButtonDownEvent();
+            RaiseButtonDownEvent();
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace GalteDor
         /// Raises a bubbling ButtonUpPressed event from the splitter; the template's up button
         /// calls this internal method.
         /// </summary>
-        internal void ThrowButtonUpEvent()
+        internal void RaiseButtonUpEvent()
         {
             RoutedEventArgs newEventArgs = new RoutedEventArgs(ObberaGridSplitter.ButtonUpPressedEvent);
             RaiseEvent(newEventArgs);
@@ -130,7 +130,7 @@ namespace GalteDor
         /// <summary>
         /// Same as the up event, for the down button.
         /// </summary>
-        internal void ThrowButtonDownEvent()
+        internal void RaiseButtonDownEvent()
         {
             RoutedEventArgs newEventArgs = new RoutedEventArgs(ObberaGridSplitter.ButtonDownPressedEvent);
             RaiseEvent(newEventArgs);

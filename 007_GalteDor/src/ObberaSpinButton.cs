@@ -143,16 +143,13 @@ namespace GalteDor
                     string format = "{0:f";
                     format += textBox.NumberOfDecimals.ToString(CultureInfo.CurrentCulture) + "}";
 
-                    var stringValue = string.Empty;
-                    stringValue = string.Format(
+                    // Setting ValueAsString parses the formatted text back into Value, so the
+                    // property changes again before the rounded value is set below.
+                    ValueAsString = string.Format(
                       CultureInfo.CurrentCulture,
                       format,
                       double.Parse(val.ToString(CultureInfo.CurrentCulture), CultureInfo.CurrentCulture),
                       CultureInfo.CurrentCulture);
-
-                    // Setting ValueAsString parses the formatted text back into Value, so the
-                    // property changes again before the rounded value is set below.
-                    ValueAsString = stringValue;
                 }
                 else
                 {
@@ -254,11 +251,11 @@ namespace GalteDor
         {
             // Counts the characters after the first separator; for "12.345" with separator "." the
             // index is 2 and the count is 6 - 2 - 1 = 3.
-            int num = value.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.CurrentCulture);
+            int separatorIndex = value.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.CurrentCulture);
 
-            if (num >= 0)
+            if (separatorIndex >= 0)
             {
-                textBox.NumberOfDecimals = value.ToString().Length - num - 1;
+                textBox.NumberOfDecimals = value.Length - separatorIndex - 1;
             }
             else
             {
@@ -285,12 +282,12 @@ namespace GalteDor
         /// <param name="args">args</param>
         private static void OnValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
-            ObberaSpinButton numUpDown = (ObberaSpinButton)obj;
+            ObberaSpinButton spinButton = (ObberaSpinButton)obj;
 
             // Old and new values are unboxed as double, which matches the type registered for the
             // property.
             RoutedPropertyChangedEventArgs<double> e = new RoutedPropertyChangedEventArgs<double>((double)args.OldValue, (double)args.NewValue, ObberaSpinButton.ValueChangedEvent);
-            numUpDown.OnValueChanged(e);
+            spinButton.OnValueChanged(e);
         }
 
         /// <summary>

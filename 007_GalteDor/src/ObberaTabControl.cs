@@ -78,7 +78,7 @@ namespace GalteDor
         /// <summary>
         /// Raises the bubbling AddNewPagePressed event; the template's add button calls this.
         /// </summary>
-        internal void ThrowAddNewPagePressedEvent()
+        internal void RaiseAddNewPagePressedEvent()
         {
             RoutedEventArgs newEventArgs = new RoutedEventArgs(ObberaTabControl.AddNewPagePressedEvent);
             RaiseEvent(newEventArgs);
@@ -114,7 +114,7 @@ namespace GalteDor
 
         private void AddNewPageButton_Click(object sender, RoutedEventArgs e)
         {
-            ThrowAddNewPagePressedEvent();
+            RaiseAddNewPagePressedEvent();
         }
 
         /// <summary>
