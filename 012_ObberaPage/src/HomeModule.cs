@@ -8,7 +8,7 @@ namespace Obbera.Page
     public class HomeModule
     {
         private static HomeModule _instance;
-        private IHomePage _IHomePage;
+        private IHomePage _homePage;
         private PresenterHome _presenter;
 
         private HomeModule()
@@ -38,11 +38,11 @@ namespace Obbera.Page
         {
             if (view is IHomePage)
             {
-                _IHomePage = view as IHomePage;
+                _homePage = view as IHomePage;
             }
-            if (_IHomePage != null)
+            if (_homePage != null)
             {
-                _presenter = new PresenterHome(_IHomePage );
+                _presenter = new PresenterHome(_homePage );
             }
         }
     }

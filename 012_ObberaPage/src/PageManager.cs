@@ -81,13 +81,13 @@ namespace Obbera.Page
             foreach (FileInfo file in dir.GetFiles("ObberaPage*.dll"))
             {
                 Type[] types = null;
-                Assembly ass = Assembly.LoadFrom(file.FullName);
+                Assembly assembly = Assembly.LoadFrom(file.FullName);
                 
                 try
                 {
                     // A partly loadable assembly throws here; each loader error is shown, and
                     // types stays null.
-                    types = ass.GetTypes();
+                    types = assembly.GetTypes();
                 }
                 catch (ReflectionTypeLoadException ex)
                 {
@@ -153,8 +153,7 @@ namespace Obbera.Page
 
             // Requires a public parameterless constructor; a failure here is caught and reported
             // by the caller.
-            var instance = Activator.CreateInstance(pageType);
-            WeltaVia page = (WeltaVia)instance;
+            WeltaVia page = (WeltaVia)Activator.CreateInstance(pageType);
             page.LocalizeControls();
             page.AllModels = models;
             // Only pages whose Init returns true are added, and they get the manager and

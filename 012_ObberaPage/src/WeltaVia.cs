@@ -140,13 +140,13 @@ namespace Obbera.Page
             //initialize logger
             Logger = log4net.LogManager.GetLogger(this.GetType().FullName);
             //the manager uses the assembly name
-            string assNameFull = this.GetType().Assembly.FullName;
+            string assemblyFullName = this.GetType().Assembly.FullName;
             // An assembly full name such as "Foo, Version=..., Culture=..." yields "Foo", giving
             // the resource base name "Obbera.Page.Foo".
-            string assNameOnly = assNameFull.Substring(0, assNameFull.IndexOf(',')).Trim();
+            string assemblyName = assemblyFullName.Substring(0, assemblyFullName.IndexOf(',')).Trim();
             //and the namespace prefix to get the ResourceManager
-            string rmName = "Obbera.Page." + assNameOnly;
-            resourceManager = new System.Resources.ResourceManager(rmName, this.GetType().Assembly);
+            string resourceBaseName = "Obbera.Page." + assemblyName;
+            resourceManager = new System.Resources.ResourceManager(resourceBaseName, this.GetType().Assembly);
             //Setup background image
             ImageBrush brush = new ImageBrush();
             brush.ViewportUnits = BrushMappingMode.Absolute;
@@ -229,9 +229,7 @@ namespace Obbera.Page
         {
             if (Content != null)
             {
-                object uiTree = Content;
-
-                Localize.FillWPFControls(uiTree, ResManager);
+                Localize.FillWPFControls(Content, ResManager);
             }
             else
             {

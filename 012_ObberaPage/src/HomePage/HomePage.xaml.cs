@@ -86,9 +86,9 @@ namespace Obbera.Page.HomePage
             DoubleAnimation opacityAnimation = new DoubleAnimation();
             Viewbox AnimatedViewbox;
 
-            internal PreviewAnimation(System.Windows.Controls.Viewbox frame, System.Windows.Controls.Grid grid)
+            internal PreviewAnimation(System.Windows.Controls.Viewbox viewbox, System.Windows.Controls.Grid grid)
             {
-                AnimatedViewbox = frame;
+                AnimatedViewbox = viewbox;
                 ContainerGrid = grid;
             }
 

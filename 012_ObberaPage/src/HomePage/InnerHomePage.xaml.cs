@@ -44,7 +44,7 @@ namespace Obbera.Page.HomePage
             if (!DeviceModelChangedEventRegistered)
             {
                 DeviceModelChangedEventRegistered = true;
-                ContextInfo.GetInstance().DeviceModelChangedEvent += new EventHandler<EventArgs>(ComSoftMain_DeviceModelChangedEvent);
+                ContextInfo.GetInstance().DeviceModelChangedEvent += new EventHandler<EventArgs>(ContextInfo_DeviceModelChangedEvent);
             }
         }
 
@@ -52,7 +52,7 @@ namespace Obbera.Page.HomePage
         /// Raised by ContextInfo when the device model changes, so the picture follows connects and
         /// disconnects while the control is alive.
         /// </summary>
-        void ComSoftMain_DeviceModelChangedEvent(object sender, EventArgs e)
+        void ContextInfo_DeviceModelChangedEvent(object sender, EventArgs e)
         {
             // set logger image
             if (ContextInfo.GetInstance().IsConnected)
