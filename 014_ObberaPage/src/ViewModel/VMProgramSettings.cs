@@ -32,16 +32,15 @@ namespace Obbera.Page.ViewModel
                 string filemoduleName = procMod.ModuleName;
                 string fileName = filemoduleName.ToLower();
                 FileVersionInfo myFileVersionInfo = procMod.FileVersionInfo;
-                string fileVersion = (myFileVersionInfo.FileMajorPart + "." + myFileVersionInfo.FileMinorPart + "." + myFileVersionInfo.FileBuildPart + "." + myFileVersionInfo.FilePrivatePart).ToString();
-                string filemoduleVersion = fileVersion;
+                string fileVersion = myFileVersionInfo.FileMajorPart + "." + myFileVersionInfo.FileMinorPart + "." + myFileVersionInfo.FileBuildPart + "." + myFileVersionInfo.FilePrivatePart;
                 DateTime fileDateTime = System.IO.File.GetLastWriteTime(procMod.FileName);
                 // The "G" format uses the current culture, so the date text depends on the running
                 // UI culture.
-                string filedateTime = fileDateTime.ToString("G");
+                string fileDateText = fileDateTime.ToString("G");
                 string filepath = procMod.FileName;
-                string filefileName = filepath.ToLower();
-                AssemblyInfo info_prog = new AssemblyInfo(fileName, filemoduleVersion, filedateTime, filefileName);
-                this.AssemblyInfoList.Add(info_prog);
+                string lowerCaseFilePath = filepath.ToLower();
+                AssemblyInfo programInfo = new AssemblyInfo(fileName, fileVersion, fileDateText, lowerCaseFilePath);
+                this.AssemblyInfoList.Add(programInfo);
                 
             }
             catch (Exception e)
