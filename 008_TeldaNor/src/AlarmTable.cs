@@ -77,18 +77,18 @@ namespace TeldaNor
         {
             for (int row = 0; row < measurement.NumberOfRows; row++)
             {
-                object[] measurannd = new object[measurement.NumberOfChannels + 1];
+                object[] rowValues = new object[measurement.NumberOfChannels + 1];
                 IMeasurand m = null;
                 for (int channel = 0; channel < measurement.NumberOfChannels; channel++)
                 {
                     m = measurement.GetMeasurand(row, channel);
-                    measurannd[channel + 1] = m.Value;
+                    rowValues[channel + 1] = m.Value;
                 }
                 // m stays null only when there are no channels, so no empty rows are added.
                 if (m != null)
                 {
-                    measurannd[0] = m.Time;
-                    Rows.Add(measurannd);
+                    rowValues[0] = m.Time;
+                    Rows.Add(rowValues);
                 }
             }
         }

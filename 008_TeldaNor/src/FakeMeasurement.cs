@@ -72,8 +72,7 @@ namespace TeldaNor
             NValidate.Framework.Demand.That(row, "row").IsLessThan(this.ReturnNumberOfRows);
             // Each call creates a new reading, so repeated calls for the same cell return
             // increasing values.
-            IMeasurand measurand = new FakeMeasurand();
-            return measurand;
+            return new FakeMeasurand();
         }
 
         public IChannel GetChannel(int channelID)

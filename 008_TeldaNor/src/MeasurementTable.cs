@@ -114,22 +114,22 @@ namespace TeldaNor
             {
                 // Index 0 is the 1-based row number, index 1 the time, channel values start at
                 // index 2.
-                object[] measurannd = new object[numberOfChannels + 2];
+                object[] rowValues = new object[numberOfChannels + 2];
                 IMeasurand m = null;
                 for (int channel = 0; channel < numberOfChannels; channel++)
                 {
                     m = measurement.GetMeasurand(row, channel);
-                    measurannd[channel + 2] = m.Value;
+                    rowValues[channel + 2] = m.Value;
                 }
                 // m is null only when there are no channels; then no rows are added.
                 if (m != null)
                 {
-                    measurannd[0] = row + 1;
+                    rowValues[0] = row + 1;
                     // The row time is taken from the last channel's reading.
-                    measurannd[1] = m.Time;
+                    rowValues[1] = m.Time;
 
 
-                    Rows.Add(measurannd);
+                    Rows.Add(rowValues);
                 }
             }
 
