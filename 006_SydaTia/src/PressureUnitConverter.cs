@@ -48,10 +48,8 @@ namespace SydaTia
         {
             // A from value of 25 and a to value of 23 give key 2523 and factor 68.9475729316836. A
             // pair missing from the table throws KeyNotFoundException.
-            int pressUnit = 100 * (int)from + (int)to;
-            double result = value * conversionFactors[pressUnit];
-
-            return result;
+            int factorKey = 100 * (int)from + (int)to;
+            return value * conversionFactors[factorKey];
         }
     }
 }
