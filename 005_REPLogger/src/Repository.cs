@@ -116,7 +116,7 @@ namespace REP_Logger
         /// <param name="type">The type.</param>
         public List<string> GetTemplateNames(Type type, string deviceType)
         {
-            List<string> sheetList = new List<string>();
+            List<string> templateNames = new List<string>();
             XmlReader reader = null;
             XmlReaderSettings settings = new XmlReaderSettings();
 
@@ -169,11 +169,11 @@ namespace REP_Logger
                 // Type must match exactly; a subclass of the given type does not match.
                 if (_template.GetType() == type && deviceType == _template.DeviceType)
                 {
-                    sheetList.Add(_template.Name);
+                    templateNames.Add(_template.Name);
                 }
             }
 
-            return sheetList;
+            return templateNames;
         }
 
         /// <summary>
