@@ -68,8 +68,7 @@ namespace Obbera.Model
         public DataTable ProvideTableData()
         {
             // Every call returns a new, empty table named "Values" with no columns.
-            DataTable dataTable = new DataTable("Values");
-            return dataTable;
+            return new DataTable("Values");
         }
     }
 

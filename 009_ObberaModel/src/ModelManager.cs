@@ -45,10 +45,10 @@ namespace Obbera.Model
                     Assembly externalAssembly = Assembly.LoadFrom(plugin.FullName);
                     LoadModelsFromAssembly(externalAssembly);
                 }
-                catch (Exception tX)
+                catch (Exception ex)
                 {
                     Logger.Info("Problem with this assembly:");
-                    Logger.Info(Format.Exception(tX));
+                    Logger.Info(Format.Exception(ex));
                 }
             }
 
@@ -72,13 +72,13 @@ namespace Obbera.Model
                     Logger.Info("is not abstract");
                     try
                     {
-                        Type tBaseType;
-                        // The test uses type, not tBaseType, so the first pass decides for
+                        Type baseType;
+                        // The test uses type, not baseType, so the first pass decides for
                         // ModelBase types. Later passes only repeat the log line for other types.
                         // A type whose direct base name starts with "System." is never examined.
-                        for (tBaseType = type.BaseType; tBaseType != null; tBaseType = tBaseType.BaseType)
+                        for (baseType = type.BaseType; baseType != null; baseType = baseType.BaseType)
                         {
-                            if (tBaseType.ToString().StartsWith("System."))
+                            if (baseType.ToString().StartsWith("System."))
                             {
                                 break;
                             }
@@ -88,8 +88,7 @@ namespace Obbera.Model
                                 Logger.Info("is derived from ModelBase");
                                 // The type needs a public parameterless constructor. Otherwise the
                                 // exception is logged as an error and the type is skipped.
-                                Object newModelObject = Activator.CreateInstance(type);
-                                ModelBase newModel = (ModelBase)newModelObject;
+                                ModelBase newModel = (ModelBase)Activator.CreateInstance(type);
                                 if (!newModel.Init())
                                 {
                                     break;
@@ -106,10 +105,10 @@ namespace Obbera.Model
                             }
                         }
                     }
-                    catch (Exception tX)
+                    catch (Exception ex)
                     {
                         Logger.Error("problem at " + type.ToString() + ": ");
-                        Logger.Error(Format.Exception(tX));
+                        Logger.Error(Format.Exception(ex));
                     }
 
                 }
