@@ -83,13 +83,11 @@ namespace HAL_Logger
 		}
 		#endregion
 
-		/* new */
 		internal override string LoggerFamilyDisplayName
 		{
 			get { return "obbera174-2010"; }
 		}
 
-		/* new */
 		internal int NumberMeasurementValues {
 			get { return 0; }
 		}
@@ -234,7 +232,6 @@ namespace HAL_Logger
 				}
 			}
 		}
-		/* new end */
 
 
 
@@ -245,7 +242,6 @@ namespace HAL_Logger
 		// private methods
 		#region private methods
 
-		/* new */
 		internal override int Interval
 		{
 			get { return this.Prog.Interval; }
@@ -265,19 +261,16 @@ namespace HAL_Logger
 			}
 		}
 
-		/* new */
 		internal override int MinInterval
 		{
 			get { return cminInterval; }
 		}
 
-		/* new */
 		internal override int MaxInterval
 		{
 			get { return cmaxInterval; }
 		}
 
-		/* new */
 		public override string DeviceType
 		{
 			get
@@ -288,7 +281,6 @@ namespace HAL_Logger
 			}
 		}
 
-		/* new */
 		internal override string DeviceName
 		{
 			get
@@ -304,7 +296,6 @@ namespace HAL_Logger
 			}
 		}
 
-		/* new */
 		internal override string DeviceComments
 		{
 			get
@@ -320,7 +311,6 @@ namespace HAL_Logger
 			}
 		}
 
-		/* new */
 		public override LoggerMode Mode
 		{
 			get
@@ -370,7 +360,6 @@ namespace HAL_Logger
 			});
 		}
 
-		/* new */
 		public override bool Disconnect()
 		{
 			// Both COM wrappers are released before the base disconnect, so no property on this
@@ -384,7 +373,6 @@ namespace HAL_Logger
 			return ret;
 		}
 
-		/* new */
 		/// <summary>
 		/// Get channel(s)
 		/// </summary>
@@ -394,7 +382,7 @@ namespace HAL_Logger
 		/// IProtocolDriverAccess.Close() (=> LoggerCommunication.Disconnect()) it returns 0 for the 
 		/// NumCols property. Therefore the result during the call of the property must be the local member.
 		/// <para>
-		/// Toolbox Visa defect #26940
+		/// Toolbox Visa defect
 		/// Solution: HAL communication specific code must also be removed from this method.
 		/// </para>
 		/// </remarks>
@@ -414,7 +402,6 @@ namespace HAL_Logger
 			return channels;
 		}
 
-		/* new */
 		public string CurrentProbeType(string channelName)
 		{
 			return channelName;
@@ -456,7 +443,6 @@ namespace HAL_Logger
 		}
 
 
-		/* new */
 		internal override TemperatureUnit TempUnit
 		{
 			get
@@ -486,7 +472,6 @@ namespace HAL_Logger
 			Prog.set_LowerLimit(nChan, limit);
 		}
 
-		/* new */
 		internal override DateTime StartMeasureDate
 		{
 			get { return this.Prog.StartTime; }
@@ -500,7 +485,6 @@ namespace HAL_Logger
 			}
 		}
 
-		/* new */
 		public override void StopMeasuring()
 		{
 			IsSameDevice("StopMeasuring");
@@ -517,7 +501,6 @@ namespace HAL_Logger
 		}
 
 
-		/* new */
 		public override LoggerSettingsBase ReadConfigurationDataFromLogger()
 		{
 			IsSameDevice("ReadConfigurationDataFromLogger");
@@ -653,7 +636,6 @@ namespace HAL_Logger
 			return ret;
 		}
 
-		/* new */
 		public override void StoreConfigurationDataToLogger(LoggerSettingsBase settings)
 		{
 			IsSameDevice("StoreConfigurationDataToLogger");
@@ -720,7 +702,7 @@ namespace HAL_Logger
 		/// <returns></returns>
 		public bool IsCorrectPassword(string password)
 		{
-			// Bug 46250: Logger supports no password, but has one set 
+			// Logger supports no password, but has one set 
 			//If logger has no password but the user has typed one from last log, should return wrong password first
 			if (password == Password)
 			{

@@ -420,7 +420,6 @@ namespace HAL_Logger
         /// </summary>
         public bool BatIsChanged()
         {
-            //TKT: 38640
             if (Instrument.NumAltBatTypes == 0)
                 return false;
             else
@@ -710,7 +709,6 @@ namespace HAL_Logger
                 for (short j = 0; j < numAltProbes; j++)
                 {
                     string altProbe = tmpSock.get_AltProbe(j);
-                    //TKT-2300
                     double minvalue; double maxvalue;
                     try
                     {
@@ -746,7 +744,6 @@ namespace HAL_Logger
                 string tmp = tmpSock.CurrentProbe; //ProbeType
                 channel.LowerThreshold = (float)tmpSock.LowerLimit;
                 channel.UpperThreshold = (float)tmpSock.UpperLimit;
-                //TKT-2300
                 try
                 {
                     // When the range of the current probe cannot be read, MinThreshold and
