@@ -175,15 +175,15 @@ namespace HAL_Logger
                 throw new NoMeasurementDataException("No measurement data exist");
             }
 
-            System.Collections.IEnumerator protocolEnumator = (System.Collections.IEnumerator)protocolCollection._NewEnum;
+            System.Collections.IEnumerator protocolEnumerator = (System.Collections.IEnumerator)protocolCollection._NewEnum;
             // The result is not checked because Count > 0 guarantees a first element.
-            protocolEnumator.MoveNext();
+            protocolEnumerator.MoveNext();
             progressEvent = new LoggerProgressEvent(null);
             protocolMeasurement = null;
             // Subscribed before GetWithProgress so the completion is not missed. progressEvent and
             // p are fields because the completion handler and later calls use them.
             progressEvent.CompletedEvent += progressEvent_CompletedEvent;
-            p = (Tcddka.Protocol)protocolEnumator.Current;
+            p = (Tcddka.Protocol)protocolEnumerator.Current;
 
             if (!p.GetWithProgress(progressEvent))
             {
@@ -192,7 +192,7 @@ namespace HAL_Logger
 
             // Checked only after the first protocol has been downloaded. A second protocol throws
             // even though the first one was read.
-            if (protocolEnumator.MoveNext())
+            if (protocolEnumerator.MoveNext())
             {
                 throw new NotImplementedException("LoggerSerial currently doesn't support logger with more than one protocol");
             }
@@ -222,20 +222,20 @@ namespace HAL_Logger
                     throw new NoMeasurementDataException("No measurement data exist");
                 }
 
-                System.Collections.IEnumerator protocolEnumator = (System.Collections.IEnumerator)protocolCollection._NewEnum;
-                protocolEnumator.MoveNext();
+                System.Collections.IEnumerator protocolEnumerator = (System.Collections.IEnumerator)protocolCollection._NewEnum;
+                protocolEnumerator.MoveNext();
                 // The callback is passed on to LoggerProgressEvent. A null callback is what the
                 // other overload passes.
                 progressEvent = new LoggerProgressEvent(action);
                 protocolMeasurement = null;
                 progressEvent.CompletedEvent += progressEvent_CompletedEvent;
-                p = (Tcddka.Protocol)protocolEnumator.Current;
+                p = (Tcddka.Protocol)protocolEnumerator.Current;
                 if (!p.GetWithProgress(progressEvent))
                 {
                     throw new LoggerConnectionException("Problem retrieving protocols");
                 }
 
-                if (protocolEnumator.MoveNext())
+                if (protocolEnumerator.MoveNext())
                 {
                     throw new NotImplementedException("LoggerSerial currently doesn't support logger with more than one protocol");
                 }

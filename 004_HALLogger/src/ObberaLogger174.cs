@@ -48,12 +48,12 @@ namespace HAL_Logger
             {
                 //minimal time so that the logger will start right now with the storeparameters function
                 //only important if the start date is in the past
-                DateTime dateAdd = DateTime.Now;
+                DateTime earliestStart = DateTime.Now;
                 //add a minute (just to save)
-                dateAdd += new TimeSpan(0, 1, 0);
+                earliestStart += new TimeSpan(0, 1, 0);
                 // A start time in the past is moved forward. For example, at 10:05 a requested
                 // 10:00 becomes 10:06, while 10:30 is kept as given.
-                Prog.StartTime = (value > dateAdd) ? value : dateAdd;
+                Prog.StartTime = (value > earliestStart) ? value : earliestStart;
             }
         }
         /// <summary>

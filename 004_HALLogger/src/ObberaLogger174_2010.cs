@@ -479,9 +479,9 @@ namespace HAL_Logger
 			{
 				// A given start time must lie at least one minute ahead of the local clock;
 				// anything earlier is moved forward to now plus one minute.
-				DateTime value_min = DateTime.Now;
-				value_min += new TimeSpan(0, 1, 0);
-				Prog.StartTime = value > value_min ? value : value_min;
+				DateTime earliestStart = DateTime.Now;
+				earliestStart += new TimeSpan(0, 1, 0);
+				Prog.StartTime = value > earliestStart ? value : earliestStart;
 			}
 		}
 

@@ -103,8 +103,8 @@ namespace HAL_Logger
         {
             get
             {
-                string test = "unit_" + (int)TempUnit;
-                return Localize.GetText(test);
+                string unitKey = "unit_" + (int)TempUnit;
+                return Localize.GetText(unitKey);
             }
         }
 
@@ -117,16 +117,16 @@ namespace HAL_Logger
         {
             get
             {
-                if ((Conf.HumUnit == 7) && (Conf.TempUnit == Unit.DegreeFahrenheit.Ordinal))
-                    return 8;
+                if ((Conf.HumUnit == Unit.DewPointC.Ordinal) && (Conf.TempUnit == Unit.DegreeFahrenheit.Ordinal))
+                    return Unit.DewPointF.Ordinal;
 
                 return Conf.HumUnit;
 
             }
             set
             {
-                if (value == 8)
-                    Conf.HumUnit = (short)7;
+                if (value == Unit.DewPointF.Ordinal)
+                    Conf.HumUnit = (short)Unit.DewPointC.Ordinal;
                 else
                     Conf.HumUnit = Convert.ToInt16(value);
             }
@@ -148,23 +148,23 @@ namespace HAL_Logger
             get { return Prog.Interval; }
             set
             {
-                int tmpInt = value;
+                int interval = value;
 
                 // DeviceType returns an empty string when Instrument is null, so without a
                 // connected instrument the non-175 rule with a minimum of 1 applies.
                 if (DeviceType.Contains("175"))
                 {
-                    if (tmpInt <= 9)
-                        tmpInt = 10;
+                    if (interval <= 9)
+                        interval = 10;
                 }
                 else
                 {
-                    if (tmpInt < 1)
-                        tmpInt = 1;
+                    if (interval < 1)
+                        interval = 1;
                 }
-                if (tmpInt > _cmaxInterval)
-                    tmpInt = _cmaxInterval;
-                Prog.Interval = tmpInt;
+                if (interval > _cmaxInterval)
+                    interval = _cmaxInterval;
+                Prog.Interval = interval;
             }
         }
 
@@ -459,7 +459,7 @@ namespace HAL_Logger
                         Unit unit = Unit.getUnitByOrdinal(unitId);
                         ISettingsChannel chan = new SettingsChannel(name, typeof(double), unit, false, 0.0, 0.0);
                         chan.Precision = Toolbox.get_NumDecimals(i) * -1;
-                        object value = (Toolbox.get_IsNonNumeric(i) == true) ? (object)new ObberaDouble(double.NaN) : (object)new ObberaDouble(Toolbox.get_Val(i));
+                        object value = (Toolbox.get_IsNonNumeric(i) == true) ? new ObberaDouble(double.NaN) : new ObberaDouble(Toolbox.get_Val(i));
                         val.Add(new Measurand(DateTime.Now, value, chan));
                     }
                 }
@@ -700,22 +700,22 @@ namespace HAL_Logger
 
                 // Channels are addressed by position 0..CountChannels-1, which assumes the
                 // collection indexer takes the same positions the enumerator walks.
-                IT17caSocket tmpSock = (IT17caSocket)SocketColl[i];
-                channel.Name = tmpSock.Name;
-                channel.ActiveProbeType = tmpSock.CurrentProbe;
+                IT17caSocket socket = (IT17caSocket)SocketColl[i];
+                channel.Name = socket.Name;
+                channel.ActiveProbeType = socket.CurrentProbe;
 
-                short numAltProbes = tmpSock.NumAltProbes;
+                short numAltProbes = socket.NumAltProbes;
                 short actProbe = -1;
                 for (short j = 0; j < numAltProbes; j++)
                 {
-                    string altProbe = tmpSock.get_AltProbe(j);
+                    string altProbe = socket.get_AltProbe(j);
                     double minvalue; double maxvalue;
                     try
                     {
                         // A probe whose range cannot be read gets NaN limits instead of aborting
                         // the whole read.
-                        minvalue = (double)tmpSock.get_MinRange(altProbe);
-                        maxvalue = (double)tmpSock.get_MaxRange(altProbe);
+                        minvalue = (double)socket.get_MinRange(altProbe);
+                        maxvalue = (double)socket.get_MaxRange(altProbe);
                     }
                     catch
                     {
@@ -741,15 +741,15 @@ namespace HAL_Logger
                 channel.Active =
                   (numAltProbes == 1) || ((actProbe != -1) && (!(actProbe == numAltProbes - 1)));
 
-                string tmp = tmpSock.CurrentProbe; //ProbeType
-                channel.LowerThreshold = (float)tmpSock.LowerLimit;
-                channel.UpperThreshold = (float)tmpSock.UpperLimit;
+                string currentProbe = socket.CurrentProbe; //ProbeType
+                channel.LowerThreshold = (float)socket.LowerLimit;
+                channel.UpperThreshold = (float)socket.UpperLimit;
                 try
                 {
                     // When the range of the current probe cannot be read, MinThreshold and
                     // MaxThreshold keep their defaults.
-                    channel.MinThreshold = (double)tmpSock.get_MinRange(tmp);
-                    channel.MaxThreshold = (double)tmpSock.get_MaxRange(tmp);
+                    channel.MinThreshold = (double)socket.get_MinRange(currentProbe);
+                    channel.MaxThreshold = (double)socket.get_MaxRange(currentProbe);
                 }
                 catch
                 {
@@ -763,12 +763,12 @@ namespace HAL_Logger
                 else if (channel.IsHumidityChannel) channel.ChannelUnit = Localize.GetText("unit_" + HumUnit);
                 else channel.ChannelUnit = Localize.GetText("unit_" + PresUnit);
 
-                IList<string> altProbe2 = GetProbeTypes(i);
+                IList<string> probeTypes = GetProbeTypes(i);
                 // The same assignments repeat for each probe type, so the result equals a single
                 // pass; nothing is set when the list is empty.
-                foreach (string str in altProbe2)
+                foreach (string probeType in probeTypes)
                 {
-                    channel.ProbeType.Add(str);
+                    channel.ProbeType.Add(probeType);
                     channel.ActiveProbeType = this.get_CurrentProbeType(i);
                     //if channel is combined then it is the same channel theerfore the upperthreshold and lowerthreshold
                     //have to be set to calolated reasonable values like by the obbera software.
@@ -1356,9 +1356,9 @@ namespace HAL_Logger
             get { return Prog.StartTime; }
             set
             {
-                DateTime now = DateTime.Now;
-                now += new TimeSpan(0, 1, 0);
-                Prog.StartTime = (value > now) ? value : now;
+                DateTime earliestStart = DateTime.Now;
+                earliestStart += new TimeSpan(0, 1, 0);
+                Prog.StartTime = (value > earliestStart) ? value : earliestStart;
             }
         }
 
@@ -1378,12 +1378,12 @@ namespace HAL_Logger
             {
                 // The stop time is forced to at least one interval after the start. The reading
                 // count is (seconds / interval) + 1, capped at MemMax: 3600 s at 60 s gives 61.
-                DateTime now = Prog.StartTime;
-                now += new TimeSpan(0, 0, Interval);
-                value = (value > now) ? value : now;
-                int totSeconds = Convert.ToInt32((value - Prog.StartTime).TotalSeconds);
-                int numVal = Math.Min((totSeconds / Prog.Interval) + 1, CapacityPerChannel);
-                Prog.NrOfReadings = numVal;
+                DateTime earliestStop = Prog.StartTime;
+                earliestStop += new TimeSpan(0, 0, Interval);
+                value = (value > earliestStop) ? value : earliestStop;
+                int totalSeconds = Convert.ToInt32((value - Prog.StartTime).TotalSeconds);
+                int readingCount = Math.Min((totalSeconds / Prog.Interval) + 1, CapacityPerChannel);
+                Prog.NrOfReadings = readingCount;
             }
         }
 

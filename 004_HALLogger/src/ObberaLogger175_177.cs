@@ -550,33 +550,33 @@ namespace HAL_Logger
                 // UNKNOWN is the result when there is no instrument and for any mode not listed
                 // below. Finished deliberately reports WAIT, the same as a freshly configured
                 // logger.
-                LoggerMode e = LoggerMode.UNKNOWN;
+                LoggerMode mode = LoggerMode.UNKNOWN;
                 if (Instrument != null)
                 {
                     switch (Instrument.Mode)
                     {
                         case _T177Mode.T177aModeReady:
-                            e = LoggerMode.WAIT;
+                            mode = LoggerMode.WAIT;
                             break;
 
                         case _T177Mode.T177aModeRecording:
-                            e = LoggerMode.RECORD;
+                            mode = LoggerMode.RECORD;
                             break;
 
                         case _T177Mode.T177aModeFinished:
-                            e = LoggerMode.WAIT;
+                            mode = LoggerMode.WAIT;
                             break;
 
                         case _T177Mode.T177aModeStarting:
-                            e = LoggerMode.WAIT;
+                            mode = LoggerMode.WAIT;
                             break;
 
                         case _T177Mode.T177aModeNotConfigured:
-                            e = LoggerMode.UNKNOWN;
+                            mode = LoggerMode.UNKNOWN;
                             break;
                     }
                 }
-                return e;
+                return mode;
             }
         }
 
@@ -1080,7 +1080,7 @@ namespace HAL_Logger
             }
             settings.FirmwareVersion = FirmwareVersion;
 
-            return settings as LoggerSettingsBase;
+            return settings;
         }
 
         /// <summary>
@@ -1324,9 +1324,7 @@ namespace HAL_Logger
             {
                 // Socket numbers start at 1 and toolbox columns at 0, hence the -1.
                 int unitIndex = Toolbox.get_UnitId(Convert.ToInt16(Socket.Number - 1));
-                Unit unit = Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
-
-                return unit;
+                return Unit.KnownIsoUnits.ContainsKey(unitIndex) ? Unit.getUnitByOrdinal(unitIndex) : new DummyUnit(unitIndex);
             }
             else
             {
@@ -1444,9 +1442,9 @@ namespace HAL_Logger
             {
                 // A start time may be no earlier than one minute from now. For example, at 10:00 a
                 // requested 09:30 is stored as 10:01, while 10:30 is kept.
-                DateTime now = DateTime.Now;
-                now = now.Add(new TimeSpan(0, 1, 0));
-                Prog.StartTime = value > now ? value : now;
+                DateTime earliestStart = DateTime.Now;
+                earliestStart = earliestStart.Add(new TimeSpan(0, 1, 0));
+                Prog.StartTime = value > earliestStart ? value : earliestStart;
             }
         }
 
@@ -1469,18 +1467,18 @@ namespace HAL_Logger
             }
             set
             {
-                DateTime start = Prog.StartTime;
+                DateTime earliestStop = Prog.StartTime;
                 // The earliest allowed stop time is one interval after the start.
-                start += new TimeSpan(0, 0, Interval);
+                earliestStop += new TimeSpan(0, 0, Interval);
 
                 //value can´t be in the past
-                value = value > start ? value : start;
+                value = value > earliestStop ? value : earliestStop;
 
                 // Converts the stop time into a reading count of elapsed seconds / Interval + 1,
                 // capped by the device capacity. For example, 3600 s at a 60 s interval gives 61
                 // readings.
-                int diff = Math.Min(Convert.ToInt32((value - Prog.StartTime).TotalSeconds) / Prog.Interval + 1, CapacityPerChannel(DeviceType, CountSwitchedOnChannels));
-                Prog.NrOfReadings = diff;
+                int readingCount = Math.Min(Convert.ToInt32((value - Prog.StartTime).TotalSeconds) / Prog.Interval + 1, CapacityPerChannel(DeviceType, CountSwitchedOnChannels));
+                Prog.NrOfReadings = readingCount;
             }
         }
 

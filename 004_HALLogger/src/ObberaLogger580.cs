@@ -98,8 +98,7 @@ namespace HAL_Logger
         {
             // A new list is returned on each call. It is empty, never null, so callers can
             // enumerate it without a check.
-            List<string> emptyTempList = new List<string>();
-            return emptyTempList;
+            return new List<string>();
         }
 
         /// <summary>
