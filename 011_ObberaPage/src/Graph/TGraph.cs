@@ -595,7 +595,7 @@ namespace Obbera.Page.Graph
 			if (iTotalMinutes <= 4)
 			{
 				// Unter 4 Minuten: Skalierung in 30-Sekunden-Schritten
-				int iTemp = (int)(2 * iTotalMinutes);
+				int iTemp = 2 * iTotalMinutes;
 				if (iTemp > 0)
 				{
 					m_iTicksX = iTemp;
@@ -1093,9 +1093,9 @@ namespace Obbera.Page.Graph
 								iBorderLeft  + m_iTicksX * iWidthGraph,
 								yLimit2);
 						}
-						// Despite its name, this holds the previous point spacing. It starts at
+						// This holds the previous point spacing. It starts at
 						// MaxValue so that the first segment is always drawn.
-						double dMinDeltaValue = double.MaxValue;
+						double dPrevDeltaPoints = double.MaxValue;
 						// Marker
 						PointF[] points = new PointF[graph.Count / 2];
 						for (int i = 0; i < graph.Count; i+=2)
@@ -1120,11 +1120,11 @@ namespace Obbera.Page.Graph
 									// previous spacing, so gaps in the recording break the line.
 									// Example: after a 4 px step, a 30 px step gives 6 < 4, which
 									// is false, so no line is drawn.
-									if ((0.2 * dDeltaPoints) < dMinDeltaValue)
+									if ((0.2 * dDeltaPoints) < dPrevDeltaPoints)
 									{
 										gr.DrawLine(pe, points[i/2 - 1], points[i/2]);
 									}
-									dMinDeltaValue = dDeltaPoints;
+									dPrevDeltaPoints = dDeltaPoints;
 								}
 							}
 							catch	
@@ -1513,14 +1513,14 @@ namespace Obbera.Page.Graph
 							{
 								// Pen widths are doubled, because the print image is far larger
 								// than the screen control.
-								pe.Width = (int)(2 * item.Thickness);
+								pe.Width = 2 * item.Thickness;
 							}
 							else
 							{
 								pe.Width = 2 * m_iLineWidth;
 							}
 
-							double dMinDeltaValue = double.MaxValue;
+							double dPrevDeltaPoints = double.MaxValue;
 							if (bIsColorPrinter == false)
 							{
 								pe.DashStyle = dashStyles[(iCurve - 1) % dashStyles.Length];
@@ -1536,9 +1536,9 @@ namespace Obbera.Page.Graph
 								float yLimit2 = (float)(iBorderTop + m_iTicksY * iHeightGraph - m_iTicksY * iHeightGraph * (item.UpperLimit - dMinValue) / dDeltaValues);
 								gr.DrawLine(pe, 
 									(float)iBorderLeft, 
-									(float)yLimit2,
+									yLimit2,
 									(float)(iBorderLeft  + m_iTicksX * iWidthGraph),
-									(float)yLimit2);
+									yLimit2);
 							}
 							
 							PointF[] points = new PointF[graph.Count / 2];
@@ -1555,11 +1555,11 @@ namespace Obbera.Page.Graph
 									if (i > 0)
 									{
 										double dDeltaPoints = points[i/2].X - points[i/2 - 1].X; 
-										if ((0.2 * dDeltaPoints) < dMinDeltaValue)
+										if ((0.2 * dDeltaPoints) < dPrevDeltaPoints)
 										{
 											gr.DrawLine(pe, points[i/2 - 1], points[i/2]);
 										}
-										dMinDeltaValue = dDeltaPoints;
+										dPrevDeltaPoints = dDeltaPoints;
 									}
 								}
 							} 
@@ -1908,17 +1908,16 @@ namespace Obbera.Page.Graph
 				{
 					// Pixel y is inverted back into values, so the bottom edge of the band gives
 					// the lower value.
-					double dMaxScale = (iHeightY + iBorderTop - m_iRubberBottom) * (item.Max - item.Min) / iHeightY + item.Min;
-					double dMinScale = (iHeightY + iBorderTop - m_iRubberTop) * (item.Max - item.Min) / iHeightY + item.Min;
-					// After the swap, dMaxScale holds the smaller value. It is passed first,
-					// followed by the larger one.
-					if (dMaxScale > dMinScale)
+					double dZoomMin = (iHeightY + iBorderTop - m_iRubberBottom) * (item.Max - item.Min) / iHeightY + item.Min;
+					double dZoomMax = (iHeightY + iBorderTop - m_iRubberTop) * (item.Max - item.Min) / iHeightY + item.Min;
+					// The smaller value is passed first, followed by the larger one.
+					if (dZoomMin > dZoomMax)
 					{
-						double dTemp = dMaxScale;
-						dMaxScale = dMinScale;
-						dMinScale = dTemp;
+						double dTemp = dZoomMin;
+						dZoomMin = dZoomMax;
+						dZoomMax = dTemp;
 					}	
-					item.SetZoomInScale(dMaxScale, dMinScale);
+					item.SetZoomInScale(dZoomMin, dZoomMax);
 				}
 			}
 			// Zoom only takes effect in the next paint, where the x scaling reads m_dMinXZoom and

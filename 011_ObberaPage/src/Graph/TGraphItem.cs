@@ -105,9 +105,9 @@ namespace Obbera.Page.Graph
 			// the bounds are used as given.
 			if ( m_bAutoscale )
 			{
-				Autoscale ieScale = new Autoscale( dMin, dMax, dPrecision );
-				m_dMin = ieScale.Min;
-				m_dMax = ieScale.Max;
+				Autoscale scale = new Autoscale( dMin, dMax, dPrecision );
+				m_dMin = scale.Min;
+				m_dMax = scale.Max;
 			}
 			else
 			{
@@ -127,9 +127,9 @@ namespace Obbera.Page.Graph
 		{
 			// Zooming uses a tenth of the precision, so 0.5 becomes 0.05. The unzoomed bounds are
 			// left untouched.
-			Autoscale ieScale = new Autoscale( dMinNew, dMaxNew, 0.1 * m_dPrecision );
-			m_dMin = ieScale.Min;
-			m_dMax = ieScale.Max;
+			Autoscale scale = new Autoscale( dMinNew, dMaxNew, 0.1 * m_dPrecision );
+			m_dMin = scale.Min;
+			m_dMax = scale.Max;
 		}
 
 		///<summary>Restores the scale of the not zoomed view.</summary>
