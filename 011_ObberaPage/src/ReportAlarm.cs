@@ -115,10 +115,10 @@ namespace Obbera.Page
         /// </summary>
         public void DoEvents()
         {
-            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel3Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            this.cellChannel4Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Obbera.Page
         /// in a channel with no binding, is black. Parsing follows the current culture, matching
         /// the culture the N format used to write the text.
         /// </summary>
-        private void cellChannel1Value_TextChanged(object sender, EventArgs e)
+        private void cellChannelDiff_TextChanged(object sender, EventArgs e)
         {
             XRTableCell Diff = (XRTableCell)sender;
             double Value = 0;
@@ -347,10 +347,10 @@ namespace Obbera.Page
             if (disposing && (components != null))
             {
                 components.Dispose();
-                this.cellChannel1Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                this.cellChannel2Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                this.cellChannel3Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                this.cellChannel4Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel1Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel2Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel3Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                this.cellChannel4Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
 
             }
             base.Dispose(disposing);

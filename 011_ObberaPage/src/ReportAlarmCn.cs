@@ -53,21 +53,21 @@ namespace Obbera.Page
 
             //超出范围的字体显示颜色
 
-            this.cellChannel1Diff.TextChanged += new System.EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel1Diff.TextChanged += new System.EventHandler(cellChannelDiff_TextChanged);
 
             // All four deviation cells share one handler. It tells them apart only by the sender,
             // so it must only be attached to XRTableCell instances.
-            this.cellChannel2Diff.TextChanged += new System.EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel2Diff.TextChanged += new System.EventHandler(cellChannelDiff_TextChanged);
 
-            this.cellChannel3Diff.TextChanged += new System.EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel3Diff.TextChanged += new System.EventHandler(cellChannelDiff_TextChanged);
 
-            this.cellChannel4Diff.TextChanged += new System.EventHandler(cellChannel1Value_TextChanged);
+            this.cellChannel4Diff.TextChanged += new System.EventHandler(cellChannelDiff_TextChanged);
 
         }
 
 
 
-        void cellChannel1Value_TextChanged(object sender, EventArgs e)
+        void cellChannelDiff_TextChanged(object sender, EventArgs e)
 
         {
 
@@ -475,13 +475,13 @@ namespace Obbera.Page
 
                 // remove subscription
 
-                this.cellChannel1Diff.TextChanged -= new System.EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel1Diff.TextChanged -= new System.EventHandler(cellChannelDiff_TextChanged);
 
-                this.cellChannel2Diff.TextChanged -= new System.EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel2Diff.TextChanged -= new System.EventHandler(cellChannelDiff_TextChanged);
 
-                this.cellChannel3Diff.TextChanged -= new System.EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel3Diff.TextChanged -= new System.EventHandler(cellChannelDiff_TextChanged);
 
-                this.cellChannel4Diff.TextChanged -= new System.EventHandler(cellChannel1Value_TextChanged);
+                this.cellChannel4Diff.TextChanged -= new System.EventHandler(cellChannelDiff_TextChanged);
 
             }
 

@@ -16,10 +16,10 @@ namespace Obbera.Page
             if (disposing && (components != null))
             {
                 components.Dispose();
-                cellChannel1Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
-                cellChannel2Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
-                cellChannel3Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
-                cellChannel4Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
+                cellChannel1Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
+                cellChannel2Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
+                cellChannel3Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
+                cellChannel4Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
             }
             base.Dispose(disposing);
         }

@@ -20,10 +20,10 @@ namespace Obbera.Page
         /// </summary>
         public void DoEvents()
         {
-            cellChannel1Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
-            cellChannel2Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
-            cellChannel3Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
-            cellChannel4Diff.TextChanged += new System.EventHandler(this.cellChannel1Value_TextChanged);
+            cellChannel1Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
+            cellChannel2Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
+            cellChannel3Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
+            cellChannel4Diff.TextChanged += new System.EventHandler(this.cellChannelDiff_TextChanged);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Obbera.Page
         /// red, while zero or a negative value turns blue. Text that does not parse, such as an
         /// empty cell, turns black.
         /// </summary>
-        private void cellChannel1Value_TextChanged(object sender, System.EventArgs e)
+        private void cellChannelDiff_TextChanged(object sender, System.EventArgs e)
         {
             DevExpress.XtraReports.UI.XRTableCell c = (DevExpress.XtraReports.UI.XRTableCell)sender;
 

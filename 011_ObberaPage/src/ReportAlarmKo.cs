@@ -105,10 +105,10 @@ namespace Obbera.Page
 
                     // This uses the same handler and cells as DoEvents, so each subscription made
                     // there is removed here.
-                    cellChannel1Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                    cellChannel2Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                    cellChannel3Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
-                    cellChannel4Diff.TextChanged -= new EventHandler(cellChannel1Value_TextChanged);
+                    cellChannel1Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                    cellChannel2Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                    cellChannel3Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
+                    cellChannel4Diff.TextChanged -= new EventHandler(cellChannelDiff_TextChanged);
                 }
 			}
             base.Dispose(disposing);
@@ -1183,10 +1183,10 @@ namespace Obbera.Page
         {
             // Every time a Diff cell gets new text, the colour is worked out again. This is how
             // each printed row is coloured by its own deviation.
-            cellChannel1Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            cellChannel2Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            cellChannel3Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
-            cellChannel4Diff.TextChanged += new EventHandler(cellChannel1Value_TextChanged);
+            cellChannel1Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            cellChannel2Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            cellChannel3Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
+            cellChannel4Diff.TextChanged += new EventHandler(cellChannelDiff_TextChanged);
         }
 
         /// <summary>
@@ -1196,7 +1196,7 @@ namespace Obbera.Page
         /// format writes with. Although the handler name says Value, only the four Diff cells are
         /// attached to it.
         /// </summary>
-        private void cellChannel1Value_TextChanged(object sender, System.EventArgs e)
+        private void cellChannelDiff_TextChanged(object sender, System.EventArgs e)
         {
             XRTableCell cell = (XRTableCell)sender;
 

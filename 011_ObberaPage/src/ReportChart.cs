@@ -85,7 +85,7 @@ namespace Obbera.Page
             // none, so a fresh report shows an empty picture box.
             if (data.Chart != null)
             {
-                xrChart.Image = (System.Drawing.Image)data.Chart;
+                xrChart.Image = data.Chart;
             }
         }
     }

@@ -121,9 +121,8 @@ namespace Obbera.Page
 
             if (data.Chart != null)
             {
-                // Throws if Chart is not an Image. When Chart is null the picture box keeps
-                // whatever image it already had.
-                xrChart.Image = (Image)data.Chart;
+                // When Chart is null the picture box keeps whatever image it already had.
+                xrChart.Image = data.Chart;
             }
         }
         #endregion
