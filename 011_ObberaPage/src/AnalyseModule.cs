@@ -46,7 +46,7 @@ namespace Obbera.Page
                 {
                     // The analysis view must derive from WeltaVia, because its Model is
                     // handed to the presenter. The presenter is not kept here.
-                    PresenterAnalyse pa = new PresenterAnalyse(_IObsaRa, _IObberaPageImport, ((WeltaVia)_IObsaRa).Model);
+                    new PresenterAnalyse(_IObsaRa, _IObberaPageImport, ((WeltaVia)_IObsaRa).Model);
                 }
 
 			}

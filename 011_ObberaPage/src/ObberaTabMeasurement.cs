@@ -288,9 +288,7 @@ namespace Obbera.Page
 				// Without valid limits, the item gets NaN for both limits.
 				Graph.TGraphItem item = m_graph.Items.Add(dGraph, tmpTitle, channel.LimitsAreValid ? channel.LowerLimit : double.NaN, channel.LimitsAreValid ? channel.UpperLimit : double.NaN);
 
-				string precision = "0.1";
-				double dPrecision = 1;
-				dPrecision = double.Parse(precision, NumberFormatInfo.InvariantInfo);
+				double dPrecision = 0.1;
 
 				if (item.Autoscale)
 				{
@@ -901,7 +899,7 @@ namespace Obbera.Page
 		{
 			bool oversizeCheckResult = false;
 
-			if (vmMesurement.ReportTypeSelectedIndex == 1) //nur bei Table Or Alarm relevant
+			if (vmMesurement.ReportTypeSelectedIndex == (int)VMMesurement.ReportType.Table) //nur bei Table Or Alarm relevant
 			{
 				if (vmMesurement.ExportFormatSelectedIndex == (int)VMMesurement.ExportFormat.XLS || vmMesurement.ExportFormatSelectedIndex == (int)VMMesurement.ExportFormat.CSV) //XLS = 2 CSV = 3
 				{
@@ -2060,10 +2058,7 @@ namespace Obbera.Page
 
 			graph1.LowerLimit = m_graph.Items[iCol - 2].LowerLimit;
 			graph1.UpperLimit = m_graph.Items[iCol - 2].UpperLimit;
-			string precision = "0.1";
-			dPrecision = 1;
-
-			dPrecision = double.Parse(precision, NumberFormatInfo.InvariantInfo);
+			dPrecision = 0.1;
 			return timeSpan;
 		}
 		private Axis GetAchse(String name)

@@ -48,7 +48,7 @@ namespace Obbera.Page
 
             this.ObberaTabControlPageAnalyse.AddNewPagePressed
                 +=
-                new System.Windows.RoutedEventHandler(TabControl1_AddNewPagePressed);
+                new System.Windows.RoutedEventHandler(ObberaTabControlPageAnalyse_AddNewPagePressed);
 
             // The dialog instance is kept and reused, so its filter and start folder are set again
             // before every open.
@@ -167,8 +167,7 @@ namespace Obbera.Page
                 return;
             }
 
-            string fileName = mOpenFileDialog.FileName;
-            OpenFile(fileName);
+            OpenFile(mOpenFileDialog.FileName);
         }
 
         /// <summary>
@@ -268,7 +267,7 @@ namespace Obbera.Page
             AddNewFileTab();
         }
 
-        private void TabControl1_AddNewPagePressed(object sender, RoutedEventArgs e)
+        private void ObberaTabControlPageAnalyse_AddNewPagePressed(object sender, RoutedEventArgs e)
         {
             AddNewFileTab();
         }

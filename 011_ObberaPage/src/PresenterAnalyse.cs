@@ -847,7 +847,7 @@ namespace Obbera.Page
             config.RecentFilePath = System.IO.Path.GetDirectoryName(saveFileDlg.FileName);
 
             ModelIEVI2 modelIEVI2 = new ModelIEVI2();
-            ((ModelIEBase)modelIEVI2).ExportTo(saveFileDlg.FileName, (IMeasurement)res);
+            modelIEVI2.ExportTo(saveFileDlg.FileName, (IMeasurement)res);
 
             string fileNameWithExtensionOnly = System.IO.Path.GetFileName(saveFileDlg.FileName);
 

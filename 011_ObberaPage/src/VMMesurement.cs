@@ -125,7 +125,7 @@ namespace Obbera.Page
         {
             _id = id;
             _graphSettings = new Dictionary<Guid, VMGraphSettings>();
-            // _reportTypeSelectedIndex defaults to Chart, so the graph format list is the matching
+            // _reportType defaults to Chart, so the graph format list is the matching
             // start.
             ExportFormats = this._graphFormats;
         }
@@ -295,7 +295,7 @@ namespace Obbera.Page
         /// <summary>
         /// this variable stores the type of the report
         /// </summary>
-        private ReportType _reportTypeSelectedIndex;
+        private ReportType _reportType;
 
         /// <summary>
         /// this propertie stores the ReportTypeSelectedIndex
@@ -304,14 +304,14 @@ namespace Obbera.Page
         {
             get
             {
-                return (int)_reportTypeSelectedIndex;
+                return (int)_reportType;
             }
             set
             {
                 // The index is cast without a range check. Table switches to the four-entry list
                 // that includes CSV; every other value uses the three-entry graph list.
-                _reportTypeSelectedIndex = (ReportType)value;
-                if (_reportTypeSelectedIndex == ReportType.Table)
+                _reportType = (ReportType)value;
+                if (_reportType == ReportType.Table)
                 {
                     this.ExportFormats = this._tableFormats;                    
                 }
@@ -376,7 +376,7 @@ namespace Obbera.Page
         /// <summary>
         /// Example: position 3 gives CSV, which only the table list offers.
         /// </summary>
-        private ExportFormat _exportFormatSelectedIndex;
+        private ExportFormat _exportFormat;
         #region public int ExportFormatSelectedIndex
         /// <summary>
         /// this variable stores the format of the report
@@ -385,12 +385,12 @@ namespace Obbera.Page
         {
             get
             {
-                return (int)_exportFormatSelectedIndex;
+                return (int)_exportFormat;
             }
             set
             {
                 // The value is cast without a range check and raises no PropertyChanged.
-                _exportFormatSelectedIndex = (ExportFormat)value;
+                _exportFormat = (ExportFormat)value;
             }
         }
         #endregion
