@@ -153,8 +153,8 @@ namespace Obbera.Page
             catch (HAL_LoggerChangedException haex)
             {
                 System.Windows.Application.Current.MainWindow.Cursor = null;
-                string ex = string.Format("{0}\n{1}: {2}\n{3}: {4}", Localize.GetText("DeviceChanged"), Localize.GetText("SnActual"), haex.SerialAct, Localize.GetText("SnOld"), haex.SerialOld);
-                System.Windows.MessageBox.Show(ex);
+                string message = string.Format("{0}\n{1}: {2}\n{3}: {4}", Localize.GetText("DeviceChanged"), Localize.GetText("SnActual"), haex.SerialAct, Localize.GetText("SnOld"), haex.SerialOld);
+                System.Windows.MessageBox.Show(message);
                 result = false;
                 return result;
             }
@@ -487,12 +487,12 @@ namespace Obbera.Page
         /// that is zero. For example, 3725 s gives "1 Hours 2 Minutes 5 Seconds", and 0 s gives an
         /// empty string.
         /// </summary>
-        private void SetMeasuringInterval()
+        private void SetStatusIntervalText()
         {
             int hours = settingsData.MeasuringInterval / 3600;
-            int sec2 = settingsData.MeasuringInterval % 3600;
-            int minutes = sec2 / 60;
-            int seconds = sec2 % 60;
+            int secondsWithinHour = settingsData.MeasuringInterval % 3600;
+            int minutes = secondsWithinHour / 60;
+            int seconds = secondsWithinHour % 60;
 
             _viewModelDeviceSettings.Status.Interval = String.Empty;
             if (hours != 0)
@@ -518,8 +518,8 @@ namespace Obbera.Page
             catch (HAL_LoggerChangedException haex)
             {
                 System.Windows.Application.Current.MainWindow.Cursor = null;
-                string ex = string.Format("{0}\n{1}: {2}\n{3}: {4}", Localize.GetText("DeviceChanged"), Localize.GetText("SnActual"), haex.SerialAct, Localize.GetText("SnOld"), haex.SerialOld);
-                System.Windows.MessageBox.Show(ex);
+                string message = string.Format("{0}\n{1}: {2}\n{3}: {4}", Localize.GetText("DeviceChanged"), Localize.GetText("SnActual"), haex.SerialAct, Localize.GetText("SnOld"), haex.SerialOld);
+                System.Windows.MessageBox.Show(message);
             }
             catch (Exception e)
             {
@@ -538,9 +538,9 @@ namespace Obbera.Page
         {
             if (!_viewModelDeviceSettings.Configuration.DoorChannelSupported)
             {
-                int measInterval = GetMeasuringInterval();
-                int measMeasInterval = GetMeasInterval();
-                if (measMeasInterval != 0 && measInterval % measMeasInterval != 0)
+                int measuringInterval = GetMeasuringInterval();
+                int secondaryInterval = GetMeasInterval();
+                if (secondaryInterval != 0 && measuringInterval % secondaryInterval != 0)
                 {
                     MessageBox.Show(Localize.GetText("ErrorMeasInterval"));
                     return false;
@@ -649,8 +649,8 @@ namespace Obbera.Page
                     catch (HAL_LoggerChangedException haex)
                     {
                         System.Windows.Application.Current.MainWindow.Cursor = null;
-                        string ex = string.Format("{0}\n{1}: {2}\n{3}: {4}", Localize.GetText("DeviceChanged"), Localize.GetText("SnActual"), haex.SerialAct, Localize.GetText("SnOld"), haex.SerialOld);
-                        System.Windows.MessageBox.Show(ex);
+                        string message = string.Format("{0}\n{1}: {2}\n{3}: {4}", Localize.GetText("DeviceChanged"), Localize.GetText("SnActual"), haex.SerialAct, Localize.GetText("SnOld"), haex.SerialOld);
+                        System.Windows.MessageBox.Show(message);
                         return;
                     }
                 }
@@ -771,9 +771,9 @@ namespace Obbera.Page
         private void ShowFormulaDialog()
         {
             int count = 0;
-            foreach (VMFormulaChannelSettings vmFCS in _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings)
+            foreach (VMFormulaChannelSettings vmFormulaChannel in _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings)
             {
-                vmFCS.IsAvailable = _viewModelDeviceSettings.Configuration.VmChannelSettings[count].Active;
+                vmFormulaChannel.IsAvailable = _viewModelDeviceSettings.Configuration.VmChannelSettings[count].Active;
                 count++;
             }
             formulaDialog = new FormulaDialog();
@@ -931,33 +931,33 @@ namespace Obbera.Page
                     int channelNumber = 1;
                     foreach (ChannelTemplate channel in tmpl.Channels)
                     {
-                        VMChannelSettings vcs = new VMChannelSettings();
-                        vcs.Number = channelNumber;
-                        vcs.Active = channel.Active;
-                        vcs.Name = channel.Name;
-                        vcs.NameText = Localize.GetText("ChannelName");
-                        vcs.IsTemperatureChannel = channel.IsTemperatureChannel;
-                        vcs.ChannelUnit = channel.ChannelUnit;
-                        vcs.ShowAllEditControls = (channel.ChannelUnit != Localize.GetText("unit_15"));
-                        vcs.ProbeTypeText = Localize.GetText("ProbeType");
+                        VMChannelSettings vmChSettings = new VMChannelSettings();
+                        vmChSettings.Number = channelNumber;
+                        vmChSettings.Active = channel.Active;
+                        vmChSettings.Name = channel.Name;
+                        vmChSettings.NameText = Localize.GetText("ChannelName");
+                        vmChSettings.IsTemperatureChannel = channel.IsTemperatureChannel;
+                        vmChSettings.ChannelUnit = channel.ChannelUnit;
+                        vmChSettings.ShowAllEditControls = (channel.ChannelUnit != Localize.GetText("unit_15"));
+                        vmChSettings.ProbeTypeText = Localize.GetText("ProbeType");
                         int count = 0;
                         // The probe list is copied and the active probe type is looked up by name.
                         // If several entries match, the last one wins. If none match, the index is
                         // left unchanged.
-                        channel.ProbeType.ForEach(a => vcs.ProbeTypes.Add(a));
+                        channel.ProbeType.ForEach(a => vmChSettings.ProbeTypes.Add(a));
                         foreach (string probeType in channel.ProbeType)
                         {
                             if (probeType == channel.ActiveProbeType)
                             {
-                                vcs.SelectedProbeTypeIndex = count;
+                                vmChSettings.SelectedProbeTypeIndex = count;
                             }
                             count++;
                         }
-                        vcs.LowerThreshold = channel.LowerThreshold;
-                        vcs.LowerThresholdText = Localize.GetText("LowerThreshold");
-                        vcs.UpperThreshold = channel.UpperThreshold;
-                        vcs.UpperThresholdText = Localize.GetText("UpperThreshold");
-                            VMFormulaChannelSettings vmForSettings = new VMFormulaChannelSettings()
+                        vmChSettings.LowerThreshold = channel.LowerThreshold;
+                        vmChSettings.LowerThresholdText = Localize.GetText("LowerThreshold");
+                        vmChSettings.UpperThreshold = channel.UpperThreshold;
+                        vmChSettings.UpperThresholdText = Localize.GetText("UpperThreshold");
+                            VMFormulaChannelSettings vmFormulaChannelSettings = new VMFormulaChannelSettings()
                             {
                                 IsAvailable = channel.Active,
                                 Number = channelNumber,
@@ -968,9 +968,9 @@ namespace Obbera.Page
                                 FormulaUnit = channel.FormulaUnit
                             };
 
-                        PresenterConverter.SetTresholdMinMaxValues((float)channel.MinThreshold, (float)channel.MaxThreshold, channel.DecimalPlaces, vcs);
-                        _viewModelDeviceSettings.Configuration.VmChannelSettings.Add(vcs);
-                        _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings.Add(vmForSettings);
+                        PresenterConverter.SetTresholdMinMaxValues((float)channel.MinThreshold, (float)channel.MaxThreshold, channel.DecimalPlaces, vmChSettings);
+                        _viewModelDeviceSettings.Configuration.VmChannelSettings.Add(vmChSettings);
+                        _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings.Add(vmFormulaChannelSettings);
                         channelNumber++;
                     }
 
@@ -1062,32 +1062,32 @@ namespace Obbera.Page
             }
             // Formula values follow the same change of unit as the channel limits, so a formula
             // stays in the unit of its channel.
-            foreach (VMFormulaChannelSettings vmtc in _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings)
+            foreach (VMFormulaChannelSettings vmFormulaChannel in _viewModelDeviceSettings.Configuration.VmFormulaSettings.VmFormulaChannelSettings)
             {
                 if (checkedIndex == 0)
                 {
-                    if (vmtc.FormulaUnit == Localize.GetText("unit_2"))
+                    if (vmFormulaChannel.FormulaUnit == Localize.GetText("unit_2"))
                     {
-                        vmtc.FormulaValue = (float)ConvertCelsiusFahrenheit.FahrenheitToCelsius(vmtc.FormulaValue);
-                        vmtc.FormulaUnit = Localize.GetText("unit_1");
+                        vmFormulaChannel.FormulaValue = (float)ConvertCelsiusFahrenheit.FahrenheitToCelsius(vmFormulaChannel.FormulaValue);
+                        vmFormulaChannel.FormulaUnit = Localize.GetText("unit_1");
                     }
-                    else if (vmtc.FormulaUnit == Localize.GetText("unit_8"))
+                    else if (vmFormulaChannel.FormulaUnit == Localize.GetText("unit_8"))
                     {
-                        vmtc.FormulaValue = (float)ConvertCelsiusFahrenheit.FahrenheitToCelsius(vmtc.FormulaValue);
-                        vmtc.FormulaUnit = Localize.GetText("unit_7");
+                        vmFormulaChannel.FormulaValue = (float)ConvertCelsiusFahrenheit.FahrenheitToCelsius(vmFormulaChannel.FormulaValue);
+                        vmFormulaChannel.FormulaUnit = Localize.GetText("unit_7");
                     }
                 }
                 else if (checkedIndex == 1)
                 {
-                    if (vmtc.FormulaUnit == Localize.GetText("unit_1"))
+                    if (vmFormulaChannel.FormulaUnit == Localize.GetText("unit_1"))
                     {
-                        vmtc.FormulaValue = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit(vmtc.FormulaValue);
-                        vmtc.FormulaUnit = Localize.GetText("unit_2");
+                        vmFormulaChannel.FormulaValue = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit(vmFormulaChannel.FormulaValue);
+                        vmFormulaChannel.FormulaUnit = Localize.GetText("unit_2");
                     }
-                    else if (vmtc.FormulaUnit == Localize.GetText("unit_7"))
+                    else if (vmFormulaChannel.FormulaUnit == Localize.GetText("unit_7"))
                     {
-                        vmtc.FormulaValue = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit(vmtc.FormulaValue);
-                        vmtc.FormulaUnit = Localize.GetText("unit_8");
+                        vmFormulaChannel.FormulaValue = (float)ConvertCelsiusFahrenheit.CelsiusToFahrenheit(vmFormulaChannel.FormulaValue);
+                        vmFormulaChannel.FormulaUnit = Localize.GetText("unit_8");
                     }
                 }
             }
@@ -1155,11 +1155,11 @@ namespace Obbera.Page
 	/// temperature setup.
 	/// </summary>
 	private void InitializeHumUnits(){
-		int i = (int)_viewModelDeviceSettings.Configuration.HumUnit;
-		if( i == (int) HumidityUnit.PerCentRH)
+		int humUnitValue = (int)_viewModelDeviceSettings.Configuration.HumUnit;
+		if( humUnitValue == (int) HumidityUnit.PerCentRH)
 			 UpdateHumUnits(0, false);
 		else 
-		if(  i == (int) HumidityUnit.mg_per_m3)
+		if(  humUnitValue == (int) HumidityUnit.mg_per_m3)
 			 UpdateHumUnits(2, false);
 		else UpdateHumUnits(1, false);
 	}
@@ -1199,8 +1199,7 @@ namespace Obbera.Page
                 ? _viewModelDeviceSettings.Configuration.IntervalAllowedSeconds[
                     _viewModelDeviceSettings.Configuration.SelectedSeconds]
                 : 0;
-            int measInterval = hours * 3600 + minutes * 60 + seconds;
-            return measInterval;
+            return hours * 3600 + minutes * 60 + seconds;
         }
 
         /// <summary>
@@ -1211,8 +1210,7 @@ namespace Obbera.Page
             int hours = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalHours;
             int minutes = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalMinutes;
             int seconds = _viewModelDeviceSettings.Configuration.SelectedMeasIntervalSeconds;
-            int measInterval = hours * 3600 + minutes * 60 + seconds;
-            return measInterval;
+            return hours * 3600 + minutes * 60 + seconds;
         }
 
         private void ReadMeasuringInterval()
@@ -1258,7 +1256,7 @@ namespace Obbera.Page
 
             // This also refreshes the status text from settingsData.MeasuringInterval, not from
             // the interval that was passed in.
-            SetMeasuringInterval();
+            SetStatusIntervalText();
         }
 
         /// <summary>
