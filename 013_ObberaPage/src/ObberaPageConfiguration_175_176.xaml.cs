@@ -28,17 +28,17 @@ namespace Obbera.Page
         /// </summary>
         void ObberaButtonStoreDataToLogger_Click(object sender, RoutedEventArgs e)
         {
-            const string msg = "WarningLoggerOverride";
-            const string caption = "LoggerProgramming";
+            const string messageKey = "WarningLoggerOverride";
+            const string captionKey = "LoggerProgramming";
             const MessageBoxButton options = MessageBoxButton.OKCancel;
             const MessageBoxImage icon = MessageBoxImage.Exclamation;
-            var text1 = Localize.GetText(ResManager, msg);
-            var caption1 = Localize.GetText(ResManager, caption);
+            var message = Localize.GetText(ResManager, messageKey);
+            var caption = Localize.GetText(ResManager, captionKey);
             // The wait cursor is shown already while the message box is open and reset to the
             // arrow afterwards, whatever the answer.
             Application.Current.MainWindow.Cursor = Cursors.Wait;
-            var maLoggerDataResult = MessageBox.Show(text1, caption1, options, icon);
-            switch (maLoggerDataResult)
+            var result = MessageBox.Show(message, caption, options, icon);
+            switch (result)
             {
                 case MessageBoxResult.OK:
                     SaveLoggerData();

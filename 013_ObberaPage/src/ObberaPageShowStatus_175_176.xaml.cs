@@ -165,8 +165,8 @@ namespace Obbera.Page
         private void LocalizeTexts()
         {
             //RadioButtons "Ein", "5 Sekunden", "Aus"
-            string[] buttonLabels3 = new string[] { Localize.GetText("On"), Localize.GetText("On5Sec"), Localize.GetText("Off") };
-            TripleRadioButtonGroupShowDisplay.RadioButtonLabels = (string[])buttonLabels3.Clone();
+            string[] displayModeLabels = new string[] { Localize.GetText("On"), Localize.GetText("On5Sec"), Localize.GetText("Off") };
+            TripleRadioButtonGroupShowDisplay.RadioButtonLabels = (string[])displayModeLabels.Clone();
         }
 
         #region Mouse-Over-Eventhandler

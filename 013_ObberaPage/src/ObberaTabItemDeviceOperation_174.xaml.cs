@@ -56,8 +56,8 @@ namespace Obbera.Page
             Localize.GetText("Deactivated");
             // The position of each entry here is the CheckedIndex that reaches
             // RecalculateTemperatureLimits, so keep Celsius first.
-            String[] temp = { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
-            ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = temp;
+            String[] temperatureUnitLabels = { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
+            ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = temperatureUnitLabels;
         }
         #endregion
 

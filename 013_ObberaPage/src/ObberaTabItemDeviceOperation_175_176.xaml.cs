@@ -165,13 +165,13 @@ namespace Obbera.Page
                 // versus "unit_8". The first and third labels stay the same.
                 if (((ObberaDoubleRadioButtonGroup)sender).CheckedIndex == 0)
                 {
-                    string[] comboBoxTests = new string[] { Localize.GetText("unit_3"), Localize.GetText("unit_7"), Localize.GetText("g_per_sqm") };
-                    this.ObberaTripleRadioButtonGroupHumUnit.RadioButtonLabels = comboBoxTests;
+                    string[] humidityUnitLabels = new string[] { Localize.GetText("unit_3"), Localize.GetText("unit_7"), Localize.GetText("g_per_sqm") };
+                    this.ObberaTripleRadioButtonGroupHumUnit.RadioButtonLabels = humidityUnitLabels;
                 }
                 else
                 {
-                    string[] comboBoxTests = new string[] { Localize.GetText("unit_3"), Localize.GetText("unit_8"), Localize.GetText("g_per_sqm") };
-                    this.ObberaTripleRadioButtonGroupHumUnit.RadioButtonLabels = comboBoxTests;
+                    string[] humidityUnitLabels = new string[] { Localize.GetText("unit_3"), Localize.GetText("unit_8"), Localize.GetText("g_per_sqm") };
+                    this.ObberaTripleRadioButtonGroupHumUnit.RadioButtonLabels = humidityUnitLabels;
                 }
                 // Runs after the humidity labels are replaced, and is passed the newly checked
                 // temperature index.
@@ -206,11 +206,11 @@ namespace Obbera.Page
         /// </summary>
         private void InitializeUnitStrings()
         {
-            string[] comboBoxTestsTemp = new string[] { Localize.GetText("unit_1"), Localize.GetText("unit_2") };
-            this.ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = comboBoxTestsTemp;
+            string[] temperatureUnitLabels = new string[] { Localize.GetText("unit_1"), Localize.GetText("unit_2") };
+            this.ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = temperatureUnitLabels;
 
-            string[] comboBoxTestsPres = new string[] { Localize.GetText("unit_23"), Localize.GetText("unit_24"), Localize.GetText("unit_25"), Localize.GetText("unit_79") };
-            this.ObberaQuadRadioButtonGroupPresUnit.RadioButtonLabels = comboBoxTestsPres;
+            string[] pressureUnitLabels = new string[] { Localize.GetText("unit_23"), Localize.GetText("unit_24"), Localize.GetText("unit_25"), Localize.GetText("unit_79") };
+            this.ObberaQuadRadioButtonGroupPresUnit.RadioButtonLabels = pressureUnitLabels;
         }
 
         private void AttachComboEventhandlers()

@@ -76,12 +76,12 @@ namespace Obbera.Page
             Localize.GetText("Activated");
             Localize.GetText("Deactivated");
             // Show temperature unit
-            string[] radioButtonUnit  = new string[2];
+            string[] temperatureUnitLabels  = new string[2];
             // The label order fixes the index meaning: 0 is Celsius, 1 is Fahrenheit, and the
             // CheckedIndex passed to RecalculateTemperatureLimits depends on it.
-            radioButtonUnit[0] = Unit.DegreeCelsius.ToString();
-            radioButtonUnit[1] = Unit.DegreeFahrenheit.ToString();
-            this.ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = radioButtonUnit;
+            temperatureUnitLabels[0] = Unit.DegreeCelsius.ToString();
+            temperatureUnitLabels[1] = Unit.DegreeFahrenheit.ToString();
+            this.ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = temperatureUnitLabels;
         }
 
         /// <summary>

@@ -60,8 +60,8 @@ namespace Obbera.Page
 			// The label order fixes the index meaning: 0 is Celsius and 1 is Fahrenheit. The index
 			// is later passed to RecalculateTemperatureLimits, so reordering these labels changes
 			// which unit the presenter receives.
-			string[] temperatureUnitLabelsString = new string[] { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
-			ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = temperatureUnitLabelsString;
+			string[] temperatureUnitLabels = new string[] { Unit.DegreeCelsius.ToString(), Unit.DegreeFahrenheit.ToString() };
+			ObberaDoubleRadioButtonGroupTemperatureUnit.RadioButtonLabels = temperatureUnitLabels;
             
 		}
 

@@ -1330,13 +1330,13 @@ namespace Obbera.Page
             // update formula channels.
             this.VmFormulaSettings = new VMFormulaSettings();
 
-            this.InitMeasIntervalStuff();
+            this.InitMeasIntervalValues();
         }
 
         /// <summary>
         /// Initialize the selectable values for the measuring interval.
         /// </summary>
-        private void InitMeasIntervalStuff()
+        private void InitMeasIntervalValues()
         {
             // Each range covers every valid value of its part of a time of day: 0 to 59 seconds
             // and minutes, 0 to 23 hours.

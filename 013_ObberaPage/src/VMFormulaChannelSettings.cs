@@ -69,12 +69,11 @@ namespace Obbera.Page
         {
             get
             {
-                var formulaOperators = new ObservableCollection<string>
+                return new ObservableCollection<string>
                                                   {
                                                       Localize.GetText("OperatorLT"),
                                                       Localize.GetText("OperatorGT")
                                                   };
-                return formulaOperators;
             }
         }
         public int FormulaOperatorSelectedIndex

@@ -25,12 +25,11 @@ namespace Obbera.Page
         {
             get
             {
-                var formulaCombinationOperators = new ObservableCollection<string>
+                return new ObservableCollection<string>
                                                   {
                                                       Localize.GetText("OperatorOR"), 
                                                       Localize.GetText("OperatorAND")
                                                   };
-                return formulaCombinationOperators;
             }
         }
         public int FormulaCombinationSelectedIndex

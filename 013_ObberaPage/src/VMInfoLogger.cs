@@ -66,8 +66,8 @@ namespace Obbera.Page
 
                 // Slashes are replaced because the name becomes part of a file name. For example,
                 // the name "A/B" gives "genericA-B.png".
-                string tmp = _name.Replace("/", "-");
-                ImagePath = "generic" + tmp + ".png";
+                string fileSafeName = _name.Replace("/", "-");
+                ImagePath = "generic" + fileSafeName + ".png";
             }
         }
 
@@ -299,11 +299,11 @@ namespace Obbera.Page
 
                 // Every occurrence of "COM" is removed, for example "COM7" gives 7. The match is
                 // case-sensitive, so "com7" leaves text that fails to parse and gives -1.
-                var res = comPortName.Replace("COM", "");
+                var number = comPortName.Replace("COM", "");
                 // The text "COM" on its own leaves an empty string and also gives -1.
-                if (res.Length > 0)
+                if (number.Length > 0)
                 {
-                    return Convert.ToInt32(res);
+                    return Convert.ToInt32(number);
                 }
             }
             catch (Exception)

@@ -136,15 +136,11 @@ namespace Obbera.Page
             set { _numberMeasurementSupported = value; OnPropertyChanged("NumberMeasurementSupported"); }
         }
 
-        /// <summary>
-        /// The field name differs from the property; the raised name must match the property,
-        /// "MemoryLastsSupported", not the field.
-        /// </summary>
-        private Visibility _memoryLastsUntilSupported;
+        private Visibility _memoryLastsSupported;
         public Visibility MemoryLastsSupported
         {
-            get { return _memoryLastsUntilSupported; }
-            set { _memoryLastsUntilSupported = value; OnPropertyChanged("MemoryLastsSupported"); }
+            get { return _memoryLastsSupported; }
+            set { _memoryLastsSupported = value; OnPropertyChanged("MemoryLastsSupported"); }
         }
 
         private Visibility _currentValuesSupported;

@@ -93,7 +93,7 @@ namespace Obbera.Page
                     return;
                 }
 
-                VMInfoLogger tempv = new VMInfoLogger
+                VMInfoLogger loggerEntry = new VMInfoLogger
                     {
                         Connected = false,
                         ConnectionText = Localize.GetText(ResManager, "Connect"),
@@ -113,7 +113,7 @@ namespace Obbera.Page
 
                 // New USB loggers go first in the list, ahead of the RS232 placeholders added at
                 // the end.
-                Model.Loggers.Insert(0, tempv);
+                Model.Loggers.Insert(0, loggerEntry);
             }
             catch (ArgumentException)
             {
@@ -124,17 +124,17 @@ namespace Obbera.Page
         {
             // The serial number is the only key, so with two entries sharing a number only the
             // first is removed.
-            VMInfoLogger tempv = Model.Loggers.FirstOrDefault(a => a.SerialNumber == dwSn.ToString());
+            VMInfoLogger loggerEntry = Model.Loggers.FirstOrDefault(a => a.SerialNumber == dwSn.ToString());
 
-            if (tempv != null)
+            if (loggerEntry != null)
             {
                 // A connected logger is disconnected before its entry leaves the list, so the
                 // shared state is not left marked as connected.
-                if (tempv.Connected)
+                if (loggerEntry.Connected)
                 {
-                    Disconnect(tempv);
+                    Disconnect(loggerEntry);
                 }
-                Model.Loggers.Remove(tempv);
+                Model.Loggers.Remove(loggerEntry);
             }
         }
 

@@ -11,9 +11,9 @@ namespace Obbera.Page
 	public class DeviceSettingsModule
 	{
 		private static DeviceSettingsModule _instance;
-		private IObberaPageShowStatusFrame _IObberaPageShowStatusFrame;
-		private IObberaPageConfigurationFrame _IObberaPageConfigurationFrame;
-		private IObberaPageConnectDevice _IObberaPageConnectDevice;
+		private IObberaPageShowStatusFrame _statusFrame;
+		private IObberaPageConfigurationFrame _configurationFrame;
+		private IObberaPageConnectDevice _connectDevice;
 
 		private DeviceSettingsModule()
 		{
@@ -42,23 +42,23 @@ namespace Obbera.Page
 
             if (view is IObberaPageShowStatusFrame)
             {
-                _IObberaPageShowStatusFrame = view as IObberaPageShowStatusFrame;
+                _statusFrame = view as IObberaPageShowStatusFrame;
 			}
             else if (view is IObberaPageConfigurationFrame)
             {
-                _IObberaPageConfigurationFrame = view as IObberaPageConfigurationFrame;
+                _configurationFrame = view as IObberaPageConfigurationFrame;
 			}
             else if (view is IObberaPageConnectDevice)
             {
-                _IObberaPageConnectDevice = view as IObberaPageConnectDevice;
+                _connectDevice = view as IObberaPageConnectDevice;
 			}
 
             // The presenter is created only once all three views are present, and again on every
             // later SetView after that. The connect page must derive from WeltaVia for the
             // model cast.
-            if (_IObberaPageShowStatusFrame != null && _IObberaPageConfigurationFrame != null && _IObberaPageConnectDevice != null)
+            if (_statusFrame != null && _configurationFrame != null && _connectDevice != null)
 			{
-                new PresenterDeviceSettings(_IObberaPageShowStatusFrame, new ObberaPageShowStatusFactory(), _IObberaPageConfigurationFrame, new ObberaPageConfigurationFactory(), _IObberaPageConnectDevice, (IModelLoggerBase)((WeltaVia)_IObberaPageConnectDevice).Model);
+                new PresenterDeviceSettings(_statusFrame, new ObberaPageShowStatusFactory(), _configurationFrame, new ObberaPageConfigurationFactory(), _connectDevice, (IModelLoggerBase)((WeltaVia)_connectDevice).Model);
 			}
 		}
 
