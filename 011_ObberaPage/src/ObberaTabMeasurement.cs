@@ -283,7 +283,7 @@ namespace Obbera.Page
 
 
 				// Data column i holds channel i - 2.
-				TeldaNor.Channel channel = mMeasurement.GetChannel(i - 2) as TeldaNor.Channel;
+				TeldaNor.Channel channel = mMeasurement.GetChannel(i - firstDataCol) as TeldaNor.Channel;
 
 				// Without valid limits, the item gets NaN for both limits.
 				Graph.TGraphItem item = m_graph.Items.Add(dGraph, tmpTitle, channel.LimitsAreValid ? channel.LowerLimit : double.NaN, channel.LimitsAreValid ? channel.UpperLimit : double.NaN);
@@ -1045,12 +1045,12 @@ namespace Obbera.Page
 				{
 					DateTime actTime = (System.DateTime)mTable.Rows[idx][1];
 
-					int dataCols = mTable.Columns.Count - 2;  //immer 2 drin => ID + Datum
+					int dataCols = mTable.Columns.Count - firstDataCol;  //immer 2 drin => ID + Datum
 					double[] val = new double[dataCols];
 					for (int iCol = 0; iCol < dataCols; iCol++)
 					{
 						DataRow row = mTable.Rows[idx];
-						val[iCol] = (ObberaDouble)row[iCol + 2];
+						val[iCol] = (ObberaDouble)row[iCol + firstDataCol];
 					}
 
 					// .. Datensatz einfuegen
@@ -1137,16 +1137,16 @@ namespace Obbera.Page
 			reportData.HeaderCellTime = Localize.GetText("Time");
 
 			// One slot per data column, since columns 0 and 1 are the ID and the time.
-			MinValue = new double[mTable.Columns.Count - 2];
-			MaxValue = new double[mTable.Columns.Count - 2];
-			MeanValue = new double[mTable.Columns.Count - 2];
+			MinValue = new double[mTable.Columns.Count - firstDataCol];
+			MaxValue = new double[mTable.Columns.Count - firstDataCol];
+			MeanValue = new double[mTable.Columns.Count - firstDataCol];
 
-			for (int i = 2; i < mTable.Columns.Count; i++)
+			for (int i = firstDataCol; i < mTable.Columns.Count; i++)
 			{
-				MinValue[i - 2] = double.MinValue;
-				MaxValue[i - 2] = double.MaxValue;
-				MeanValue[i - 2] = double.MinValue;
-				CalculateMinMaxMeanValues(i - 2);
+				MinValue[i - firstDataCol] = double.MinValue;
+				MaxValue[i - firstDataCol] = double.MaxValue;
+				MeanValue[i - firstDataCol] = double.MinValue;
+				CalculateMinMaxMeanValues(i - firstDataCol);
 
 				// Only the first four channels reach report fields. Further channels get
 				// statistics but no slot in the report.
@@ -1158,36 +1158,36 @@ namespace Obbera.Page
 						reportData.Channel1Enabled = true;
 						reportData.Channel1Precision = 1;
 						// "F02" prints two decimals.
-						reportData.Channel1MinInfo = GetMinValue(i - 2).ToString("F02");
-						reportData.Channel1MaxInfo = GetMaxValue(i - 2).ToString("F02");
-						reportData.Channel1AverageInfo = GetMeanValue(i - 2).ToString("F02");
+						reportData.Channel1MinInfo = GetMinValue(i - firstDataCol).ToString("F02");
+						reportData.Channel1MaxInfo = GetMaxValue(i - firstDataCol).ToString("F02");
+						reportData.Channel1AverageInfo = GetMeanValue(i - firstDataCol).ToString("F02");
 						break;
 					case 3:
 						reportData.Channel2Info = mTable.Columns[i].Caption;
 						reportData.HeaderCellChannel2 = mTable.Columns[i].Caption;
 						reportData.Channel2Enabled = true;
 						reportData.Channel2Precision = 1;
-						reportData.Channel2MinInfo = GetMinValue(i - 2).ToString("F02");
-						reportData.Channel2MaxInfo = GetMaxValue(i - 2).ToString("F02");
-						reportData.Channel2AverageInfo = GetMeanValue(i - 2).ToString("F02");
+						reportData.Channel2MinInfo = GetMinValue(i - firstDataCol).ToString("F02");
+						reportData.Channel2MaxInfo = GetMaxValue(i - firstDataCol).ToString("F02");
+						reportData.Channel2AverageInfo = GetMeanValue(i - firstDataCol).ToString("F02");
 						break;
 					case 4:
 						reportData.Channel3Info = mTable.Columns[i].Caption;
 						reportData.HeaderCellChannel3 = mTable.Columns[i].Caption;
 						reportData.Channel3Enabled = true;
 						reportData.Channel3Precision = 1;
-						reportData.Channel3MinInfo = GetMinValue(i - 2).ToString("F02");
-						reportData.Channel3MaxInfo = GetMaxValue(i - 2).ToString("F02");
-						reportData.Channel3AverageInfo = GetMeanValue(i - 2).ToString("F02");
+						reportData.Channel3MinInfo = GetMinValue(i - firstDataCol).ToString("F02");
+						reportData.Channel3MaxInfo = GetMaxValue(i - firstDataCol).ToString("F02");
+						reportData.Channel3AverageInfo = GetMeanValue(i - firstDataCol).ToString("F02");
 						break;
 					case 5:
 						reportData.Channel4Info = mTable.Columns[i].Caption;
 						reportData.HeaderCellChannel4 = mTable.Columns[i].Caption;
 						reportData.Channel4Enabled = true;
 						reportData.Channel4Precision = 1;
-						reportData.Channel4MinInfo = GetMinValue(i - 2).ToString("F02");
-						reportData.Channel4MaxInfo = GetMaxValue(i - 2).ToString("F02");
-						reportData.Channel4AverageInfo = GetMeanValue(i - 2).ToString("F02");
+						reportData.Channel4MinInfo = GetMinValue(i - firstDataCol).ToString("F02");
+						reportData.Channel4MaxInfo = GetMaxValue(i - firstDataCol).ToString("F02");
+						reportData.Channel4AverageInfo = GetMeanValue(i - firstDataCol).ToString("F02");
 						break;
 				}
 			}
@@ -1216,7 +1216,7 @@ namespace Obbera.Page
 			for (int i = 0; i < mTable.Rows.Count; i++)
 			{
 				var row = mTable.Rows[i];
-				obberaDoubleValue = (ObberaDouble)row[channelID + 2];
+				obberaDoubleValue = (ObberaDouble)row[channelID + firstDataCol];
 				if (Double.IsNaN(obberaDoubleValue))
 				{
 					errCount++;
@@ -1278,9 +1278,9 @@ namespace Obbera.Page
 		private void FillAlarmTableAndReportData(ReportAlarmData reportData)
 		{
 			Logger.Debug("Starting ObberaTabMeasurement.FillAlarmTableData");
-			bool[] limitsAreValid = new bool[mTable.Columns.Count - 2];
-			double[] lowerLimit = new double[mTable.Columns.Count - 2];
-			double[] upperLimit = new double[mTable.Columns.Count - 2];
+			bool[] limitsAreValid = new bool[mTable.Columns.Count - firstDataCol];
+			double[] lowerLimit = new double[mTable.Columns.Count - firstDataCol];
+			double[] upperLimit = new double[mTable.Columns.Count - firstDataCol];
 			ReportAlarmItem reportAlarmItem = new ReportAlarmItem();
 			// One alarm table row holds the ID, the date, then a value and a deviation for each
 			// channel. With four channels that is 4 × 2 + 2 = 10 cells. Data column j lands at (j
@@ -1289,13 +1289,13 @@ namespace Obbera.Page
 			AlarmTable = new TeldaNor.AlarmTable(this.Measurement);
 
 
-			for (int i = 2; i < mTable.Columns.Count; i++)
+			for (int i = firstDataCol; i < mTable.Columns.Count; i++)
 			{
-				TeldaNor.Channel channel = mMeasurement.GetChannel(i - 2) as TeldaNor.Channel;
+				TeldaNor.Channel channel = mMeasurement.GetChannel(i - firstDataCol) as TeldaNor.Channel;
 				// A channel without valid limits never raises an alarm.
-				limitsAreValid[i - 2] = channel.LimitsAreValid;
-				lowerLimit[i - 2] = channel.LowerLimit;
-				upperLimit[i - 2] = channel.UpperLimit;
+				limitsAreValid[i - firstDataCol] = channel.LimitsAreValid;
+				lowerLimit[i - firstDataCol] = channel.LowerLimit;
+				upperLimit[i - firstDataCol] = channel.UpperLimit;
 
 				string value = Localize.GetText("Value");
 				string diff = Localize.GetText("Diff");
@@ -1324,24 +1324,24 @@ namespace Obbera.Page
 			{
 				bool rowContainsAlarm = false;
 				DataRow row = mTable.Rows[i];
-				for (int j = 2; j < mTable.Columns.Count; j++)
+				for (int j = firstDataCol; j < mTable.Columns.Count; j++)
 				{
 					double val = 0;
 					double value = (ObberaDouble)row[j];
-					if (limitsAreValid[j - 2])
+					if (limitsAreValid[j - firstDataCol])
 					{
 						// A NaN reading compares false against both limits. Its deviation stays 0,
 						// so it never raises an alarm. Above the upper limit the deviation is
 						// positive and below the lower limit negative: an upper limit of 30 with a
 						// reading of 31.257 gives 1.26, and a lower limit of 10 with a reading of
 						// 9.5 gives -0.5.
-						if (value > upperLimit[j - 2])
+						if (value > upperLimit[j - firstDataCol])
 						{
-							val = value - upperLimit[j - 2];
+							val = value - upperLimit[j - firstDataCol];
 						}
-						else if (value < lowerLimit[j - 2])
+						else if (value < lowerLimit[j - firstDataCol])
 						{
-							val = value - lowerLimit[j - 2];
+							val = value - lowerLimit[j - firstDataCol];
 						}
 						// Rounding comes before the zero test, so an overshoot below 0.005 rounds
 						// to 0 and is not an alarm.
@@ -1479,8 +1479,8 @@ namespace Obbera.Page
 				{
 					if (mTable.Columns[idx].Caption == itemModel.SelectedChannel && itemModel.ChannelIsActivated)
 					{
-						Marker SelectMarkerTyp = DisplayMarkers(serie[idx - 2].XValuesSource, itemModel.SelectedMarkerIndex);
-						serie[idx - 2].SymbolMarker = SelectMarkerTyp;
+						Marker SelectMarkerTyp = DisplayMarkers(serie[idx - firstDataCol].XValuesSource, itemModel.SelectedMarkerIndex);
+						serie[idx - firstDataCol].SymbolMarker = SelectMarkerTyp;
 					}
 				}
 			}
@@ -1776,7 +1776,7 @@ namespace Obbera.Page
 						Axis axie = null; //Axis.
 
 						bool UnitIsOne = false;
-						currentChannel = mMeasurement.GetChannel(idx - 2) as TeldaNor.Channel;
+						currentChannel = mMeasurement.GetChannel(idx - firstDataCol) as TeldaNor.Channel;
 
 						// Axis names keep only the ASCII letters of the unit, so "m/s" becomes
 						// "ms". Two units that differ only in other characters get the same axis
@@ -2056,8 +2056,8 @@ namespace Obbera.Page
 			graph1.Autoscale = itemModel.Automatic;
 			graph1.ShowLimits = itemModel.ShowLimits;
 
-			graph1.LowerLimit = m_graph.Items[iCol - 2].LowerLimit;
-			graph1.UpperLimit = m_graph.Items[iCol - 2].UpperLimit;
+			graph1.LowerLimit = m_graph.Items[iCol - firstDataCol].LowerLimit;
+			graph1.UpperLimit = m_graph.Items[iCol - firstDataCol].UpperLimit;
 			dPrecision = 0.1;
 			return timeSpan;
 		}
