@@ -78,7 +78,7 @@ namespace Obbera.Page
 		private double Axis1Max = 0;
 
 
-		DateTime RefenceDate = new DateTime(1899, 12, 30);
+		DateTime ReferenceDate = new DateTime(1899, 12, 30);
 		private int MarkerPointCountMax = 200;
 		private bool ExceededMaxCountMarkers;
 		private Dictionary<string, CurveAttribute> CurveAttributes = new Dictionary<string, CurveAttribute>();
@@ -184,10 +184,10 @@ namespace Obbera.Page
 			IEModel = modelIE;
 
 			// Keeps the first button column as wide as the page's DockPanelButtons.
-			Binding bb = new Binding("ActualWidth");
-			bb.Source = ContainingPage.FindName("DockPanelButtons");
-			bb.Mode = BindingMode.Default;
-			GridComlumnBindingButtons.SetBinding(ColumnDefinition.WidthProperty, bb);
+			Binding widthBinding = new Binding("ActualWidth");
+			widthBinding.Source = ContainingPage.FindName("DockPanelButtons");
+			widthBinding.Mode = BindingMode.Default;
+			GridComlumnBindingButtons.SetBinding(ColumnDefinition.WidthProperty, widthBinding);
 			InitC1Chart();
 		}
 
@@ -426,15 +426,15 @@ namespace Obbera.Page
 
 			for (int idx = 0; idx < m_graph.Items.Count; idx++)
 			{
-				Obbera.Page.Graph.TGraphSettings gSet = new Graph.TGraphSettings();
+				Obbera.Page.Graph.TGraphSettings graphSettings = new Graph.TGraphSettings();
 
 				if (!m_graph.Items[idx].LimitsAreValid)
 				{
-					gSet.DisableLimitsCheckBox();
+					graphSettings.DisableLimitsCheckBox();
 				}
 
-				ChannelInfoContainer.Children.Add(gSet);
-				_presenter.AddObberaGraphSettingsView(this, gSet, m_graph.Items, idx);
+				ChannelInfoContainer.Children.Add(graphSettings);
+				_presenter.AddObberaGraphSettingsView(this, graphSettings, m_graph.Items, idx);
 				_presenter.SetChannels(this, ViewXScaleSettings, m_graph.Items);
 			}
 
@@ -1326,7 +1326,7 @@ namespace Obbera.Page
 				DataRow row = mTable.Rows[i];
 				for (int j = firstDataCol; j < mTable.Columns.Count; j++)
 				{
-					double val = 0;
+					double deviation = 0;
 					double value = (ObberaDouble)row[j];
 					if (limitsAreValid[j - firstDataCol])
 					{
@@ -1337,17 +1337,17 @@ namespace Obbera.Page
 						// 9.5 gives -0.5.
 						if (value > upperLimit[j - firstDataCol])
 						{
-							val = value - upperLimit[j - firstDataCol];
+							deviation = value - upperLimit[j - firstDataCol];
 						}
 						else if (value < lowerLimit[j - firstDataCol])
 						{
-							val = value - lowerLimit[j - firstDataCol];
+							deviation = value - lowerLimit[j - firstDataCol];
 						}
 						// Rounding comes before the zero test, so an overshoot below 0.005 rounds
 						// to 0 and is not an alarm.
-						val = Math.Round(val, 2);
+						deviation = Math.Round(deviation, 2);
 
-						if (val != 0)
+						if (deviation != 0)
 						{
 							rowContainsAlarm = true;
 
@@ -1372,25 +1372,25 @@ namespace Obbera.Page
 							}
 
 							tableRow[(j - 2) * 2 + 2] = new ObberaDouble(value);
-							tableRow[(j - 2) * 2 + 2 + 1] = new ObberaDouble(val);
+							tableRow[(j - 2) * 2 + 2 + 1] = new ObberaDouble(deviation);
 
 							switch (j)
 							{
 								case 2:
 									reportAlarmItem.Channel1Value = value;
-									reportAlarmItem.Channel1DeviationFromLimit = val;
+									reportAlarmItem.Channel1DeviationFromLimit = deviation;
 									break;
 								case 3:
 									reportAlarmItem.Channel2Value = value;
-									reportAlarmItem.Channel2DeviationFromLimit = val;
+									reportAlarmItem.Channel2DeviationFromLimit = deviation;
 									break;
 								case 4:
 									reportAlarmItem.Channel3Value = value;
-									reportAlarmItem.Channel3DeviationFromLimit = val;
+									reportAlarmItem.Channel3DeviationFromLimit = deviation;
 									break;
 								case 5:
 									reportAlarmItem.Channel4Value = value;
-									reportAlarmItem.Channel4DeviationFromLimit = val;
+									reportAlarmItem.Channel4DeviationFromLimit = deviation;
 									break;
 							}
 						}
@@ -1479,8 +1479,8 @@ namespace Obbera.Page
 				{
 					if (mTable.Columns[idx].Caption == itemModel.SelectedChannel && itemModel.ChannelIsActivated)
 					{
-						Marker SelectMarkerTyp = DisplayMarkers(serie[idx - firstDataCol].XValuesSource, itemModel.SelectedMarkerIndex);
-						serie[idx - firstDataCol].SymbolMarker = SelectMarkerTyp;
+						Marker marker = DisplayMarkers(serie[idx - firstDataCol].XValuesSource, itemModel.SelectedMarkerIndex);
+						serie[idx - firstDataCol].SymbolMarker = marker;
 					}
 				}
 			}
@@ -1551,7 +1551,7 @@ namespace Obbera.Page
 				c1chart.Cursor = Cursors.Arrow;
 			}
 
-			Point _mouseCurrPos = e.GetPosition(c1chart);
+			Point mousePosition = e.GetPosition(c1chart);
 
 			if (((VMMesurement)DataContext).VMSettingsXScale.CrosshairEnabled)
 			{
@@ -1572,7 +1572,7 @@ namespace Obbera.Page
 				}
 				return;
 			}
-			CalcCrosshairPosition(_mouseCurrPos.X, _mouseCurrPos.Y);
+			CalcCrosshairPosition(mousePosition.X, mousePosition.Y);
 			SetToolTipText();
 		}
 
@@ -1773,7 +1773,7 @@ namespace Obbera.Page
 						// .. Größten bzw. kleinsten Wert auf 1. bzw. 69. Achse zwischenspeichern
 						dMin = Double.MaxValue;
 						dMax = Double.MinValue;
-						Axis axie = null; //Axis.
+						Axis axis = null; //Axis.
 
 						bool UnitIsOne = false;
 						currentChannel = mMeasurement.GetChannel(idx - firstDataCol) as TeldaNor.Channel;
@@ -1781,7 +1781,7 @@ namespace Obbera.Page
 						// Axis names keep only the ASCII letters of the unit, so "m/s" becomes
 						// "ms". Two units that differ only in other characters get the same axis
 						// name.
-						var _NameAxies = Regex.Replace(Convert.ToString(currentChannel.Unit), "[^a-zA-Z]", "");
+						var axisName = Regex.Replace(Convert.ToString(currentChannel.Unit), "[^a-zA-Z]", "");
 
 						// Channels with the same unit share one axis. The first channel of a unit
 						// stores its final range under the unit. Later channels start from that
@@ -1798,7 +1798,7 @@ namespace Obbera.Page
 						}
 
 						// .. Abfrage ob Abszisse schon vorhanden
-						axie = AddAxes(currentChannel, idx, axie, _NameAxies);
+						axis = AddAxes(currentChannel, idx, axis, axisName);
 
 						// Minimum und Maximum in Spalte finden 
 						double tmp_dMin = double.MaxValue;
@@ -1825,9 +1825,9 @@ namespace Obbera.Page
 
 						#region Unit
 
-						GenerateCurves(itemModel, _NameAxies, Y, strInfo, tmp_LineStyle);
+						GenerateCurves(itemModel, axisName, Y, strInfo, tmp_LineStyle);
 
-						if (itemModel.ShowLimits) DisplayLimitLines(dateStart, dateEnd, currentChannel, itemModel, tmp_LineStyle, _NameAxies);
+						if (itemModel.ShowLimits) DisplayLimitLines(dateStart, dateEnd, currentChannel, itemModel, tmp_LineStyle, axisName);
 						#endregion
 						ChartValuesCounter++;
 
@@ -1904,13 +1904,13 @@ namespace Obbera.Page
 
 						graph1.SetYScale(dMin, dMax, dPrecision);
 						#region Unit
-						if (axie == null)
+						if (axis == null)
 						{
 							// Null means the unit already had an axis, so it is found by its name.
-							axie = GetAchse(_NameAxies);
+							axis = GetAchse(axisName);
 						}
 
-						SetC1ScaleY(dMin, dMax, axie);
+						SetC1ScaleY(dMin, dMax, axis);
 
 						// The first data column sets Axis1Min and Axis1Max, the range that
 						// dependent axes map from.
@@ -1924,13 +1924,13 @@ namespace Obbera.Page
 							double AxisTmpMin = dMin;
 							double AxisTmpMax = dMax;
 
-							axie.IsDependent = true;
+							axis.IsDependent = true;
 							// Axis1Min and Axis1Max are fields read through this, so a later
 							// refresh changes every converter built earlier. AxisTmpMin and
 							// AxisTmpMax are locals of this iteration and stay fixed. With a first
 							// axis of 0..100 and this axis at 10..20, p = 50 gives 50 × 0.1 + 10 =
 							// 15.
-							axie.DependentAxisConverter = (double p) => (p - Axis1Min) * ((AxisTmpMax - AxisTmpMin) / (Axis1Max - Axis1Min)) + AxisTmpMin;
+							axis.DependentAxisConverter = (double p) => (p - Axis1Min) * ((AxisTmpMax - AxisTmpMin) / (Axis1Max - Axis1Min)) + AxisTmpMin;
 
 						}
 						// Each settings entry binds to the first column with a matching caption.
@@ -1955,7 +1955,7 @@ namespace Obbera.Page
 			itemModel.MaxValue = maxYVal;
 		}
 
-		private Axis AddAxes(TeldaNor.Channel currentChannel, int iCol, Axis newAxis, String _NameOnGraphToAxies)
+		private Axis AddAxes(TeldaNor.Channel currentChannel, int iCol, Axis newAxis, String axisName)
 		{
 			// UnitAxes is never cleared, so an axis is created only on the first refresh that
 			// meets a unit. Later refreshes get back the axis passed in, null from RefreshChart,
@@ -1970,31 +1970,31 @@ namespace Obbera.Page
 					newAxis = c1chart.View.AxisY;
 
 					CreateTitle(newAxis, currentChannel.Unit.ToString(), null, true);
-					newAxis.Name = _NameOnGraphToAxies;
+					newAxis.Name = axisName;
 				}
 
 				else if (UnitAxes.Count % 2 == 0)
 				{
 					// Extra axes alternate sides by the number of units seen so far: the second
 					// unit goes to the far side, the third near, the fourth far.
-					newAxis = AddAchse(_NameOnGraphToAxies, currentChannel.Unit.ToString(), true, true, Colors.Black);
+					newAxis = AddAchse(axisName, currentChannel.Unit.ToString(), true, true, Colors.Black);
 				}
 
 				else
 				{
-					newAxis = AddAchse(_NameOnGraphToAxies, currentChannel.Unit.ToString(), true, false, Colors.Black);
+					newAxis = AddAchse(axisName, currentChannel.Unit.ToString(), true, false, Colors.Black);
 				}
 			}
 			return newAxis;
 		}
 
-		private void GenerateCurves(VMGraphSettings itemModel, String _NameOnGraphToAxies, IEnumerable Y, String strInfo, DoubleCollection tmp_LineStyle)
+		private void GenerateCurves(VMGraphSettings itemModel, String axisName, IEnumerable Y, String strInfo, DoubleCollection tmp_LineStyle)
 		{
 			if (itemModel.ChannelIsActivated == true)
 			{
 				// Runs before the series exists, so the marker depends on the range visible at
 				// this moment.
-				Marker SelectMarkerTyp = DisplayMarkers(XTime, itemModel.SelectedMarkerIndex);
+				Marker marker = DisplayMarkers(XTime, itemModel.SelectedMarkerIndex);
 				DisplayMarkersResult();
 				// Line width index 0 gives a stroke of 1.
 				serie[ChartValuesCounter] = new XYDataSeries()
@@ -2006,9 +2006,9 @@ namespace Obbera.Page
 					ConnectionFill = new SolidColorBrush(itemModel.C1ChartColor),
 					ConnectionStrokeThickness = itemModel.SelectedLineWidthIndex + 1,
 					ConnectionStrokeDashes = tmp_LineStyle,
-					SymbolMarker = SelectMarkerTyp,
+					SymbolMarker = marker,
 
-					AxisY = _NameOnGraphToAxies,
+					AxisY = axisName,
 
 					SymbolFill = new SolidColorBrush(itemModel.C1ChartColor),
 					SymbolStroke = new SolidColorBrush(itemModel.C1ChartColor),
@@ -2028,7 +2028,7 @@ namespace Obbera.Page
 					ConnectionStrokeThickness = itemModel.SelectedLineWidthIndex + 1,
 					ConnectionStrokeDashes = tmp_LineStyle,
 
-					AxisY = _NameOnGraphToAxies,
+					AxisY = axisName,
 
 					SymbolFill = new SolidColorBrush(Colors.Transparent),
 					SymbolStroke = new SolidColorBrush(Colors.Transparent),
@@ -2139,7 +2139,7 @@ namespace Obbera.Page
 				position = AxisPosition.Far;
 			}
 
-			Axis ax3 = new Axis
+			Axis axis = new Axis
 			{
 				AxisType = AxisType.Y,
 				IsDependent = depend,
@@ -2151,15 +2151,15 @@ namespace Obbera.Page
 
 			if (far)
 			{
-				CreateTitle(ax3, einheit, new SolidColorBrush(aColor), false);
+				CreateTitle(axis, einheit, new SolidColorBrush(aColor), false);
 			}
 			else
 			{
-				CreateTitle(ax3, einheit, new SolidColorBrush(aColor), true);
+				CreateTitle(axis, einheit, new SolidColorBrush(aColor), true);
 			}
 
-			c1chart.View.Axes.Add(ax3);
-			return ax3;
+			c1chart.View.Axes.Add(axis);
+			return axis;
 		}
 
 		private void CreateTitle(Axis ax, String text, SolidColorBrush aColor, bool near)
@@ -2295,10 +2295,10 @@ namespace Obbera.Page
 					// Counts samples strictly inside the visible x range, in the same day units as
 					// the axis. More than MarkerPointCountMax (200) visible samples turn the
 					// marker off and set the flag that DisplayMarkersResult turns into a message.
-					TimeSpan span = val - RefenceDate;
+					TimeSpan span = val - ReferenceDate;
 					if (span.TotalDays > dateMin)
 					{
-						if ((val - RefenceDate).TotalDays < dateMax)
+						if ((val - ReferenceDate).TotalDays < dateMax)
 						{
 							countMarkerPoint++;
 						}
@@ -2370,10 +2370,10 @@ namespace Obbera.Page
 			c1chart.View.AxisX.AutoMin = false;
 			c1chart.View.AxisX.AutoMax = false;
 
-			// The time axis counts days since RefenceDate, with the time of day as a fraction: 36
+			// The time axis counts days since ReferenceDate, with the time of day as a fraction: 36
 			// hours after it is 1.5.
-			c1chart.View.AxisX.Min = (xStart - RefenceDate).TotalDays;
-			c1chart.View.AxisX.Max = (xStop - RefenceDate).TotalDays;
+			c1chart.View.AxisX.Min = (xStart - ReferenceDate).TotalDays;
+			c1chart.View.AxisX.Max = (xStop - ReferenceDate).TotalDays;
 		}
 
 		/// <summary>
@@ -2421,7 +2421,7 @@ namespace Obbera.Page
 
 			// Second X axis tied to the first. It shows the date on the far side, while the main X
 			// axis shows the time of day.
-			Axis ay = new Axis
+			Axis dateAxis = new Axis
 			{
 				AxisType = AxisType.X,
 				AnnoFormat = "d.MM.yyyy",
@@ -2431,7 +2431,7 @@ namespace Obbera.Page
 				MajorGridStroke = this.Foreground,
 				MajorGridStrokeThickness = 1.5
 			};
-			c1chart.View.Axes.Add(ay);
+			c1chart.View.Axes.Add(dateAxis);
 
 			//Ende Initialisieren der 2 Diagrammsachsen
 			c1chart.EndUpdate();
