@@ -479,8 +479,8 @@ namespace Obbera.Page
                 ProgrammConfig config = ProgrammConfigManager.Instance.Data;
                 // view.ID must be a key of Mesurements, meaning the view was registered through
                 // AddObberaTabMeasurementView.
-                VMMesurement parentView = _vmAnalyse.Mesurements[view.ID];
-                foreach (VMGraphSettings vmGraphSettings in parentView.GraphSettings.Values)
+                VMMesurement vmParentView = _vmAnalyse.Mesurements[view.ID];
+                foreach (VMGraphSettings vmGraphSettings in vmParentView.GraphSettings.Values)
                 {
                     Chart item = new Chart();
                     item.ChartColor = vmGraphSettings.ChartColor;
