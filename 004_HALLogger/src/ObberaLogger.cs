@@ -198,10 +198,7 @@ namespace HAL_Logger
             }
 
             // progressEvent_CompletedEvent reads this field when it logs and calls InitChannels.
-            if (protocolMeasurement == null)
-                protocolMeasurement = new ProtocolMeasurement(p);
-
-            return protocolMeasurement;
+            return DownloadedProtocolMeasurement();
         }
 
         /// <summary>
@@ -244,10 +241,7 @@ namespace HAL_Logger
             {
                 throw;
             }
-            if (protocolMeasurement == null)
-                protocolMeasurement = new ProtocolMeasurement(p);
-
-            return protocolMeasurement;
+            return DownloadedProtocolMeasurement();
         }
 
         /// <summary>
@@ -435,6 +429,18 @@ namespace HAL_Logger
         protected LoggerProgressEvent progressEvent;
         protected Tcddka.Protocol p;
 
+        /// <summary>
+        /// The measurement of the current download, built from p once per import by whichever comes
+        /// first: the Completed handler or the import method after GetWithProgress has returned.
+        /// Each import clears protocolMeasurement before it starts the download.
+        /// </summary>
+        protected ProtocolMeasurement DownloadedProtocolMeasurement()
+        {
+            if (protocolMeasurement == null)
+                protocolMeasurement = new ProtocolMeasurement(p);
+            return protocolMeasurement;
+        }
+
         protected void progressEvent_CompletedEvent(object sender, EventArgs e)
         {
             // Unsubscribed first, so each import's handler runs at most once. Each import
@@ -443,8 +449,7 @@ namespace HAL_Logger
             // With no CompletedEvent subscriber, nothing is logged and InitChannels is not called.
             if (CompletedEvent != null)
             {
-                if (protocolMeasurement == null)
-                    protocolMeasurement = new ProtocolMeasurement(p);
+                DownloadedProtocolMeasurement();
                 Logger.Debug(string.Format("Finished importing data ({0} values) from logger {1} - {2} in ObberaLogger.progressEvent_CompletedEvent", protocolMeasurement.NumberOfRows, DeviceType, DeviceName));
                 protocolMeasurement.InitChannels();
                 CompletedEvent(this, new EventArgs());

@@ -153,9 +153,7 @@ namespace HAL_Logger
             {
                 throw;
             }
-            if (protocolMeasurement == null)
-                protocolMeasurement = new ProtocolMeasurement(p);
-            return protocolMeasurement;
+            return DownloadedProtocolMeasurement();
         }
         /// <summary>
         /// Gets the type of the device.
