@@ -105,6 +105,16 @@ namespace Obbera.Tests
 
             Assert.Equal(new[] { 0.0, 100.0 }, new[] { read.Channels[0].MinThreshold, read.Channels[0].MaxThreshold });
             Assert.Equal(new[] { -40.0, 248.0 }, new[] { read.Channels[1].MinThreshold, read.Channels[1].MaxThreshold });
+
+            T17caDevice h2 = new T17caDevice("obbera 175 H2", "175C8");
+            h2.AddChannel("H1", 3, 1, 10f, 90f, "HygroClip").SetRange("HygroClip", 0, 100);
+            h2.Program.Conf.TempUnit = (short)Unit.DegreeFahrenheit.Ordinal;
+            AttachedDevices.Attach(0, "C8", h2);
+
+            ChannelSettings humidity = Connect("C8").ReadConfigurationDataFromLogger().Channels[0];
+
+            Assert.True(humidity.IsHumidityChannel);
+            Assert.Equal(new[] { 0.0, 100.0 }, new[] { humidity.MinThreshold, humidity.MaxThreshold });
         }
 
         [Fact]

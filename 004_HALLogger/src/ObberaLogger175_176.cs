@@ -1206,6 +1206,7 @@ namespace HAL_Logger
                             case "obbera 176 T4":
                                 return (Unit.DegreeCelsius);
                             case "obbera 175 H1 2010":
+                            case "obbera 175 H2 2010":
                             case "obbera 176 H1":
                             case "obbera 176 H2":
                             case "obbera 176 P1":
