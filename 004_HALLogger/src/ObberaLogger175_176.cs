@@ -1340,7 +1340,8 @@ namespace HAL_Logger
             while (_socketEnumerator.MoveNext())
             {
                 Socket = (IT17caSocket)_socketEnumerator.Current;
-                return true;
+                if (Socket.Name == channelName)
+                    return true;
             }
             return false;
         }
